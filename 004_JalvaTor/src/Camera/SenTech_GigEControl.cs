@@ -1,0 +1,143 @@
+namespace JalvaTor.Camera
+{
+    using System;
+    using System.Windows.Forms;
+
+    public partial class SenTech_GigEControl : UserControl
+    {
+        #region Constructors
+
+        public SenTech_GigEControl()
+        {
+            this.InitializeComponent();
+
+            // Column 1 holds the knob panel. Width 0 hides it until the picture is double-clicked.
+            this.tableLayoutPanelCamera.ColumnStyles[1].Width = 0;
+        }
+        #endregion Constructors
+
+        #region Properties
+
+        public PictureBox Display => this.display2;
+        public ICamera Camera { get; set; }
+
+        /// <summary>
+        /// Setting Checked raises CheckedChanged only when the value changes, and that handler
+        /// passes the flip on to Camera.
+        /// </summary>
+        public bool FlipVertical
+        {
+            set { this.checkBoxFlipVertical.Checked = value; }
+        }
+
+        public bool FlipHorizontal
+        {
+            set { this.checkBoxFlipHorizontal.Checked = value; }
+        }
+        #endregion Properties
+
+        #region Methods
+
+        private void checkBoxFlipVertical_CheckedChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                // With no Camera assigned, the buttons change only their own state.
+                if (this.Camera != null)
+                {
+                    this.Camera.FlipVertical = this.checkBoxFlipVertical.Checked;
+                }
+            }
+            catch (Exception ex)
+            {
+                OperatorInputDialog.ShowExceptionMessage(ex);
+            }
+        }
+
+        private void checkBoxFlipHorizontal_CheckedChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                if (this.Camera != null)
+                {
+                    this.Camera.FlipHorizontal = this.checkBoxFlipHorizontal.Checked;
+                }
+            }
+            catch (Exception ex)
+            {
+                OperatorInputDialog.ShowExceptionMessage(ex);
+            }
+        }
+
+        public void UpdateUIValues(int exposureTime, int digitalGain, bool flipVertical, bool flipHorizontal)
+        {
+            this.knobSliderDigitalGain.Value = digitalGain;
+            // The exposure knob works on a base-2 log scale, the inverse of 2^v − 1. For example,
+            // 1023 gives log2(1024) = 10. Values of zero or less give 0, and the result is capped
+            // at the knob Maximum.
+            this.knobSliderExposure.Value = exposureTime <= 0 ? 0 : Math.Min(this.knobSliderExposure.Maximum, (int)Math.Round(Math.Log(exposureTime + 1.0, 2)));
+            this.textBoxDigitalGain.Text = digitalGain.ToString();
+            this.textBoxExposuretime.Text = exposureTime.ToString();
+            this.checkBoxFlipVertical.Checked = flipVertical;
+            this.checkBoxFlipHorizontal.Checked = flipHorizontal;
+        }
+
+        private void display_DoubleClick(object sender, EventArgs e)
+        {
+            try
+            {
+                // Toggles between hidden (0) and 60 px.
+                if (this.tableLayoutPanelCamera.ColumnStyles[1].Width == 0)
+                {
+                    this.tableLayoutPanelCamera.ColumnStyles[1].Width = 60;
+                }
+                else
+                {
+                    this.tableLayoutPanelCamera.ColumnStyles[1].Width = 0;
+                }
+            }
+            catch (Exception ex)
+            {
+                OperatorInputDialog.ShowExceptionMessage(ex);
+            }
+        }
+
+
+        private void knobSliderDigitalGain_ValueChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                if (this.Camera != null)
+                {
+                    this.Camera.DigitalGain = this.knobSliderDigitalGain.Value;
+                    // Shows the value read back from Camera, so any value the camera changed is
+                    // shown as it is.
+                    this.textBoxDigitalGain.Text = this.Camera.DigitalGain.ToString();
+                }
+            }
+            catch (Exception ex)
+            {
+                OperatorInputDialog.ShowExceptionMessage(ex);
+            }
+        }
+
+        private void knobSliderExposure_ValueChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                if (this.Camera != null)
+                {
+                    // Knob 0 gives 0 and knob 10 gives 1023. The designer maximum of 24 gives
+                    // 16777215, which still fits in an int.
+                    this.Camera.ExposureTime = (int)Math.Pow(2, this.knobSliderExposure.Value) - 1;
+                    this.textBoxExposuretime.Text = this.Camera.ExposureTime.ToString();
+                }
+            }
+            catch (Exception ex)
+            {
+                OperatorInputDialog.ShowExceptionMessage(ex);
+            }
+        }
+        #endregion Methods
+    }
+}
