@@ -44,3 +44,9 @@ namespace devDept.Eyeshot.Entities
         public object EntityData { get; set; }
     }
 }
+
+namespace devDept.Eyeshot
+{
+    /// <summary>Where a viewport shows its toolbar.</summary>
+    public enum toolBarPositionType { horizontalTopLeft, horizontalTopCenter, horizontalTopRight, leftButtomVert, rightButtomVert }
+}
