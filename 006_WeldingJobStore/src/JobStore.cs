@@ -227,7 +227,7 @@ namespace WeldingJobStore
             System.Data.DataRow[] finded = _jobStore.GroupsTable.Select("groupname='" + EscapeFilterValue(groupname) + "'");
             if (finded != null)
             {
-                if (finded.Length > 1)
+                if (finded.Length > 0)
                 {
                     success = false;
                     return (Guid) finded[0]["groupid"];
@@ -401,7 +401,7 @@ namespace WeldingJobStore
             System.Data.DataRow[] finded = _jobStore.WeldsTable.Select("groupid='" + groupid + "' and weldname='" + EscapeFilterValue(weldname) + "'");
             if (finded != null)
             {
-                if (finded.Length > 1)
+                if (finded.Length > 0)
                 {
                     success = false;
                     return (Guid) finded[0]["weldid"];
