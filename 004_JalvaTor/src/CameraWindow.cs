@@ -101,7 +101,7 @@ namespace JalvaTor
                     Camera.EVRARIAWeldConfig = mainForm.EVRARIAWeldConfig;
                     if (!Camera.Connect())
                     {
-                        OperatorInputDialog.ShowOperatorInputDialog(MessageBoxButtons.OK, MessageBoxIcon.Error, Resources.CameraConnectFailed);
+                        OperatorInputDialog.ShowOperatorInputDialog(MessageBoxButtons.OK, MessageBoxIcon.Error, Properties.Resources.CameraConnectFailed);
                         return;
                     }
                 }
@@ -208,7 +208,7 @@ namespace JalvaTor
                     }
                     else
                     {
-                        OperatorInputDialog.ShowOperatorInputDialog(MessageBoxButtons.OK, MessageBoxIcon.Error, Resources.CameraStartFailed); 
+                        OperatorInputDialog.ShowOperatorInputDialog(MessageBoxButtons.OK, MessageBoxIcon.Error, Properties.Resources.CameraStartFailed); 
                     }
                 }
             }

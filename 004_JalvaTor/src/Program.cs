@@ -39,7 +39,7 @@ namespace JalvaTor {
 				if (createdNew) {
 					Splasher.Show( );
 					Application.Run(new MainForm(job, scanner, autoStart));
-				} else MessageBox.Show(Resources.DuplicateInstanceDetected, Application.ProductName);
+				} else MessageBox.Show(Properties.Resources.DuplicateInstanceDetected, Application.ProductName);
 			}
 		}
 	}

@@ -188,7 +188,7 @@ namespace JalvaTor
                     case WeldingState.Busy:
                         weldingState = WeldingState.Busy;
                         EnableControls(false);
-                        m_mainForm.UpdateStatusBarStatus(Resources.Welding);
+                        m_mainForm.UpdateStatusBarStatus(Properties.Resources.Welding);
                         break;
                 }
             }));
@@ -268,7 +268,7 @@ namespace JalvaTor
                 {
                     // The shape is moved to the robot pose only on operator confirmation, after
                     // the loop has ended.
-                    var snapToRobotPrompt = string.Format(Resources.ObjectSnapToRobotPrompt, weldingObjects[currentObjectToAlign].WeldShape.Name);
+                    var snapToRobotPrompt = string.Format(Properties.Resources.ObjectSnapToRobotPrompt, weldingObjects[currentObjectToAlign].WeldShape.Name);
                     if (OperatorInputDialog.ShowOperatorInputDialog(MessageBoxButtons.YesNo, MessageBoxIcon.Question, snapToRobotPrompt) == DialogResult.Yes)
                     {
                         // Snap object to Robot - assumes weld is currently the welding position
@@ -397,12 +397,12 @@ namespace JalvaTor
                 buttonAbort.Visible = !bEnable;
                 if (bEnable)
                 {
-                    buttonAction.Text = Resources.Start;
+                    buttonAction.Text = Properties.Resources.Start;
                     buttonAction.BackColor = Color.White;
                 }
                 else
                 {
-                    buttonAction.Text = Resources.Stop;
+                    buttonAction.Text = Properties.Resources.Stop;
                     buttonAction.BackColor = Color.Yellow;
                 }
             }));

@@ -283,7 +283,7 @@ namespace JalvaTor.Devices.Robot
         /// <param name="e">The button click event.</param>
         private void buttonPrepare_Click(object sender, EventArgs e)
         {
-            blurringLabelStatus.Text = Resources.RobotConnecting;
+            blurringLabelStatus.Text = Properties.Resources.RobotConnecting;
             // This must run before `LoadVariables`. It supplies the `flagSignals` that `GetIOVar`
             // reads and empties `flagSignalObjects`, which `GetIOVar` only appends to. Otherwise
             // flags would pile up on each Prepare.
@@ -292,7 +292,7 @@ namespace JalvaTor.Devices.Robot
             SetEnable();
             this.buttonStart.Visible = true;
             this.buttonStart.Enabled = true;
-            blurringLabelStatus.Text = Resources.Idle;
+            blurringLabelStatus.Text = Properties.Resources.Idle;
             getTrajectoryAborted = false;
         }
 
@@ -321,7 +321,7 @@ namespace JalvaTor.Devices.Robot
             // Disabled while the worker runs, since `RunWorkerAsync` throws if the worker is
             // already busy.
             this.buttonStart.Enabled = false;
-            blurringLabelStatus.Text = Resources.GettingTrajectory;
+            blurringLabelStatus.Text = Properties.Resources.GettingTrajectory;
             this.buttonAbort.Visible = true;
 
             this.backgroundWorkerGetTrajectory.RunWorkerAsync();
@@ -358,7 +358,7 @@ namespace JalvaTor.Devices.Robot
                 this.AppendTraj();
             }
             // `DoWork` runs off the UI thread, so the label is set through `Invoke`.
-            this.Invoke((MethodInvoker)(() => blurringLabelStatus.Text = Resources.Idle));
+            this.Invoke((MethodInvoker)(() => blurringLabelStatus.Text = Properties.Resources.Idle));
             getTrajectoryAborted = false;
         }
 
@@ -368,7 +368,7 @@ namespace JalvaTor.Devices.Robot
         /// <param name="e">The <see cref="RunWorkerCompletedEventArgs"/> instance containing the event data.</param>
         private void backgroundWorkerGetTrajectory_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            blurringLabelStatus.Text = Resources.RobotTrajectoryProcessing;
+            blurringLabelStatus.Text = Properties.Resources.RobotTrajectoryProcessing;
             // Restores the enable value saved by `SetEnable`. This runs after both a normal end
             // and an abort.
             ResetEnable();
@@ -379,19 +379,19 @@ namespace JalvaTor.Devices.Robot
             {
                 var fileName = CSVutil.WriteCSV(filePath, this.csv);
                 OperatorInputDialog.ShowOperatorInputDialog(MessageBoxButtons.OK, MessageBoxIcon.Asterisk,
-                    String.Format(Resources.RobotTrajectoryStored, fileName));
+                    String.Format(Properties.Resources.RobotTrajectoryStored, fileName));
             }
             else
             {
                 OperatorInputDialog.ShowOperatorInputDialog(MessageBoxButtons.OK, MessageBoxIcon.Hand,
-                    Resources.RobotTrajectoryFailed);
+                    Properties.Resources.RobotTrajectoryFailed);
             }
             // Hides Start, so a new recording needs Prepare again to rebuild the variables and
             // `allData`.
             this.buttonStart.Enabled = false;
             this.buttonAbort.Visible = false;
             this.buttonStart.Visible = false;
-            blurringLabelStatus.Text = Resources.Idle;
+            blurringLabelStatus.Text = Properties.Resources.Idle;
         }
 
         #endregion
