@@ -52,35 +52,44 @@ namespace JalvaTor.Helpers
                 }
                 pendingFlashes[control]++;
             }
-            SetBackColor(control, colorToChange);
+            SetBackColor(control, () => colorToChange);
             Thread.Sleep(timeout);
-            Color resting;
             lock (restingColors)
             {
-                resting = restingColors[control];
-                if (--pendingFlashes[control] > 0)
-                {
-                    return;
-                }
-                restingColors.Remove(control);
-                pendingFlashes.Remove(control);
+                pendingFlashes[control]--;
             }
-            SetBackColor(control, resting);
+            // The resting colour is forgotten only when it is put back on the UI thread, so a flash
+            // that starts before that still finds it.
+            SetBackColor(control, () =>
+            {
+                lock (restingColors)
+                {
+                    Color resting;
+                    if (pendingFlashes[control] > 0 || !restingColors.TryGetValue(control, out resting))
+                    {
+                        return null;
+                    }
+                    restingColors.Remove(control);
+                    pendingFlashes.Remove(control);
+                    return resting;
+                }
+            });
         }
 
-        private static void SetBackColor(Control control, Color color)
+        private static void SetBackColor(Control control, Func<Color?> color)
         {
             if (control.IsDisposed)
             {
                 return;
             }
+            Action set = () => { Color? c = color(); if (c.HasValue) { control.BackColor = c.Value; } };
             if (control.InvokeRequired)
             {
-                control.BeginInvoke(new Action(() => control.BackColor = color));
+                control.BeginInvoke(set);
             }
             else
             {
-                control.BackColor = color;
+                set();
             }
         }
     }
