@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -31,15 +32,16 @@ namespace JalvaTor.Tests
         {
             using (Form form = new Form())
             {
-                BlurringLabel label = new BlurringLabel() { BackColor = Color.White, ColorToChange = Color.Gold, Timeout = 300 };
+                BlurringLabel label = new BlurringLabel() { BackColor = Color.White, ColorToChange = Color.Gold, Timeout = 1000 };
                 form.Controls.Add(label);
                 form.Show();
+                List<Color> seen = new List<Color>();
+                label.BackColorChanged += (s, e) => seen.Add(label.BackColor);
                 label.Text = "Moving";
-                Assert.True(PumpUntil(() => label.BackColor == Color.Gold, 2000));
                 label.Text = "Done";
-                Assert.True(PumpUntil(() => label.BackColor == Color.White, 2000));
-                PumpUntil(() => false, 500);
-                Assert.Equal(Color.White, label.BackColor);
+                PumpUntil(() => seen.Count > 0 && seen.Last() == Color.White, 3000);
+                PumpUntil(() => false, 300);
+                Assert.Equal(new[] { Color.Gold, Color.White }, seen);
             }
         }
 
