@@ -1,0 +1,45 @@
+using System;
+using System.ComponentModel;
+using JalvaTor.Security;
+using Xunit;
+
+namespace JalvaTor.Tests
+{
+    public class SecurityTests
+    {
+        [Fact]
+        public void LogInWithExistingUserSetsIdentity()
+        {
+            bool member = false;
+            AccessControl.LogIn(".", Environment.UserName, "", ref member);
+            try
+            {
+                Assert.Equal(Environment.UserName, AccessControl.CurIdentity.Name);
+            }
+            finally
+            {
+                AccessControl.LogOut();
+            }
+        }
+
+        [Fact]
+        public void LogInWithUnknownUserThrowsAndLeavesLoggedOut()
+        {
+            bool member = false;
+            AccessControl.LogIn(".", Environment.UserName, "", ref member);
+            var e = Assert.Throws<Win32Exception>(() => AccessControl.LogIn(".", "no_such_user_jt", "", ref member));
+            Assert.Equal(1326, e.NativeErrorCode);
+            Assert.Null(AccessControl.CurIdentity);
+        }
+
+        [Fact]
+        public void LogOutResetsRolesToNone()
+        {
+            AccessControl.ResetAuthorizationLevels(true);
+            Assert.Equal(UserRole.Engineer, AccessControl.CurRole);
+            AccessControl.LogOut();
+            Assert.Equal(UserRole.None, AccessControl.CurRole);
+            Assert.False(AccessControl.HasAuthorizationLevel(UserRole.Engineer));
+        }
+    }
+}
