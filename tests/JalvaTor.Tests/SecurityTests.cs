@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Windows.Forms;
 using JalvaTor.Security;
 using Xunit;
 
@@ -40,6 +42,37 @@ namespace JalvaTor.Tests
             AccessControl.LogOut();
             Assert.Equal(UserRole.None, AccessControl.CurRole);
             Assert.False(AccessControl.HasAuthorizationLevel(UserRole.Engineer));
+        }
+
+        [Fact]
+        public void ComponentEnabledOnlyWhenUserHasTheRoleItsFunctionNeeds()
+        {
+            AccessControl.LogOut();
+            using (var security = new EVRARIAWeldSecurity())
+            using (var item = new ToolStripMenuItem())
+            {
+                security.SetFunctionGroup(item, new[] { Function.None });
+                EVRARIAWeldSecurity.Configuration = new Dictionary<Function, UserRole> { { Function.None, UserRole.Engineer } };
+                Assert.False(item.Enabled);
+                EVRARIAWeldSecurity.Configuration = new Dictionary<Function, UserRole> { { Function.None, UserRole.None } };
+                Assert.True(item.Enabled);
+            }
+        }
+
+        [Fact]
+        public void SetCanEnableFalseDisablesWhateverTheRole()
+        {
+            AccessControl.ResetAuthorizationLevels(true);
+            using (var security = new EVRARIAWeldSecurity())
+            using (var item = new ToolStripMenuItem())
+            {
+                security.SetFunctionGroup(item, new[] { Function.None });
+                Assert.True(item.Enabled);
+                security.SetCanEnable(item, false);
+                Assert.False(item.Enabled);
+            }
+
+            AccessControl.LogOut();
         }
     }
 }
