@@ -169,7 +169,7 @@ namespace PvDotNet
             timer = null;
         }
 
-        /// <summary>A gradient moving right by 8 pixels a frame, its brightness set by exposure and gain.</summary>
+        /// <summary>A gray gradient moving right by 8 pixels a frame.</summary>
         private void Send()
         {
             PvStream destination = Destination;
@@ -177,12 +177,11 @@ namespace PvDotNet
             int w = (int)Int("Width"), h = (int)Int("Height");
             PvPixelType type = (PvPixelType)Parameters.GetEnum("PixelFormat").ValueInt;
             int max = type == PvPixelType.Mono12 ? 4095 : 255;
-            double scale = Int("ExposureTimeRaw") / 1000.0 * (1 + Int("DigitalGain") / 16.0);
             int shift = Interlocked.Increment(ref frameNumber) * 8;
             var image = new PvImage { Width = (uint)w, Height = (uint)h, PixelType = type, Pixels = new ushort[w * h] };
             for (int x = 0; x < w; x++)
             {
-                ushort g = (ushort)Math.Min(max, (x + shift) % w * max / w * scale);
+                ushort g = (ushort)((x + shift) % w * max / w);
                 for (int y = 0; y < h; y++) image.Pixels[y * w + x] = g;
             }
             destination.Receive(new PvBuffer { Image = image });

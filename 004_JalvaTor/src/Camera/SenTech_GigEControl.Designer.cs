@@ -164,6 +164,7 @@ namespace JalvaTor.Camera
             this.display2.TabIndex = 14;
             this.display2.TabStop = false;
             this.display2.DoubleClick += new System.EventHandler(this.display_DoubleClick);
+            this.display2.MouseClick += new System.Windows.Forms.MouseEventHandler(this.display_MouseClick);
             // 
             // SenTech_GigEControl
             // 

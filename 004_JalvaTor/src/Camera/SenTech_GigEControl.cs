@@ -1,6 +1,7 @@
 namespace JalvaTor.Camera
 {
     using System;
+    using System.Drawing;
     using System.Windows.Forms;
 
     public partial class SenTech_GigEControl : UserControl
@@ -34,6 +35,15 @@ namespace JalvaTor.Camera
         {
             set { this.checkBoxFlipHorizontal.Checked = value; }
         }
+
+        /// <summary>
+        /// Two points the operator marks on the image (left click point 1, right click point 2,
+        /// middle click clears both), in image pixels.
+        /// </summary>
+        public bool DrawPoint1 { get; private set; }
+        public bool DrawPoint2 { get; private set; }
+        public Point Point1Location { get; private set; }
+        public Point Point2Location { get; private set; }
         #endregion Properties
 
         #region Methods
@@ -102,6 +112,33 @@ namespace JalvaTor.Camera
             }
         }
 
+
+        private void display_MouseClick(object sender, MouseEventArgs e)
+        {
+            Image image = this.display2.Image;
+            if (image == null)
+            {
+                return;
+            }
+            // The picture is zoomed to fit and centred, so the click is scaled back to image pixels.
+            Size box = this.display2.ClientSize;
+            float scale = Math.Min((float)box.Width / image.Width, (float)box.Height / image.Height);
+            Point p = new Point((int)((e.X - (box.Width - image.Width * scale) / 2) / scale), (int)((e.Y - (box.Height - image.Height * scale) / 2) / scale));
+            if (e.Button == MouseButtons.Left)
+            {
+                this.Point1Location = p;
+                this.DrawPoint1 = true;
+            }
+            else if (e.Button == MouseButtons.Right)
+            {
+                this.Point2Location = p;
+                this.DrawPoint2 = true;
+            }
+            else if (e.Button == MouseButtons.Middle)
+            {
+                this.DrawPoint1 = this.DrawPoint2 = false;
+            }
+        }
 
         private void knobSliderDigitalGain_ValueChanged(object sender, EventArgs e)
         {

@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using System.Drawing;
 
+using JalvaTor.Camera;
 using JalvaTor.Helpers;
 
 namespace JalvaTor.Devices.Camera
@@ -15,14 +16,16 @@ namespace JalvaTor.Devices.Camera
         #region ICamera Implementation
 
         /// <summary>
-        /// Connect, Disconnect and Setup always report success without doing anything.
+        /// Connect, Disconnect and Setup always report success.
         /// </summary>
         bool ICamera.Connect()
         {
+            isConnected = true;
             return true;
         }
         bool ICamera.Disconnect()
         {
+            isConnected = isLive = false;
             return true;
         }
 
@@ -32,7 +35,7 @@ namespace JalvaTor.Devices.Camera
         }
 
         /// <summary>
-        /// Only Start marks the camera connected and live.
+        /// Start marks the camera connected and live.
         /// </summary>
         bool ICamera.Start()
         {
@@ -44,7 +47,7 @@ namespace JalvaTor.Devices.Camera
         }
 
         /// <summary>
-        /// Clears only the live flag; IsConnected stays true once Start has run.
+        /// Clears only the live flag; IsConnected stays true until Disconnect.
         /// </summary>
         bool ICamera.Stop()
         {

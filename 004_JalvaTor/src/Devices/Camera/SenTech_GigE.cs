@@ -6,6 +6,7 @@ using System.Threading;
 using PvGUIDotNet;
 using System.Drawing;
 using System.Diagnostics;
+using JalvaTor.Camera;
 using JalvaTor.Helpers;
 
 namespace JalvaTor.Devices.Camera

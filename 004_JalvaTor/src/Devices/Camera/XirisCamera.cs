@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using PvDotNet;
 using System.Drawing;
 using System.Threading;
+using JalvaTor.Camera;
 using JalvaTor.Helpers;
 
 
