@@ -74,6 +74,7 @@ namespace JalvaTor.Tests
                     return frame == null ? Size.Empty : frame.Size;
                 });
                 Pump(() => capture.IsCompleted, 10000);
+                Assert.True(capture.IsCompleted);
                 Assert.Equal(new Size(640, 480), capture.Result);
                 camera.SetTriggerMode(false);
 
