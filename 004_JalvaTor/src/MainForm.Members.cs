@@ -5,6 +5,8 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using System.Xml.Serialization;
+using devDept.Eyeshot;
+using DigitalRune.Windows.Docking;
 using JalvaTor.Security;
 
 namespace JalvaTor
@@ -90,6 +92,104 @@ namespace JalvaTor
                 return;
             }
             this.toolStripStatusLabelStatus.Text = status;
+        }
+
+        /// <summary>
+        /// Maps a window's persist string (its type name) in a saved layout back to the window.
+        /// </summary>
+        private IDockableForm GetContentFromPersistString(string persistString)
+        {
+            var windows = new DockableForm[] { jobExplorer, cameraWindow, dataWindow, logsWindow, scanControllersWindow, laserStatusWindow, systemStatusWindow };
+            return windows.FirstOrDefault(window => window.GetType().ToString() == persistString);
+        }
+
+        private void scanControllersToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ShowWindow(scanControllersWindow);
+        }
+
+        private void laserStatusToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ShowWindow(laserStatusWindow);
+        }
+
+        /// <summary>
+        /// System Status shows its window; each of its items also brings that status window up.
+        /// </summary>
+        private void systemStatusToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ShowWindow(systemStatusWindow);
+            try
+            {
+                if (sender == eventStatusToolStripMenuItem)
+                    systemStatusWindow.ShowStatusWindow(systemStatusWindow.EventStatusWindow);
+                else if (sender == statusBytesToolStripMenuItem)
+                    systemStatusWindow.ShowStatusWindow(systemStatusWindow.StatusBytesWindow);
+                else if (sender == waitEventStatusToolStripMenuItem)
+                    systemStatusWindow.ShowStatusWindow(systemStatusWindow.WaitEventStatusWindow);
+                else if (sender == warningToolStripMenuItem)
+                    systemStatusWindow.ShowStatusWindow(systemStatusWindow.WarningWindow);
+            }
+            catch (Exception ex)
+            {
+                OperatorInputDialog.ShowExceptionMessage(ex);
+            }
+        }
+
+        private void ShowWindow(DockableForm window)
+        {
+            try
+            {
+                window.Show(dockPanel);
+            }
+            catch (Exception ex)
+            {
+                OperatorInputDialog.ShowExceptionMessage(ex);
+            }
+        }
+
+        /// <summary>
+        /// Clears the selection of the selected job. Also called with null arguments before a
+        /// shape is created.
+        /// </summary>
+        private void toolStripButtonSelectNone_Click(object sender, EventArgs e)
+        {
+            if (this.SelectedJob != null)
+            {
+                this.SelectedJob.SelectNone();
+            }
+        }
+
+        private void toolStripButtonSelectByPick_Click(object sender, EventArgs e)
+        {
+            toolStripButtonSelectByRectangle.Checked = false;
+            allowPickChangedEvent.SyncFire(toolStripButtonSelectByPick.Checked ? actionType.SelectByPick : actionType.None);
+        }
+
+        private void toolStripButtonSelectByRectangle_Click(object sender, EventArgs e)
+        {
+            toolStripButtonSelectByPick.Checked = false;
+            allowPickChangedEvent.SyncFire(toolStripButtonSelectByRectangle.Checked ? actionType.SelectByBox : actionType.None);
+        }
+
+        private void toolStripButtonShowSelected_Click(object sender, EventArgs e)
+        {
+            showSelectedChangedEvent.SyncFire(toolStripButtonShowSelected.Checked);
+        }
+
+        private void toolStripButtonDeleteWeld_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (this.SelectedJob != null)
+                {
+                    this.SelectedJob.DeleteWeld();
+                }
+            }
+            catch (Exception ex)
+            {
+                OperatorInputDialog.ShowExceptionMessage(ex);
+            }
         }
     }
 }
