@@ -848,7 +848,36 @@ namespace JalvaTor
             // 
             // evrariaWeldSecurity1
             // 
-@@SECURITY@@
+            this.evrariaWeldSecurity1.SetCanEnable(this.toolStripButtonOptions, true);
+            this.evrariaWeldSecurity1.SetFunctionGroup(this.toolStripButtonOptions, new JalvaTor.Security.Function[] { JalvaTor.Security.Function.None });
+            this.evrariaWeldSecurity1.SetUserRole(this.toolStripButtonOptions, JalvaTor.Security.UserRole.None);
+            this.evrariaWeldSecurity1.SetCanEnable(this.optionsToolStripMenuItem, true);
+            this.evrariaWeldSecurity1.SetFunctionGroup(this.optionsToolStripMenuItem, new JalvaTor.Security.Function[] { JalvaTor.Security.Function.None });
+            this.evrariaWeldSecurity1.SetUserRole(this.optionsToolStripMenuItem, JalvaTor.Security.UserRole.None);
+            this.evrariaWeldSecurity1.SetCanEnable(this.usersToolStripMenuItem, true);
+            this.evrariaWeldSecurity1.SetFunctionGroup(this.usersToolStripMenuItem, new JalvaTor.Security.Function[] { JalvaTor.Security.Function.None });
+            this.evrariaWeldSecurity1.SetUserRole(this.usersToolStripMenuItem, JalvaTor.Security.UserRole.None);
+            this.evrariaWeldSecurity1.SetCanEnable(this.weldParametersToolStripMenuItem, true);
+            this.evrariaWeldSecurity1.SetFunctionGroup(this.weldParametersToolStripMenuItem, new JalvaTor.Security.Function[] { JalvaTor.Security.Function.None });
+            this.evrariaWeldSecurity1.SetUserRole(this.weldParametersToolStripMenuItem, JalvaTor.Security.UserRole.None);
+            this.evrariaWeldSecurity1.SetCanEnable(this.toolStripButtonStartWelding, true);
+            this.evrariaWeldSecurity1.SetFunctionGroup(this.toolStripButtonStartWelding, new JalvaTor.Security.Function[] { JalvaTor.Security.Function.None });
+            this.evrariaWeldSecurity1.SetUserRole(this.toolStripButtonStartWelding, JalvaTor.Security.UserRole.None);
+            this.evrariaWeldSecurity1.SetCanEnable(this.startWeldingToolStripMenuItem, true);
+            this.evrariaWeldSecurity1.SetFunctionGroup(this.startWeldingToolStripMenuItem, new JalvaTor.Security.Function[] { JalvaTor.Security.Function.None });
+            this.evrariaWeldSecurity1.SetUserRole(this.startWeldingToolStripMenuItem, JalvaTor.Security.UserRole.None);
+            this.evrariaWeldSecurity1.SetCanEnable(this.robotCalibrationToolStripMenuItem, true);
+            this.evrariaWeldSecurity1.SetFunctionGroup(this.robotCalibrationToolStripMenuItem, new JalvaTor.Security.Function[] { JalvaTor.Security.Function.None });
+            this.evrariaWeldSecurity1.SetUserRole(this.robotCalibrationToolStripMenuItem, JalvaTor.Security.UserRole.None);
+            this.evrariaWeldSecurity1.SetCanEnable(this.robotCalibrationToolStripMenuItem1, true);
+            this.evrariaWeldSecurity1.SetFunctionGroup(this.robotCalibrationToolStripMenuItem1, new JalvaTor.Security.Function[] { JalvaTor.Security.Function.None });
+            this.evrariaWeldSecurity1.SetUserRole(this.robotCalibrationToolStripMenuItem1, JalvaTor.Security.UserRole.None);
+            this.evrariaWeldSecurity1.SetCanEnable(this.userFrameSetupToolStripMenuItem, true);
+            this.evrariaWeldSecurity1.SetFunctionGroup(this.userFrameSetupToolStripMenuItem, new JalvaTor.Security.Function[] { JalvaTor.Security.Function.None });
+            this.evrariaWeldSecurity1.SetUserRole(this.userFrameSetupToolStripMenuItem, JalvaTor.Security.UserRole.None);
+            this.evrariaWeldSecurity1.SetCanEnable(this.userFrameSetupToolStripMenuItem1, true);
+            this.evrariaWeldSecurity1.SetFunctionGroup(this.userFrameSetupToolStripMenuItem1, new JalvaTor.Security.Function[] { JalvaTor.Security.Function.None });
+            this.evrariaWeldSecurity1.SetUserRole(this.userFrameSetupToolStripMenuItem1, JalvaTor.Security.UserRole.None);
             // 
             // MainForm
             // 

@@ -191,5 +191,47 @@ namespace JalvaTor
                 OperatorInputDialog.ShowExceptionMessage(ex);
             }
         }
+
+        /// <summary>
+        /// The session starts with the roles of the Windows user running the program.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            AccessControl.GetCurThreadAuthorization();
+            UpdateUserStatus();
+            base.OnLoad(e);
+        }
+
+        /// <summary>
+        /// Login: the dialog logs the user on; leaving it without logging on logs the user off.
+        /// </summary>
+        private void loginToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                using (var loginWindow = new LoginWindow(this.EVRARIAWeldConfig.PrevUsersCollection))
+                {
+                    if (loginWindow.ShowDialog(this) != DialogResult.OK)
+                    {
+                        AccessControl.LogOut();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                OperatorInputDialog.ShowExceptionMessage(ex);
+            }
+            UpdateUserStatus();
+        }
+
+        /// <summary>
+        /// Shows the user and role in the status bar and enables the items the role allows.
+        /// </summary>
+        private void UpdateUserStatus()
+        {
+            this.toolStripStatusLabelUser.Text = AccessControl.CurIdentity == null ? "" : AccessControl.CurIdentity.Name;
+            this.toolStripStatusLabelGroup.Text = AccessControl.CurRole.ToString();
+            EVRARIAWeldSecurity.NotifyUserChanged();
+        }
     }
 }
