@@ -62,7 +62,10 @@ namespace DigitalRune.Windows.Docking
             if (!shown.Contains(Active))
                 Active = shown.FirstOrDefault();
             foreach (var c in content.Controls.OfType<Control>().Where(c => !shown.Contains(c)).ToList())
+            {
                 content.Controls.Remove(c);
+                c.Visible = false;
+            }
             foreach (var c in strip.Controls.OfType<Control>().ToList())
                 c.Dispose();
             foreach (var form in shown)

@@ -5,8 +5,8 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using CADWelding;
 using ScanPackHelper;
-using ScanPackHelper.ScanPackLib;
 using JalvaTor.Helpers.UIControls;
+using DigitalRune.Windows.Docking;
 
 namespace JalvaTor.SystemStatus
 {

@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using DigitalRune.Windows.Docking;
 
 namespace JalvaTor.SystemStatus
 {
