@@ -72,13 +72,14 @@ namespace JalvaTor
         }
 
         /// <summary>
-        /// Keeps the role each function needs (the Security page of the options).
+        /// Keeps the role each function needs (the Security page of the options) and applies it.
         /// </summary>
         public void SaveSecurityConfiguration()
         {
             new XElement("Security", EVRARIAWeldSecurity.Configuration.Select(pair =>
                 new XElement("Function", new XAttribute("Name", pair.Key), new XAttribute("Role", pair.Value))))
                 .Save(Path.Combine(GetAccessibleFolder(), SecurityFileName));
+            EVRARIAWeldSecurity.NotifyUserChanged();
         }
 
         /// <summary>
