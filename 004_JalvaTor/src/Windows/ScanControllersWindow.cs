@@ -1,0 +1,44 @@
+using System.Windows.Forms;
+using DigitalRune.Windows.Docking;
+using ThreeDWelding;
+
+namespace JalvaTor.myUserControls
+{
+    /// <summary>
+    /// Docked list of the scan controllers this station sees; locks and unlocks them. Its logs go
+    /// to the Logs window and its connection changes to the main window.
+    /// </summary>
+    public class ScanControllersWindow : ToolWindow
+    {
+        private readonly MainForm mainForm;
+        public ScanControllers scanControllers1 = new ScanControllers();
+
+        public ScanControllersWindow(MainForm mainForm)
+        {
+            this.mainForm = mainForm;
+            this.Name = "ScanControllersWindow";
+            this.Text = this.TabText = "Scan Controllers";
+            scanControllers1.Dock = DockStyle.Fill;
+            this.Controls.Add(scanControllers1);
+        }
+
+        /// <summary>
+        /// Starts looking for controllers.
+        /// </summary>
+        public void Initialize()
+        {
+            scanControllers1.LogEvent += (source, e) => mainForm.logsWindow.LogEvent(e.GetLogText(), e.GetMessageType());
+            scanControllers1.ConnectionStatusChanged += (source, e) => mainForm.ScanControllerConnectionUpdate(e.GetConnected());
+            scanControllers1.Init();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                scanControllers1.Close();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}
