@@ -234,5 +234,22 @@ namespace JalvaTor
             this.toolStripStatusLabelGroup.Text = AccessControl.CurRole.ToString();
             EVRARIAWeldSecurity.NotifyUserChanged();
         }
+
+        /// <summary>
+        /// Hands the locked controller (or none) on to the welding output and the status windows;
+        /// may be called from any thread.
+        /// </summary>
+        public void ScanControllerConnectionUpdate(bool connected)
+        {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new Action<bool>(ScanControllerConnectionUpdate), connected);
+                return;
+            }
+            this.scanPack.ScannerHandle = connected ? this.scanControllersWindow.scanControllers1.ScannerHandle : 0;
+            UpdateStatusBarStatus(connected ? this.EVRARIAWeldConfig.Settings.LastConnectedScanController : "");
+            this.laserStatusWindow.UpdateStatus();
+            this.systemStatusWindow.UpdateStatus();
+        }
     }
 }

@@ -28,7 +28,14 @@ namespace JalvaTor.myUserControls
         public void Initialize()
         {
             scanControllers1.LogEvent += (source, e) => mainForm.logsWindow.LogEvent(e.GetLogText(), e.GetMessageType());
-            scanControllers1.ConnectionStatusChanged += (source, e) => mainForm.ScanControllerConnectionUpdate(e.GetConnected());
+            scanControllers1.ConnectionStatusChanged += (source, e) =>
+            {
+                if (e.GetConnected())
+                {
+                    mainForm.EVRARIAWeldConfig.Settings.LastConnectedScanController = e.GetLastConnected();
+                }
+                mainForm.ScanControllerConnectionUpdate(e.GetConnected());
+            };
             scanControllers1.Init();
         }
 
