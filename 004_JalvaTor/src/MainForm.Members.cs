@@ -251,5 +251,170 @@ namespace JalvaTor
             this.laserStatusWindow.UpdateStatus();
             this.systemStatusWindow.UpdateStatus();
         }
+
+        /// <summary>
+        /// Opens a job file as a new document and selects it; a name without extension means the
+        /// .wjb file of that name. With autoStart the welding window starts it at once.
+        /// </summary>
+        public void OpenFile(string path, bool autoStart)
+        {
+            if (Path.GetExtension(path) == "")
+            {
+                path += ".wjb";
+            }
+            JobWindow job = NewJobWindow();
+            try
+            {
+                job.OpenJob(path);
+            }
+            catch
+            {
+                job.Dispose();
+                throw;
+            }
+            ShowJob(job);
+            mruManager.AddRecentFile(path);
+            if (autoStart)
+            {
+                StartWelding(true);
+            }
+        }
+
+        /// <summary>
+        /// Asks for a job file and opens it.
+        /// </summary>
+        public void OpenFile(bool autoStart)
+        {
+            openFileDlg.Filter = "Welding jobs (*.wjb)|*.wjb";
+            openFileDlg.FilterIndex = 1;
+            openFileDlg.InitialDirectory = this.JobsFolder;
+            if (openFileDlg.ShowDialog() == DialogResult.OK)
+            {
+                OpenFile(openFileDlg.FileName, autoStart);
+            }
+        }
+
+        /// <summary>
+        /// A new job in the configured units; its first group comes from CreateNewGroup.
+        /// </summary>
+        public void CreateNewFile()
+        {
+            JobWindow job = NewJobWindow();
+            int number = 1;
+            while (OpenJobs.Any(j => j.JobName == "Job" + number) || File.Exists(Path.Combine(JobsFolder, "Job" + number + ".wjb")))
+            {
+                number++;
+            }
+            job.NewJob("Job" + number, this.EVRARIAWeldConfig.Settings.UserUnits);
+            ShowJob(job);
+        }
+
+        /// <summary>
+        /// Adds a group (part) to the selected job.
+        /// </summary>
+        public void CreateNewGroup()
+        {
+            if (this.SelectedJob != null)
+            {
+                this.SelectedJob.NewGroup(null);
+            }
+        }
+
+        public void CloseFile()
+        {
+            if (this.SelectedJob != null)
+            {
+                this.SelectedJob.Close();
+            }
+        }
+
+        public void CloseAll()
+        {
+            foreach (JobWindow job in OpenJobs.ToList())
+            {
+                job.Close();
+            }
+        }
+
+        /// <summary>
+        /// Saves the selected job to its file; a job never saved asks for one.
+        /// </summary>
+        public void SaveFile()
+        {
+            if (this.SelectedJob == null)
+            {
+                return;
+            }
+            if (string.IsNullOrEmpty(this.SelectedJob.FileName))
+            {
+                SaveAsFile();
+                return;
+            }
+            this.SelectedJob.SaveJob(this.SelectedJob.FileName);
+            mruManager.AddRecentFile(this.SelectedJob.FileName);
+        }
+
+        public void SaveAsFile()
+        {
+            if (this.SelectedJob == null)
+            {
+                return;
+            }
+            using (var saveFileDlg = new SaveFileDialog())
+            {
+                saveFileDlg.Filter = "Welding jobs (*.wjb)|*.wjb";
+                saveFileDlg.InitialDirectory = this.JobsFolder;
+                saveFileDlg.FileName = this.SelectedJob.JobName + ".wjb";
+                if (saveFileDlg.ShowDialog() == DialogResult.OK)
+                {
+                    SaveJobAs(saveFileDlg.FileName);
+                }
+            }
+        }
+
+        private void SaveJobAs(string path)
+        {
+            this.SelectedJob.SaveJob(path);
+            mruManager.AddRecentFile(path);
+            this.SelectedJob = this.SelectedJob;
+        }
+
+        private JobWindow NewJobWindow()
+        {
+            var job = new JobWindow(this.EVRARIAWeldConfig, this.Robot);
+            job.Activated += (sender, e) => this.SelectedJob = job;
+            this.AllowPickChangedEvent += job.AllowPickChanged;
+            this.ShowSelectedChangedEvent += job.ShowSelectedChanged;
+            job.FormClosed += (sender, e) =>
+            {
+                this.AllowPickChangedEvent -= job.AllowPickChanged;
+                this.ShowSelectedChangedEvent -= job.ShowSelectedChanged;
+                OpenJobs.Remove(job);
+                openJobsChanged.SyncFire(OpenJobs);
+                if (this.selectedJob == job)
+                {
+                    if (OpenJobs.Count > 0)
+                    {
+                        this.SelectedJob = OpenJobs.Last();
+                    }
+                    else
+                    {
+                        this.selectedJob = null;
+                        this.Text = Application.ProductName;
+                        this.toolStripStatusLabelUnit.Text = "";
+                        this.dataWindow.SetData(null);
+                    }
+                }
+            };
+            return job;
+        }
+
+        private void ShowJob(JobWindow job)
+        {
+            OpenJobs.Add(job);
+            job.Show(dockPanel, DockState.Document);
+            this.SelectedJob = job;
+            openJobsChanged.SyncFire(OpenJobs);
+        }
     }
 }
