@@ -76,7 +76,7 @@ namespace DigitalRune.Windows.Docking
                 f.Visible = f == Active;
                 var icon = DockPanel.ShowDocumentIcon && State == DockState.Document ? f.Icon : null;
                 var tab = new Tab(f.TabText, false, Font, icon) { BackColor = f == Active ? SystemColors.Window : SystemColors.ControlLight };
-                tab.Click += (s, e) => { Active = f; Sync(); };
+                tab.Click += (s, e) => { Active = f; Sync(); f.RaiseActivated(); };
                 strip.Controls.Add(tab);
             }
             strip.Visible = State == DockState.Document || shown.Count > 1;

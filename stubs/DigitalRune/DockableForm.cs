@@ -24,33 +24,15 @@ namespace DigitalRune.Windows.Docking
     /// <summary>Where a form is shown; each auto-hide state is its docked state minus 5.</summary>
     public enum DockState
     {
-        Unknown = 0,
-        Float = 1,
-        DockTopAutoHide = 2,
-        DockLeftAutoHide = 3,
-        DockBottomAutoHide = 4,
-        DockRightAutoHide = 5,
-        Document = 6,
-        DockTop = 7,
-        DockLeft = 8,
-        DockBottom = 9,
-        DockRight = 10,
-        Hidden = 11
+        Unknown, Float, DockTopAutoHide, DockLeftAutoHide, DockBottomAutoHide, DockRightAutoHide,
+        Document, DockTop, DockLeft, DockBottom, DockRight, Hidden
     }
 
     /// <summary>The part of an existing pane a new pane takes.</summary>
-    public enum DockPaneAlignment
-    {
-        Top,
-        Bottom,
-        Left,
-        Right
-    }
+    public enum DockPaneAlignment { Top, Bottom, Left, Right }
 
     /// <summary>A form a layout callback hands back.</summary>
-    public interface IDockableForm
-    {
-    }
+    public interface IDockableForm { }
 
     /// <summary>Gives the form saved under a persist string, or null to leave it out.</summary>
     public delegate IDockableForm DeserializeDockContent(string persistString);
@@ -139,6 +121,13 @@ namespace DigitalRune.Windows.Docking
             pane.Active = this;
             pane.Sync();
             pane.DockPanel.Changed();
+            RaiseActivated();
+        }
+
+        /// <summary>A docked form is not a top-level window, so the pane raises its Activated event when it comes to the front.</summary>
+        internal void RaiseActivated()
+        {
+            OnActivated(EventArgs.Empty);
         }
 
         protected override void OnFormClosing(FormClosingEventArgs e)
