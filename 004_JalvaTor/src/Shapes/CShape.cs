@@ -54,6 +54,15 @@ namespace JalvaTor.Shapes
         {
         }
 
+        public override void SetDefaults(EVRARIAWeldConfig.SettingsClass settings)
+        {
+            base.SetDefaults(settings);
+            Width = settings.DefaultWidth;
+            Height = settings.DefaultHeight;
+            CornerRadius = settings.DefaultCurveRadius;
+            Segment = settings.DefaultSegment;
+        }
+
         /// <summary>
         /// Starts Segment below the top-right corner and runs round all four corners. It ends
         /// Segment above the bottom-right corner, which leaves the right side open.

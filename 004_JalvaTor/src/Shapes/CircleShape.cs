@@ -54,6 +54,12 @@ namespace JalvaTor.Shapes
             EndAngle = 360;
         }
 
+        public override void SetDefaults(EVRARIAWeldConfig.SettingsClass settings)
+        {
+            base.SetDefaults(settings);
+            Radius = settings.CircleRadius;
+        }
+
 
         /// <summary>
         /// Angles are in degrees and are left as they are. Only Radius is a length.

@@ -48,6 +48,14 @@ namespace JalvaTor.Shapes
         {
         }
 
+        public override void SetDefaults(EVRARIAWeldConfig.SettingsClass settings)
+        {
+            base.SetDefaults(settings);
+            Width = settings.DefaultWidth;
+            Height = settings.DefaultHeight;
+            Segment = settings.DefaultSegment;
+        }
+
 
         /// <summary>
         /// Points are centred on the origin. Even points sit on one baseline and odd points at
