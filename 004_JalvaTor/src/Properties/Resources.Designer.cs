@@ -78,6 +78,15 @@ namespace JalvaTor.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Are you sure you want to delete every weld of the job?.
+        /// </summary>
+        internal static string AreYouSureClearJob {
+            get {
+                return ResourceManager.GetString("AreYouSureClearJob", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Are you sure you want to reset the window layout?.
         /// </summary>
         internal static string AreYouSureResetLayout {
