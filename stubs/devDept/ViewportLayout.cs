@@ -32,6 +32,10 @@ namespace devDept.Eyeshot
     {
         public Color TopColor { get; set; } = Color.White;
         public Color BottomColor { get; set; } = Color.White;
+
+        /// <summary>A picture drawn over the colours, covering ImageArea (world X and Y) in the view.</summary>
+        public Image Image { get; set; }
+        public RectangleF ImageArea { get; set; }
     }
 
     /// <summary>Something the view shows or hides (grid, origin symbol, axis icon).</summary>
@@ -143,6 +147,11 @@ namespace devDept.Eyeshot
             if (r.Width > 0 && r.Height > 0)
                 using (var brush = new LinearGradientBrush(r, bg.TopColor, bg.BottomColor, LinearGradientMode.Vertical))
                     g.FillRectangle(brush, r);
+            if (bg.Image != null)
+            {
+                PointF a = ToScreen(new Point3D(bg.ImageArea.Left, bg.ImageArea.Bottom), r, s, cx, cy), b = ToScreen(new Point3D(bg.ImageArea.Right, bg.ImageArea.Top), r, s, cx, cy);
+                g.DrawImage(bg.Image, RectangleF.FromLTRB(a.X, a.Y, b.X, b.Y));
+            }
             // A grid and ruler step of a power of ten at least 20 pixels wide.
             double step = Math.Pow(10, Math.Ceiling(Math.Log10(20 / s)));
             double left = cx - r.Width / 2.0 / s, bottom = cy - r.Height / 2.0 / s;
