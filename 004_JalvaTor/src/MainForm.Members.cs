@@ -5,6 +5,8 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using System.Xml.Serialization;
+using devDept.Eyeshot;
+using DigitalRune.Windows.Docking;
 using JalvaTor.Security;
 
 namespace JalvaTor
@@ -70,13 +72,14 @@ namespace JalvaTor
         }
 
         /// <summary>
-        /// Keeps the role each function needs (the Security page of the options).
+        /// Keeps the role each function needs (the Security page of the options) and applies it.
         /// </summary>
         public void SaveSecurityConfiguration()
         {
             new XElement("Security", EVRARIAWeldSecurity.Configuration.Select(pair =>
                 new XElement("Function", new XAttribute("Name", pair.Key), new XAttribute("Role", pair.Value))))
                 .Save(Path.Combine(GetAccessibleFolder(), SecurityFileName));
+            EVRARIAWeldSecurity.NotifyUserChanged();
         }
 
         /// <summary>
@@ -90,6 +93,328 @@ namespace JalvaTor
                 return;
             }
             this.toolStripStatusLabelStatus.Text = status;
+        }
+
+        /// <summary>
+        /// Maps a window's persist string (its type name) in a saved layout back to the window.
+        /// </summary>
+        private IDockableForm GetContentFromPersistString(string persistString)
+        {
+            var windows = new DockableForm[] { jobExplorer, cameraWindow, dataWindow, logsWindow, scanControllersWindow, laserStatusWindow, systemStatusWindow };
+            return windows.FirstOrDefault(window => window.GetType().ToString() == persistString);
+        }
+
+        private void scanControllersToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ShowWindow(scanControllersWindow);
+        }
+
+        private void laserStatusToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ShowWindow(laserStatusWindow);
+        }
+
+        /// <summary>
+        /// System Status shows its window; each of its items also brings that status window up.
+        /// </summary>
+        private void systemStatusToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ShowWindow(systemStatusWindow);
+            try
+            {
+                if (sender == eventStatusToolStripMenuItem)
+                    systemStatusWindow.ShowStatusWindow(systemStatusWindow.EventStatusWindow);
+                else if (sender == statusBytesToolStripMenuItem)
+                    systemStatusWindow.ShowStatusWindow(systemStatusWindow.StatusBytesWindow);
+                else if (sender == waitEventStatusToolStripMenuItem)
+                    systemStatusWindow.ShowStatusWindow(systemStatusWindow.WaitEventStatusWindow);
+                else if (sender == warningToolStripMenuItem)
+                    systemStatusWindow.ShowStatusWindow(systemStatusWindow.WarningWindow);
+            }
+            catch (Exception ex)
+            {
+                OperatorInputDialog.ShowExceptionMessage(ex);
+            }
+        }
+
+        private void ShowWindow(DockableForm window)
+        {
+            try
+            {
+                window.Show(dockPanel);
+            }
+            catch (Exception ex)
+            {
+                OperatorInputDialog.ShowExceptionMessage(ex);
+            }
+        }
+
+        /// <summary>
+        /// Clears the selection of the selected job. Also called with null arguments before a
+        /// shape is created.
+        /// </summary>
+        private void toolStripButtonSelectNone_Click(object sender, EventArgs e)
+        {
+            if (this.SelectedJob != null)
+            {
+                this.SelectedJob.SelectNone();
+            }
+        }
+
+        private void toolStripButtonSelectByPick_Click(object sender, EventArgs e)
+        {
+            toolStripButtonSelectByRectangle.Checked = false;
+            allowPickChangedEvent.SyncFire(toolStripButtonSelectByPick.Checked ? actionType.SelectByPick : actionType.None);
+        }
+
+        private void toolStripButtonSelectByRectangle_Click(object sender, EventArgs e)
+        {
+            toolStripButtonSelectByPick.Checked = false;
+            allowPickChangedEvent.SyncFire(toolStripButtonSelectByRectangle.Checked ? actionType.SelectByBox : actionType.None);
+        }
+
+        private void toolStripButtonShowSelected_Click(object sender, EventArgs e)
+        {
+            showSelectedChangedEvent.SyncFire(toolStripButtonShowSelected.Checked);
+        }
+
+        private void toolStripButtonDeleteWeld_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (this.SelectedJob != null)
+                {
+                    this.SelectedJob.DeleteWeld();
+                }
+            }
+            catch (Exception ex)
+            {
+                OperatorInputDialog.ShowExceptionMessage(ex);
+            }
+        }
+
+        /// <summary>
+        /// The session starts with the roles of the Windows user running the program.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            AccessControl.GetCurThreadAuthorization();
+            UpdateUserStatus();
+            base.OnLoad(e);
+        }
+
+        /// <summary>
+        /// Login: the dialog logs the user on; leaving it without logging on logs the user off.
+        /// </summary>
+        private void loginToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                using (var loginWindow = new LoginWindow(this.EVRARIAWeldConfig.PrevUsersCollection))
+                {
+                    if (loginWindow.ShowDialog(this) != DialogResult.OK)
+                    {
+                        AccessControl.LogOut();
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                OperatorInputDialog.ShowExceptionMessage(ex);
+            }
+            UpdateUserStatus();
+        }
+
+        /// <summary>
+        /// Shows the user and role in the status bar and enables the items the role allows.
+        /// </summary>
+        private void UpdateUserStatus()
+        {
+            this.toolStripStatusLabelUser.Text = AccessControl.CurIdentity == null ? "" : AccessControl.CurIdentity.Name;
+            this.toolStripStatusLabelGroup.Text = AccessControl.CurRole.ToString();
+            EVRARIAWeldSecurity.NotifyUserChanged();
+        }
+
+        /// <summary>
+        /// Hands the locked controller (or none) on to the welding output and the status windows;
+        /// may be called from any thread.
+        /// </summary>
+        public void ScanControllerConnectionUpdate(bool connected)
+        {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new Action<bool>(ScanControllerConnectionUpdate), connected);
+                return;
+            }
+            this.scanPack.ScannerHandle = connected ? this.scanControllersWindow.scanControllers1.ScannerHandle : 0;
+            UpdateStatusBarStatus(connected ? this.EVRARIAWeldConfig.Settings.LastConnectedScanController : "");
+            this.laserStatusWindow.UpdateStatus();
+            this.systemStatusWindow.UpdateStatus();
+        }
+
+        /// <summary>
+        /// Opens a job file as a new document and selects it; a name without extension means the
+        /// .wjb file of that name. With autoStart the welding window starts it at once.
+        /// </summary>
+        public void OpenFile(string path, bool autoStart)
+        {
+            if (Path.GetExtension(path) == "")
+            {
+                path += ".wjb";
+            }
+            JobWindow job = NewJobWindow();
+            try
+            {
+                job.OpenJob(path);
+            }
+            catch
+            {
+                job.Dispose();
+                throw;
+            }
+            ShowJob(job);
+            mruManager.AddRecentFile(path);
+            if (autoStart)
+            {
+                StartWelding(true);
+            }
+        }
+
+        /// <summary>
+        /// Asks for a job file and opens it.
+        /// </summary>
+        public void OpenFile(bool autoStart)
+        {
+            openFileDlg.Filter = "Welding jobs (*.wjb)|*.wjb";
+            openFileDlg.FilterIndex = 1;
+            openFileDlg.InitialDirectory = this.JobsFolder;
+            if (openFileDlg.ShowDialog() == DialogResult.OK)
+            {
+                OpenFile(openFileDlg.FileName, autoStart);
+            }
+        }
+
+        /// <summary>
+        /// A new job in the configured units; its first group comes from CreateNewGroup.
+        /// </summary>
+        public void CreateNewFile()
+        {
+            JobWindow job = NewJobWindow();
+            int number = 1;
+            while (OpenJobs.Any(j => j.JobName == "Job" + number) || File.Exists(Path.Combine(JobsFolder, "Job" + number + ".wjb")))
+            {
+                number++;
+            }
+            job.NewJob("Job" + number, this.EVRARIAWeldConfig.Settings.UserUnits);
+            ShowJob(job);
+        }
+
+        /// <summary>
+        /// Adds a group (part) to the selected job.
+        /// </summary>
+        public void CreateNewGroup()
+        {
+            if (this.SelectedJob != null)
+            {
+                this.SelectedJob.NewGroup(null);
+            }
+        }
+
+        public void CloseFile()
+        {
+            if (this.SelectedJob != null)
+            {
+                this.SelectedJob.Close();
+            }
+        }
+
+        public void CloseAll()
+        {
+            foreach (JobWindow job in OpenJobs.ToList())
+            {
+                job.Close();
+            }
+        }
+
+        /// <summary>
+        /// Saves the selected job to its file; a job never saved asks for one.
+        /// </summary>
+        public void SaveFile()
+        {
+            if (this.SelectedJob == null)
+            {
+                return;
+            }
+            if (string.IsNullOrEmpty(this.SelectedJob.FileName))
+            {
+                SaveAsFile();
+                return;
+            }
+            this.SelectedJob.SaveJob(this.SelectedJob.FileName);
+            mruManager.AddRecentFile(this.SelectedJob.FileName);
+        }
+
+        public void SaveAsFile()
+        {
+            if (this.SelectedJob == null)
+            {
+                return;
+            }
+            using (var saveFileDlg = new SaveFileDialog())
+            {
+                saveFileDlg.Filter = "Welding jobs (*.wjb)|*.wjb";
+                saveFileDlg.InitialDirectory = this.JobsFolder;
+                saveFileDlg.FileName = this.SelectedJob.JobName + ".wjb";
+                if (saveFileDlg.ShowDialog() == DialogResult.OK)
+                {
+                    SaveJobAs(saveFileDlg.FileName);
+                }
+            }
+        }
+
+        private void SaveJobAs(string path)
+        {
+            this.SelectedJob.SaveJob(path);
+            mruManager.AddRecentFile(path);
+            this.SelectedJob = this.SelectedJob;
+        }
+
+        private JobWindow NewJobWindow()
+        {
+            var job = new JobWindow(this.EVRARIAWeldConfig, this.Robot);
+            job.Activated += (sender, e) => this.SelectedJob = job;
+            this.AllowPickChangedEvent += job.AllowPickChanged;
+            this.ShowSelectedChangedEvent += job.ShowSelectedChanged;
+            job.FormClosed += (sender, e) =>
+            {
+                this.AllowPickChangedEvent -= job.AllowPickChanged;
+                this.ShowSelectedChangedEvent -= job.ShowSelectedChanged;
+                OpenJobs.Remove(job);
+                openJobsChanged.SyncFire(OpenJobs);
+                if (this.selectedJob == job)
+                {
+                    if (OpenJobs.Count > 0)
+                    {
+                        this.SelectedJob = OpenJobs.Last();
+                    }
+                    else
+                    {
+                        this.selectedJob = null;
+                        this.Text = Application.ProductName;
+                        this.toolStripStatusLabelUnit.Text = "";
+                        this.dataWindow.SetData(null);
+                    }
+                }
+            };
+            return job;
+        }
+
+        private void ShowJob(JobWindow job)
+        {
+            OpenJobs.Add(job);
+            job.Show(dockPanel, DockState.Document);
+            this.SelectedJob = job;
+            openJobsChanged.SyncFire(OpenJobs);
         }
     }
 }
