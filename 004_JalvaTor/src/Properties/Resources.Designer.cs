@@ -564,6 +564,33 @@ namespace JalvaTor.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Move the robot to the workspace origin, then press OK..
+        /// </summary>
+        internal static string RobotCalibrationOrigin {
+            get {
+                return ResourceManager.GetString("RobotCalibrationOrigin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Move the robot to a point on the workspace's +X axis, then press OK..
+        /// </summary>
+        internal static string RobotCalibrationXAxis {
+            get {
+                return ResourceManager.GetString("RobotCalibrationXAxis", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Move the robot to a point on the workspace's +Y axis, then press OK..
+        /// </summary>
+        internal static string RobotCalibrationYAxis {
+            get {
+                return ResourceManager.GetString("RobotCalibrationYAxis", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Could not connect to the robot..
         /// </summary>
         internal static string RobotConnectionFailed {

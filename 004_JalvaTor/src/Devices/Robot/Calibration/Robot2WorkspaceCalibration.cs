@@ -52,11 +52,11 @@ namespace JalvaTor.Devices.Robot.Calibration
             if (originVector == null)
                 throw new System.ArgumentNullException(CalibrationUtility.originNotSetExceptionMessage);
 
-            if (xVector == yVector || xVector == originVector || yVector == originVector)
+            if (xVector.Equals(yVector) || xVector.Equals(originVector) || yVector.Equals(originVector))
                 throw new System.InvalidOperationException(CalibrationUtility.duplicateDataExceptionMessage);
             if (zVector != null)
             {
-                if (zVector == xVector || zVector == yVector || zVector == originVector)
+                if (zVector.Equals(xVector) || zVector.Equals(yVector) || zVector.Equals(originVector))
                     throw new System.InvalidOperationException(CalibrationUtility.duplicateDataExceptionMessage);
             }
             
@@ -84,14 +84,15 @@ namespace JalvaTor.Devices.Robot.Calibration
             zVector = zVector.Normalize();
             
             
-         Xform_3d_type workspaceXform = Vector3D.createXform(xVector, yVector, zVector);
+            // The axes are the rows, so a robot point maps to its x, y and z along them; the origin maps to (0,0,0).
+         Xform_3d_type workspaceXform = Vector3D.createXform(new Vector3D(xVector.X, yVector.X, zVector.X), new Vector3D(xVector.Y, yVector.Y, zVector.Y), new Vector3D(xVector.Z, yVector.Z, zVector.Z));
 
             //create transformation to origin
 
             Xform_3d_type originOffset = new Xform_3d_type();
-            originOffset.Dx = originVector.X;
-            originOffset.Dy = originVector.Y;
-            originOffset.Dz = originVector.Z;
+            originOffset.Dx = -originVector.X;
+            originOffset.Dy = -originVector.Y;
+            originOffset.Dz = -originVector.Z;
 
             Xform_3d_type temp = new Xform_3d_type();
           ScanPackLib.spk_mult_xform(ref workspaceXform, ref originOffset, ref temp);

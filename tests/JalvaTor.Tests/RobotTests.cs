@@ -1,0 +1,134 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using devDept.Geometry;
+using JalvaTor.Devices.Robot;
+using JalvaTor.Devices.Robot.Calibration;
+using ScanPackHelper;
+using Xunit;
+
+namespace JalvaTor.Tests
+{
+    public class RobotTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "RobotTests" + Guid.NewGuid().ToString("N"));
+        private readonly EVRARIAWeldConfig config = new EVRARIAWeldConfig();
+
+        public RobotTests()
+        {
+            Directory.CreateDirectory(dir);
+            config.RobotSettings.IPAddress = "robot";
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("FRROBOT_PATH", null);
+            Directory.Delete(dir, true);
+        }
+
+        /// <summary>A robot connected to the simulated one, which follows the given path rows.</summary>
+        private FanucRobot Connect(params string[] path)
+        {
+            File.WriteAllLines(Path.Combine(dir, "path.csv"), path);
+            Environment.SetEnvironmentVariable("FRROBOT_PATH", Path.Combine(dir, "path.csv"));
+            var robot = new FanucRobot { EVRARIAWeldConfig = config };
+            Assert.True(robot.Connect());
+            return robot;
+        }
+
+        private static void Click(Control control, string button)
+        {
+            ((Button)control.GetType().GetField(button, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control)).PerformClick();
+        }
+
+        [Fact]
+        public void RecordingFollowsTheRobotPath()
+        {
+            // From 2 s to 3 s after connect the robot moves 100 mm in x, 50 in y and turns 90 degrees in R.
+            var robot = Connect("2000,0,0,300,180,0,0", "3000,100,50,300,180,0,90");
+            var folder = Path.Combine(dir, "Trajectories");
+            using (var form = new Form())
+            using (var closer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                // The "stored" message is modal: it is closed once it shows.
+                closer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != form).ToList().ForEach(f => f.Close());
+                form.Controls.Add(new FanucGetTrajectoryControl(robot, config, folder));
+                form.Show();
+                Click(form.Controls[0], "buttonPrepare");
+                Click(form.Controls[0], "buttonStart");
+                closer.Start();
+                for (var end = DateTime.Now.AddSeconds(15); !Directory.EnumerateFiles(folder).Any() && DateTime.Now < end; Thread.Sleep(10))
+                {
+                    Application.DoEvents();
+                }
+            }
+            var rows = File.ReadAllLines(Directory.EnumerateFiles(folder).Single()).Where(l => !l.StartsWith("#"))
+                .Select(l => l.Split(',').Select(v => double.Parse(v, CultureInfo.InvariantCulture)).ToArray()).ToList();
+            Assert.True(rows.Count > 10);
+            Assert.Equal(0, rows[0][0]);
+            Assert.True(rows[0][1] < 5 && rows.Last()[1] > 95);
+            for (int i = 1; i < rows.Count; i++)
+            {
+                var r = rows[i];
+                Assert.True(r[1] >= rows[i - 1][1]);
+                // On the path at the time written: x advances 100 mm per second from the first row.
+                Assert.Equal(rows[0][1] + 100 * r[0], r[1], 6);
+                Assert.Equal(new[] { r[1] / 2, 300, 180, 0, 0.9 * r[1], 0 }, r.Skip(2).ToArray(), new Close());
+            }
+        }
+
+        [Fact]
+        public void CalibrationPutsTheTaughtPointsOnTheAxes()
+        {
+            // The workspace is turned 30 degrees about z from the robot's axes.
+            double c = Math.Cos(Math.PI / 6), s = Math.Sin(Math.PI / 6);
+            var origin = new Point3D(400, -100, 250);
+            var onX = new Point3D(400 + 80 * c, -100 + 80 * s, 250);
+            var onY = new Point3D(400 - 60 * s, -100 + 60 * c, 250);
+            var calibration = new Robot2WorkspaceCalibration();
+            calibration.SetVector(Vector.o, origin);
+            calibration.SetVector(Vector.x, onX);
+            calibration.SetVector(Vector.y, onY);
+            var xform = calibration.CreateXform(new Xform_3d_type(), new[] { true, true });
+
+            Func<Point3D, double[]> inWorkspace = p =>
+            {
+                var w = FanucRobot.ToWorkspace(xform, new RobotPose { X = p.X, Y = p.Y, Z = p.Z });
+                return new[] { w.X, w.Y, w.Z };
+            };
+            Assert.Equal(new double[] { 0, 0, 0 }, inWorkspace(origin), new Close());
+            Assert.Equal(new double[] { 80, 0, 0 }, inWorkspace(onX), new Close());
+            Assert.Equal(new double[] { 0, 60, 0 }, inWorkspace(onY), new Close());
+        }
+
+        [Fact]
+        public void CalibrationRefusesAPointTaughtTwice()
+        {
+            var calibration = new Robot2WorkspaceCalibration();
+            calibration.SetVector(Vector.o, new Point3D(1, 2, 3));
+            calibration.SetVector(Vector.x, new Point3D(1, 2, 3));
+            calibration.SetVector(Vector.y, new Point3D(1, 5, 3));
+            Assert.Throws<InvalidOperationException>(() => calibration.CreateXform(new Xform_3d_type(), new[] { true, true }));
+        }
+
+        [Fact]
+        public void CurrentLocationIsWhereTheRobotStands()
+        {
+            var robot = Connect("0,10,20,30,40,50,60");
+            var rotation = new Point3D();
+            var location = robot.GetCurrentLocation(ref rotation);
+            Assert.Equal(new double[] { 10, 20, 30, 40, 50, 60 }, new[] { location.X, location.Y, location.Z, rotation.X, rotation.Y, rotation.Z });
+        }
+
+        private class Close : System.Collections.Generic.IEqualityComparer<double>
+        {
+            public bool Equals(double a, double b) { return Math.Abs(a - b) < 0.01; }
+
+            public int GetHashCode(double a) { return 0; }
+        }
+    }
+}
