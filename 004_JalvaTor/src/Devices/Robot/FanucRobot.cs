@@ -108,6 +108,7 @@ namespace JalvaTor.Devices.Robot
         public static void resetTimeAdjustment()
         {
             samples = 0;
+            firstTime = lastTime = 0;
             pathLength = 0;
         }
 
