@@ -145,6 +145,10 @@ namespace ThreeDWelding
             if(Scanners_Table == null)
                 Scanners_Table = CreateScannersTable();
 
+            // Mono's grid makes no image column for a byte[] column, so the icon columns are added.
+            foreach (string imageColumn in new[] { "StatusImage", "LockButton", "UnlockButton" })
+                if (dgvScanners.Columns[imageColumn] == null)
+                    dgvScanners.Columns.Add(new DataGridViewImageColumn { Name = imageColumn, DataPropertyName = imageColumn });
             dgvScanners.DataSource = Scanners_Table;
 
             // The grid's columns come from the table's columns. Status text and Info are hidden,
