@@ -9,6 +9,8 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using JalvaTor.Classes;
 using JalvaTor.Helpers;
+using JalvaTor.Shapes;
+using JalvaTor.Welding;
 using ScanPackHelper;
 using ThreeDWelding;
 using Xunit;
@@ -81,6 +83,56 @@ namespace JalvaTor.Tests
         }
 
         [Fact]
+        public void ScanPackWeldsACircleWithDefaultParameters()
+        {
+            var scanPack = new ScanPack { ScannerHandle = LockedHead("Head1") };
+            var states = new List<WeldingState>();
+            scanPack.WeldingStateEvent += (s, e) => states.Add(e.GetWeldingState());
+            var circle = new CircleShape { Radius = 5 };
+            var weld = new WeldingObject("Circle 1", circle, new WeldingData { WeldName = "Default" });
+
+            Assert.True(scanPack.StartJobPrep(UserUnits.millimeters));
+            Assert.True(scanPack.Weld(weld));
+            scanPack.EndJob();
+
+            Assert.Equal("Busy Idle", string.Join(" ", states));
+            OutputRecord received = ScanPackLib.GetSimulatedController("Head1").Received.Single();
+            Assert.Equal("vectors", received.Kind);
+            Assert.Equal(circle.Draw().Select(p => new[] { (float)p.X, (float)p.Y }), received.Points.Select(p => new[] { p.x, p.y }));
+            Assert.Equal(100f, ((ScanPackLib.Vector_params_type)received.Parameters).Velocity);
+        }
+
+        [Fact]
+        public void ExitOutputStopsALongWeld()
+        {
+            var scanPack = new ScanPack { ScannerHandle = LockedHead("Head2") };
+            var weld = new WeldingObject("Large", new CircleShape { Radius = 1000 }, new WeldingData());
+            Assert.True(scanPack.StartJobPrep(UserUnits.millimeters));
+            bool welded = true;
+            var thread = new Thread(() => welded = scanPack.Weld(weld));
+            thread.Start();
+            Thread.Sleep(300);
+            scanPack.ExitOutput();
+            Assert.True(thread.Join(2000));
+            Assert.False(welded);
+            scanPack.EndJob();
+        }
+
+        [Fact]
+        public void StartJobPrepWithoutALockedControllerFailsButEndJobStillGoesIdle()
+        {
+            var scanPack = new ScanPack();
+            var states = new List<WeldingState>();
+            var logs = new List<string>();
+            scanPack.WeldingStateEvent += (s, e) => states.Add(e.GetWeldingState());
+            scanPack.LogEvent += (s, e) => logs.Add(e.GetLogText());
+            Assert.False(scanPack.StartJobPrep(UserUnits.millimeters));
+            scanPack.EndJob();
+            Assert.Equal("Idle", string.Join(" ", states));
+            Assert.StartsWith("Starting the job failed", logs[0]);
+        }
+
+        [Fact]
         public void WeldParametersFileReadsBackItsPresets()
         {
             var fast = new WeldingData { WeldName = "FastMode" };
@@ -105,6 +157,16 @@ namespace JalvaTor.Tests
             Assert.Equal(0.5f, read["Thick"].Vectors.KeyHole.KeyHoleTime);
             Assert.Equal(eWobbleType.Circle, read["Thick"].Points.Wobble.WobbleType);
             Assert.Equal(800f, read["Thick"].Points.Points.PointsWeldLaserPower);
+        }
+
+        [Fact]
+        public void ExpectedCycleTimeIsPathLengthOverSpeed()
+        {
+            var data = new WeldingData();
+            data.Vectors.Vectors.WeldVelocity = 20;
+            var weld = new WeldingObject("Circle", new CircleShape { Radius = 10 }, data);
+            // The circle is drawn as 50 chords.
+            Assert.Equal(50 * 2 * 10 * Math.Sin(Math.PI / 50) / 20, weld.ExpectedCycleTime(), 5);
         }
     }
 }
