@@ -145,11 +145,13 @@ namespace ThreeDWelding
             if(Scanners_Table == null)
                 Scanners_Table = CreateScannersTable();
 
-            // Mono's grid makes no image column for a byte[] column, so the icon columns are added.
+            // Mono's grid makes no image column for a byte[] column, so the icon columns are added
+            // (after Name, as the table has them).
             foreach (string imageColumn in new[] { "StatusImage", "LockButton", "UnlockButton" })
                 if (dgvScanners.Columns[imageColumn] == null)
                     dgvScanners.Columns.Add(new DataGridViewImageColumn { Name = imageColumn, DataPropertyName = imageColumn });
             dgvScanners.DataSource = Scanners_Table;
+            dgvScanners.Columns["Name"].DisplayIndex = 0;
 
             // The grid's columns come from the table's columns. Status text and Info are hidden,
             // and Info appears instead as the Name cell's tooltip.
@@ -713,8 +715,8 @@ namespace ThreeDWelding
                 table.Columns.Add("Name", typeof(String));
                 table.Columns.Add("Status", typeof(String));
                 table.Columns.Add("Info", typeof(String));
-                // The grid auto-generates image columns for byte[] columns, which is why the icons
-                // are stored as bytes.
+                // The grid shows these byte[] columns through image columns (added in Init), which
+                // is why the icons are stored as bytes.
                 table.Columns.Add("StatusImage", typeof(byte[]));
                 table.Columns.Add("LockButton", typeof(byte[]));
                 table.Columns.Add("UnlockButton", typeof(byte[]));
