@@ -278,12 +278,11 @@ namespace ScanPackHelper
             return SPK_RC.SUCCESS;
         }
 
-        /// <summary>The head's field, in the job's units.</summary>
+        /// <summary>The head's field, in millimetres.</summary>
         public static SPK_RC spk_get_canvas_size(uint handle, ref Linesegment_type canvas)
         {
-            SimulatedController c = Find(handle);
-            if (c == null) return SPK_RC.INVALID_HANDLE;
-            float h = c.Units == UserUnits.inches ? HalfField / 25.4f : HalfField;
+            if (Find(handle) == null) return SPK_RC.INVALID_HANDLE;
+            float h = HalfField;
             canvas.Start = new Point_3d_type { x = -h, y = -h, z = -h / 5 };
             canvas.End = new Point_3d_type { x = h, y = h, z = h / 5 };
             return SPK_RC.SUCCESS;
