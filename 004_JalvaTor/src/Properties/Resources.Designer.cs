@@ -78,6 +78,15 @@ namespace JalvaTor.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Are you sure you want to delete every weld of the job?.
+        /// </summary>
+        internal static string AreYouSureClearJob {
+            get {
+                return ResourceManager.GetString("AreYouSureClearJob", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Are you sure you want to reset the window layout?.
         /// </summary>
         internal static string AreYouSureResetLayout {
@@ -560,6 +569,33 @@ namespace JalvaTor.Properties {
         internal static string RobotConnecting {
             get {
                 return ResourceManager.GetString("RobotConnecting", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Move the robot to the workspace origin, then press OK..
+        /// </summary>
+        internal static string RobotCalibrationOrigin {
+            get {
+                return ResourceManager.GetString("RobotCalibrationOrigin", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Move the robot to a point on the workspace's +X axis, then press OK..
+        /// </summary>
+        internal static string RobotCalibrationXAxis {
+            get {
+                return ResourceManager.GetString("RobotCalibrationXAxis", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Move the robot to a point on the workspace's +Y axis, then press OK..
+        /// </summary>
+        internal static string RobotCalibrationYAxis {
+            get {
+                return ResourceManager.GetString("RobotCalibrationYAxis", resourceCulture);
             }
         }
         

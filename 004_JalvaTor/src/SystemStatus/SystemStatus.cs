@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using CADWelding;
 using ScanPackHelper;
+using static ScanPackHelper.ScanPackLib;
 using JalvaTor.Helpers.UIControls;
 using DigitalRune.Windows.Docking;
 
