@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -7,6 +8,7 @@ using System.Xml.Linq;
 using System.Xml.Serialization;
 using devDept.Eyeshot;
 using DigitalRune.Windows.Docking;
+using JalvaTor.Helpers;
 using JalvaTor.Security;
 
 namespace JalvaTor
@@ -415,6 +417,92 @@ namespace JalvaTor
             job.Show(dockPanel, DockState.Document);
             this.SelectedJob = job;
             openJobsChanged.SyncFire(OpenJobs);
+        }
+
+        private bool cameraScanCancelled;
+
+        /// <summary>
+        /// Camera scan of the whole welding surface into the job view's background.
+        /// </summary>
+        private void scanToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            var surface = this.EVRARIAWeldConfig.WeldingSurface;
+            CameraScan(RectangleF.FromLTRB(surface.XStart, surface.YStart, surface.XEnd, surface.YEnd));
+        }
+
+        /// <summary>
+        /// Camera scan of the part in view: the box of the selected job's welds.
+        /// </summary>
+        private void scanPartialToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (this.SelectedJob == null || this.SelectedJob.viewportLayout.Entities.Count == 0)
+            {
+                return;
+            }
+            var entities = this.SelectedJob.viewportLayout.Entities;
+            CameraScan(RectangleF.FromLTRB((float)entities.Min(en => en.BoxMin.X), (float)entities.Min(en => en.BoxMin.Y),
+                (float)entities.Max(en => en.BoxMin.X + en.BoxSize.X), (float)entities.Max(en => en.BoxMin.Y + en.BoxSize.Y)));
+        }
+
+        /// <summary>
+        /// Points the scan head at the middle of each camera field of view over the area, tile by
+        /// tile, and puts the frames together as the background of the selected job's view. The
+        /// Cancel button on the toolbar stops it; the tiles taken so far are kept.
+        /// </summary>
+        private void CameraScan(RectangleF area)
+        {
+            if (this.SelectedJob == null || this.cameraWindow.Camera == null || !this.cameraWindow.IsLive || JobWindow.ScanCameraViewInProgress)
+            {
+                return;
+            }
+            var camera = this.EVRARIAWeldConfig.CameraSettings;
+            int columns = Math.Max(1, (int)Math.Ceiling(area.Width / camera.CameraFOVWidth));
+            int rows = Math.Max(1, (int)Math.Ceiling(area.Height / camera.CameraFOVHeight));
+            const int tileWidth = 160;
+            int tileHeight = (int)(tileWidth * camera.CameraFOVHeight / camera.CameraFOVWidth);
+            var image = new Bitmap(columns * tileWidth, rows * tileHeight);
+            JobWindow.ScanCameraViewInProgress = true;
+            cameraScanCancelled = false;
+            CameraScanCancelButton.Click -= CameraScanCancelButton_Click;
+            CameraScanCancelButton.Click += CameraScanCancelButton_Click;
+            toolStripMain.Items.Add(CameraScanCancelButton);
+            try
+            {
+                using (Graphics graphics = Graphics.FromImage(image))
+                {
+                    for (int row = 0; row < rows && !cameraScanCancelled; row++)
+                    {
+                        for (int column = 0; column < columns && !cameraScanCancelled; column++)
+                        {
+                            UpdateStatusBarStatus(string.Format("Camera scan {0} of {1}", row * columns + column + 1, rows * columns));
+                            if (!scanPack.JumpTo(area.Left + (column + 0.5) * camera.CameraFOVWidth - camera.XOffset,
+                                area.Top + (row + 0.5) * camera.CameraFOVHeight - camera.YOffset))
+                            {
+                                cameraScanCancelled = true;
+                                break;
+                            }
+                            using (Bitmap frame = this.cameraWindow.Camera.CaptureFrame())
+                            {
+                                // the image's rows run down, the surface's Y runs up
+                                graphics.DrawImage(frame, column * tileWidth, (rows - 1 - row) * tileHeight, tileWidth, tileHeight);
+                            }
+                            Application.DoEvents();
+                        }
+                    }
+                }
+                this.SelectedJob.SetBackgroundImage(image, new RectangleF(area.Left, area.Top, columns * camera.CameraFOVWidth, rows * camera.CameraFOVHeight));
+            }
+            finally
+            {
+                toolStripMain.Items.Remove(CameraScanCancelButton);
+                JobWindow.ScanCameraViewInProgress = false;
+                UpdateStatusBarStatus("");
+            }
+        }
+
+        private void CameraScanCancelButton_Click(object sender, EventArgs e)
+        {
+            cameraScanCancelled = true;
         }
     }
 }

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using devDept.Eyeshot;
 using DigitalRune.Windows.Docking;
-using DockPanelChecker;
 using JalvaTor.Devices.Camera;
 using JalvaTor.Devices.Laser;
 using JalvaTor.Devices.Robot;
@@ -16,8 +15,6 @@ using JalvaTor.Helpers.Log;
 using JalvaTor.Helpers.UIControls;
 using JalvaTor.Security;
 using JalvaTor.Shapes;
-using JalvaTor.ThirdParty.AudioLib;
-using JalvaTor.Trajectory;
 using JalvaTor.Welding;
  
 using System.Net.Sockets;
@@ -44,7 +41,7 @@ namespace JalvaTor
         /// <summary>
         /// This is static, so the mode is shared by every MainForm instance in the process.
         /// </summary>
-        public static OperationMode _opMode;
+        public static OperatingMode _opMode;
         public TcpServer tcpServer = null;
         public WeldingSequence weldingSequence = null;
         public bool bParkAt = false; //0: starte welding, 1:Move to park position

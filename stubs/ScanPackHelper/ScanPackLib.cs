@@ -42,10 +42,11 @@ namespace ScanPackHelper
     {
         public string Name;
         public bool Locked, InJob, Guide, Aborted;
-        public uint LastHandle, PortA;
+        public uint LastHandle, PortA, JobCount;
         public UserUnits Units;
         public ScanPackLib.Coordination_params_type Coordination;
         public Xform_3d_type Work2World;
+        public Point_3d_type Position;
         public readonly List<OutputRecord> Received = new List<OutputRecord>();
         internal DateTime BusyUntil = DateTime.MinValue;
         internal float Power;
@@ -197,7 +198,7 @@ namespace ScanPackHelper
 
         public static SPK_RC spk_start_job(uint handle, UserUnits units)
         {
-            return Do(handle, true, c => { c.InJob = true; c.Aborted = false; c.Units = units; });
+            return Do(handle, true, c => { c.InJob = true; c.Aborted = false; c.Units = units; c.JobCount++; });
         }
 
         /// <summary>Waits for the FIFO to drain, then ends the job.</summary>
@@ -293,6 +294,50 @@ namespace ScanPackHelper
         static SimulatedController Find(uint handle)
         {
             lock (sync) return handles.TryGetValue(handle, out SimulatedController c) ? c : null;
+        }
+
+        /// <summary>Points the scan head at a place of the field without output.</summary>
+        public static SPK_RC spk_jump(uint handle, Point_3d_type point) { return Do(handle, true, c => c.Position = point); }
+
+        /// <summary>
+        /// Status words of a controller: event status (power and interlock OK, enabled, in view,
+        /// start while in a job, coordination done when coordinated, move done when idle), the
+        /// events output waits on (move done while busy) and warnings (waiting while busy, FIFO
+        /// empty when idle).
+        /// </summary>
+        public static SPK_RC spk_get_status(uint handle, ref uint eventStatus, ref uint waitEventStatus, ref uint warnings)
+        {
+            uint events = 0, waits = 0, warns = 0;
+            SPK_RC rc = Do(handle, false, c =>
+            {
+                bool busy = c.BusyUntil > DateTime.Now;
+                events = (1u << 4) | (1u << 5) | (1u << 3) | (7u << 16) | (c.InJob ? 1u << 2 : 0) | (c.Coordination.Mode != 0 ? 1u << 19 : 0) | (busy ? 0 : 7u << 24);
+                waits = busy ? 7u << 24 : 0;
+                warns = busy ? 2u : 32u;
+            });
+            eventStatus = events;
+            waitEventStatus = waits;
+            warnings = warns;
+            return rc;
+        }
+
+        /// <summary>
+        /// Output counters of a controller: jobs started, objects (vector or point lists) and
+        /// points output, 12 bytes a point.
+        /// </summary>
+        public static SPK_RC spk_get_bridge_status(uint handle, ref Bridge_status_t status)
+        {
+            var result = new Bridge_status_t();
+            SPK_RC rc = Do(handle, false, c =>
+            {
+                uint points = (uint)c.Received.Sum(r => r.Points == null ? 0 : r.Points.Length);
+                result.OutJobCount = result.JobID = c.JobCount;
+                result.OutObjectCount = result.ObjectID = result.IssuedObjectID = (uint)c.Received.Count;
+                result.OutFrameCount = result.FrameID = points;
+                result.OutByteCount = points * 12;
+            });
+            status = result;
+            return rc;
         }
 
         static SPK_RC Do(uint handle, bool needLock, Action<SimulatedController> action)

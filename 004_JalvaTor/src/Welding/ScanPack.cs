@@ -183,6 +183,14 @@ namespace JalvaTor.Welding
             return ScanPackLib.spk_get_port_a(ScannerHandle, port, ref value) == SPK_RC.SUCCESS;
         }
 
+        /// <summary>
+        /// Points the scan head at a place of the field (the camera looks through it).
+        /// </summary>
+        public bool JumpTo(double x, double y)
+        {
+            return Check(ScanPackLib.spk_jump(ScannerHandle, new Point_3d_type { x = (float)x, y = (float)y }), "Pointing the scan head");
+        }
+
         private bool Check(SPK_RC rc, string what)
         {
             if (rc != SPK_RC.SUCCESS)
