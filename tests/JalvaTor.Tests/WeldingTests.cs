@@ -1,0 +1,196 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using devDept.Geometry;
+using JalvaTor.Shapes;
+using JalvaTor.Welding;
+using ScanPackHelper;
+using Xunit;
+
+namespace JalvaTor.Tests
+{
+    /// <summary>
+    /// The welding window as Start Welding (or /autostart:true) opens it, on a program started as
+    /// Program starts it, with its accessible folder in a temporary place and the scan-head
+    /// stand-in "WeldHead" locked at start.
+    /// </summary>
+    public class WeldingTests : IDisposable
+    {
+        readonly string home = Path.Combine(Path.GetTempPath(), "WeldingTests" + Guid.NewGuid().ToString("N"));
+        readonly List<WeldingState> states = new List<WeldingState>();
+        MainForm main;
+
+        public WeldingTests()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
+            Environment.SetEnvironmentVariable("SCANPACK_CONTROLLERS", "WeldHead");
+            string folder = Path.Combine(home, Application.ProductName);
+            Directory.CreateDirectory(Path.Combine(folder, "Jobs"));
+            var config = new EVRARIAWeldConfig();
+            config.Settings.LastConnectedScanController = "WeldHead";
+            config.Settings.LastConnectedOnStartupPrompt = false;
+            config.Settings.IPAddress = "127.0.0.1";
+            config.Settings.Port = 0;
+            using (var stream = File.Create(Path.Combine(folder, "EVRARIAWeldConfig.xml")))
+                new XmlSerializer(typeof(EVRARIAWeldConfig)).Serialize(stream, config);
+        }
+
+        public void Dispose()
+        {
+            if (main != null)
+            {
+                main.Close();
+                main.Dispose();
+            }
+            Directory.Delete(home, true);
+        }
+
+        static void Pump(Func<bool> until, int seconds = 10)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(seconds); !until() && DateTime.Now < end; Thread.Sleep(20))
+                Application.DoEvents();
+        }
+
+        static T Get<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        static List<OutputRecord> Received
+        {
+            get { return ScanPackLib.GetSimulatedController("WeldHead").Received; }
+        }
+
+        /// <summary>Saves a job of the given welds in the jobs folder under the given name.</summary>
+        void SaveJob(string name, params WeldShapesBase[] welds)
+        {
+            using (var job = new JobWindow(new EVRARIAWeldConfig(), null))
+            {
+                job.NewJob(name, UserUnits.millimeters);
+                job.NewGroup(null);
+                foreach (WeldShapesBase weld in welds)
+                    job.CreateShape(weld, weld.Center, true);
+                job.SaveJob(Path.Combine(home, Application.ProductName, "Jobs", name + ".wjb"));
+            }
+        }
+
+        /// <summary>
+        /// Starts the program on the job as Program does, runs body in the welding window once it
+        /// shows (opened by open, or by autostart when open is null), then closes the window.
+        /// </summary>
+        void InWeldingWindow(string job, bool autoStart, Action<MainForm> open, Action<WeldingWindow> body)
+        {
+            main = new MainForm(job, "WeldHead", autoStart);
+            main.scanPack.WeldingStateEvent += (s, e) => states.Add(e.GetWeldingState());
+            Exception error = null;
+            bool done = false;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    WeldingWindow window = Application.OpenForms.OfType<WeldingWindow>().FirstOrDefault(w => w.Visible);
+                    if (window == null)
+                        return;
+                    timer.Stop();
+                    try { body(window); }
+                    catch (Exception ex) { error = ex; }
+                    Pump(() => Get<Button>(window, "buttonClose").Enabled);
+                    Get<Button>(window, "buttonClose").PerformClick();
+                    done = true;
+                };
+                timer.Start();
+                main.Show();
+                if (open != null)
+                    open(main);
+                Pump(() => done, 30);
+            }
+            if (error != null)
+                throw error;
+            Assert.True(done, "the welding window did not open");
+        }
+
+        static void Idle(WeldingWindow window)
+        {
+            Pump(() => Get<WeldingState>(window, "weldingState") == WeldingState.Idle && Get<Button>(window, "buttonAction").Visible);
+        }
+
+        static Point_3d_type FirstPoint(WeldShapesBase weld)
+        {
+            Point3D p = weld.PlacedStrokes()[0][0];
+            return new Point_3d_type { x = (float)p.X, y = (float)p.Y, z = (float)p.Z };
+        }
+
+        [Fact]
+        public void StartWeldingWeldsATwoWeldJobOnce()
+        {
+            SaveJob("TwoWelds", new LineShape { Center = new Point3D(-10, 5, 0) }, new LineShape { Center = new Point3D(10, -5, 0) });
+            InWeldingWindow("TwoWelds", false, m => Get<ToolStripButton>(m, "toolStripButtonStartWelding").PerformClick(), window =>
+            {
+                Assert.Equal("TwoWelds", Get<Label>(window, "labelName").Text);
+                Get<Button>(window, "buttonAction").PerformClick();
+                Idle(window);
+                Assert.Equal(new[] { WeldingState.Busy, WeldingState.Idle }, states);
+                Assert.True(double.Parse(Get<Label>(window, "labelLastCycleTime").Text) > 0);
+                List<WeldShapesBase> welds = main.SelectedJob.GetWeldingGroups().Values.Single();
+                Assert.Equal(new[] { "vectors", "vectors" }, Received.Select(r => r.Kind));
+                Assert.Equal(welds.Select(FirstPoint), Received.Select(r => r.Points[0]));
+                Assert.False(Get<Button>(window, "buttonAbort").Visible);
+            });
+        }
+
+        [Fact]
+        public void LoopModeWeldsAgainUntilStop()
+        {
+            SaveJob("Loop", new LineShape(), new LineShape { Center = new Point3D(0, 10, 0) });
+            InWeldingWindow("Loop", false, m => Get<ToolStripButton>(m, "toolStripButtonStartWelding").PerformClick(), window =>
+            {
+                Get<CheckBox>(window, "checkBoxLoop").Checked = true;
+                Button action = Get<Button>(window, "buttonAction");
+                action.PerformClick();
+                Pump(() => Received.Count >= 5);
+                Assert.True(action.Visible);
+                action.PerformClick();
+                Idle(window);
+                Assert.True(Received.Count >= 6 && Received.Count % 2 == 0, Received.Count + " outputs: not whole passes");
+                Assert.Equal(new[] { WeldingState.Busy, WeldingState.Idle }, states);
+            });
+        }
+
+        [Fact]
+        public void AbortEndsALongWait()
+        {
+            SaveJob("Long", new ActionControl { WaitTime = 60 }, new LineShape());
+            InWeldingWindow("Long", false, m => Get<ToolStripButton>(m, "toolStripButtonStartWelding").PerformClick(), window =>
+            {
+                Get<Button>(window, "buttonAction").PerformClick();
+                Pump(() => Received.Count == 1);
+                Button abort = Get<Button>(window, "buttonAbort");
+                Assert.True(abort.Visible);
+                DateTime started = DateTime.Now;
+                abort.PerformClick();
+                Idle(window);
+                Assert.True(DateTime.Now - started < TimeSpan.FromSeconds(10));
+                Assert.Equal(new[] { "wait" }, Received.Select(r => r.Kind));
+                Assert.True(double.Parse(Get<Label>(window, "labelLastCycleTime").Text) < 60);
+            });
+        }
+
+        [Fact]
+        public void AutoStartWeldsTheJobWithoutAClick()
+        {
+            SaveJob("Auto", new LineShape(), new LineShape { Center = new Point3D(0, 10, 0) });
+            InWeldingWindow("Auto", true, null, window =>
+            {
+                Pump(() => states.Contains(WeldingState.Idle));
+                Idle(window);
+                Assert.Equal("Auto", main.SelectedJob.JobName);
+                Assert.Equal(2, Received.Count);
+            });
+        }
+    }
+}
