@@ -22,6 +22,8 @@ namespace JalvaTor.Tests
     public class WeldingTests : IDisposable
     {
         readonly string home = Path.Combine(Path.GetTempPath(), "WeldingTests" + Guid.NewGuid().ToString("N"));
+        // The program's accessible folder (its product name under the application data).
+        readonly string folder;
         readonly List<WeldingState> states = new List<WeldingState>();
         MainForm main;
 
@@ -29,7 +31,7 @@ namespace JalvaTor.Tests
         {
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", home);
             Environment.SetEnvironmentVariable("SCANPACK_CONTROLLERS", "WeldHead");
-            string folder = Path.Combine(home, Application.ProductName);
+            folder = Path.Combine(home, "JalvaTor");
             Directory.CreateDirectory(Path.Combine(folder, "Jobs"));
             var config = new EVRARIAWeldConfig();
             config.Settings.LastConnectedScanController = "WeldHead";
@@ -75,7 +77,7 @@ namespace JalvaTor.Tests
                 job.NewGroup(null);
                 foreach (WeldShapesBase weld in welds)
                     job.CreateShape(weld, weld.Center, true);
-                job.SaveJob(Path.Combine(home, Application.ProductName, "Jobs", name + ".wjb"));
+                job.SaveJob(Path.Combine(folder, "Jobs", name + ".wjb"));
             }
         }
 
@@ -95,7 +97,15 @@ namespace JalvaTor.Tests
                 {
                     WeldingWindow window = Application.OpenForms.OfType<WeldingWindow>().FirstOrDefault(w => w.Visible);
                     if (window == null)
+                    {
+                        // A message box instead of the window fails the test rather than hang it.
+                        foreach (OperatorInputDialog dialog in Application.OpenForms.OfType<OperatorInputDialog>().ToList())
+                        {
+                            error = new Exception(dialog.Message);
+                            dialog.Close();
+                        }
                         return;
+                    }
                     timer.Stop();
                     try { body(window); }
                     catch (Exception ex) { error = ex; }
@@ -107,7 +117,7 @@ namespace JalvaTor.Tests
                 main.Show();
                 if (open != null)
                     open(main);
-                Pump(() => done, 30);
+                Pump(() => done || error != null, 30);
             }
             if (error != null)
                 throw error;
@@ -134,7 +144,7 @@ namespace JalvaTor.Tests
                 Assert.Equal("TwoWelds", Get<Label>(window, "labelName").Text);
                 Get<Button>(window, "buttonAction").PerformClick();
                 Idle(window);
-                Assert.Equal(new[] { WeldingState.Busy, WeldingState.Idle }, states);
+                Assert.Equal("Busy Idle", string.Join(" ", states));
                 Assert.True(double.Parse(Get<Label>(window, "labelLastCycleTime").Text) > 0);
                 List<WeldShapesBase> welds = main.SelectedJob.GetWeldingGroups().Values.Single();
                 Assert.Equal(new[] { "vectors", "vectors" }, Received.Select(r => r.Kind));
@@ -157,7 +167,7 @@ namespace JalvaTor.Tests
                 action.PerformClick();
                 Idle(window);
                 Assert.True(Received.Count >= 6 && Received.Count % 2 == 0, Received.Count + " outputs: not whole passes");
-                Assert.Equal(new[] { WeldingState.Busy, WeldingState.Idle }, states);
+                Assert.Equal("Busy Idle", string.Join(" ", states));
             });
         }
 
