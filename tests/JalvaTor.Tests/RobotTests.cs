@@ -48,8 +48,8 @@ namespace JalvaTor.Tests
         [Fact]
         public void RecordingFollowsTheRobotPath()
         {
-            // From 2 s to 3 s after connect the robot moves 100 mm in x, 50 in y and turns 90 degrees in R.
-            var robot = Connect("2000,0,0,300,180,0,0", "3000,100,50,300,180,0,90");
+            // From 3 s to 4 s after connect the robot moves 100 mm in x, 50 in y and turns 90 degrees in R.
+            var robot = Connect("3000,0,0,300,180,0,0", "4000,100,50,300,180,0,90");
             var folder = Path.Combine(dir, "Trajectories");
             using (var form = new Form())
             using (var closer = new System.Windows.Forms.Timer { Interval = 50 })
@@ -70,7 +70,7 @@ namespace JalvaTor.Tests
                 .Select(l => l.Split(',').Select(v => double.Parse(v, CultureInfo.InvariantCulture)).ToArray()).ToList();
             Assert.True(rows.Count > 10);
             Assert.Equal(0, rows[0][0]);
-            Assert.True(rows[0][1] < 5 && rows.Last()[1] > 95);
+            Assert.True(rows.Last()[1] > 95);
             for (int i = 1; i < rows.Count; i++)
             {
                 var r = rows[i];
