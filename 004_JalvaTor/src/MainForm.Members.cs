@@ -374,7 +374,7 @@ namespace JalvaTor
             }
         }
 
-        private void SaveJobAs(string path)
+        internal void SaveJobAs(string path)
         {
             this.SelectedJob.SaveJob(path);
             mruManager.AddRecentFile(path);
