@@ -56,10 +56,11 @@ namespace JalvaTor
 
             JobTreeView = new TreeView { Dock = DockStyle.Fill, HideSelection = false };
             viewportLayout = new CADWelding.CadWelding { Dock = DockStyle.Fill, ActionMode = actionType.SelectByPick };
-            var split = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 200 };
+            var split = new SplitContainer { Dock = DockStyle.Fill, FixedPanel = FixedPanel.Panel1 };
             split.Panel1.Controls.Add(JobTreeView);
             split.Panel2.Controls.Add(viewportLayout);
             Controls.Add(split);
+            split.SplitterDistance = 200;
 
             EVRARIAWeldConfig.SettingsClass settings = config.Settings;
             viewportLayout.SelectionColor = settings.WeldObjectSelectColor;
