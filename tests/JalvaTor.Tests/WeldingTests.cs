@@ -24,6 +24,7 @@ namespace JalvaTor.Tests
         readonly string home = Path.Combine(Path.GetTempPath(), "WeldingTests" + Guid.NewGuid().ToString("N"));
         // The program's accessible folder (its product name under the application data).
         readonly string folder;
+        readonly string oldHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
         readonly List<WeldingState> states = new List<WeldingState>();
         MainForm main;
 
@@ -49,6 +50,7 @@ namespace JalvaTor.Tests
                 main.Close();
                 main.Dispose();
             }
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldHome);
             Directory.Delete(home, true);
         }
 
