@@ -213,7 +213,7 @@ namespace JalvaTor.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Delay before the key hole starts, in milliseconds..
+        ///   Looks up a localized string similar to Delay before the key hole starts, in seconds..
         /// </summary>
         internal static string DelayKeyHoleDescription {
             get {
@@ -222,7 +222,7 @@ namespace JalvaTor.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Delay before the wobble starts, in milliseconds..
+        ///   Looks up a localized string similar to Delay before the wobble starts, in seconds..
         /// </summary>
         internal static string DelayWobbleDescription {
             get {
@@ -231,7 +231,7 @@ namespace JalvaTor.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Delay before the wobble starts at each point, in milliseconds..
+        ///   Looks up a localized string similar to Delay before the wobble starts at each point, in seconds..
         /// </summary>
         internal static string DelayWobblePointsDescription {
             get {
@@ -834,7 +834,7 @@ namespace JalvaTor.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Time the key hole is held, in milliseconds..
+        ///   Looks up a localized string similar to Time the key hole is held, in seconds..
         /// </summary>
         internal static string TimeKeyHoleDescription {
             get {
@@ -843,7 +843,7 @@ namespace JalvaTor.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Time the laser welds each point, in milliseconds..
+        ///   Looks up a localized string similar to Time the laser welds each point, in seconds..
         /// </summary>
         internal static string TimeWeldPointsDescription {
             get {
