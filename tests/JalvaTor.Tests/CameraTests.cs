@@ -53,6 +53,8 @@ namespace JalvaTor.Tests
                 Assert.True(camera.Connect());
                 Assert.True(camera.IsConnected);
                 Assert.True(camera.Start());
+                // frames that arrive before the view is shown must not stop the live view
+                Thread.Sleep(300);
                 var ui = (SenTech_GigEControl)camera.GetUI();
                 window.Controls.Add(ui);
                 window.Show();

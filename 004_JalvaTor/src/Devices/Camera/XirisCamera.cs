@@ -224,6 +224,12 @@ namespace JalvaTor.Devices.Camera
                         }));
                         bProcessingFrame = false;
                     }
+                    else
+                    {
+                        // Nobody waits for this frame and the view is not there yet: the next
+                        // frame is still handled.
+                        bProcessingFrame = false;
+                    }
                 }
             }
             catch (Exception ex)
