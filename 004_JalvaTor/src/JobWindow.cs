@@ -177,6 +177,12 @@ namespace JalvaTor
             return groups;
         }
 
+        /// <summary>The name of one of this job's welds, as the tree shows it.</summary>
+        public string GetWeldName(WeldShapesBase shape)
+        {
+            return WeldNodes().First(n => ShapeOf(n) == shape).Text;
+        }
+
         #endregion
 
         #region Welds
@@ -190,6 +196,7 @@ namespace JalvaTor
         {
             WeldShapesBase shape = template.Copy();
             shape.SetDefaults(config.Settings);
+            shape.ConvertDimension(config.Settings.UserUnits, JobUnit);
             if (center != null)
                 shape.Center = center;
             var imported = shape as ImportedShape;
@@ -209,6 +216,15 @@ namespace JalvaTor
         /// </summary>
         public void CreateShapes(WeldShapesBase template)
         {
+            // a drawing-file shape reads its file once for the whole grid
+            var imported = template.Copy() as ImportedShape;
+            if (imported != null)
+            {
+                imported.SetDefaults(config.Settings);
+                if (!imported.Import(viewportLayout, JobUnit, config.WeldingSurface))
+                    return;
+                template = imported;
+            }
             using (var dialog = new MultiCreate())
             {
                 dialog.Rows = config.Settings.DefaultRows;
@@ -220,7 +236,11 @@ namespace JalvaTor
                     for (int c = 0; c < dialog.Columns; c++)
                     {
                         WeldShapesBase shape = template.Copy();
-                        shape.SetDefaults(config.Settings);
+                        if (imported == null)
+                        {
+                            shape.SetDefaults(config.Settings);
+                            shape.ConvertDimension(config.Settings.UserUnits, JobUnit);
+                        }
                         shape.Center = new Point3D(dialog.StartAtX + c * dialog.ColumnDistance, dialog.StartAtY + r * dialog.RowDistance, dialog.StartAtZ);
                         AddWeld(shape);
                     }
@@ -465,6 +485,9 @@ namespace JalvaTor
             try
             {
                 JobTreeView.SelectedNode = WeldNodes().FirstOrDefault(n => ((Entity)n.Tag).Selected);
+                // Mono raises no AfterSelect when the selection is cleared
+                if (JobTreeView.SelectedNode == null)
+                    OnSelectedShapeChanged();
             }
             finally
             {

@@ -285,19 +285,16 @@ namespace JalvaTor
             this.undoToolStripMenuItem.Image = global::JalvaTor.Resources.Undo;
             this.undoToolStripMenuItem.ImageTransparentColor = System.Drawing.Color.White;
             this.undoToolStripMenuItem.Name = "undoToolStripMenuItem";
-            this.undoToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.Z)));
             this.undoToolStripMenuItem.Text = "&Undo";
             this.undoToolStripMenuItem.Click += new System.EventHandler(this.undoToolStripMenuItem_Click);
             this.copyToolStripMenuItem.Image = global::JalvaTor.Resources.Copy;
             this.copyToolStripMenuItem.ImageTransparentColor = System.Drawing.Color.White;
             this.copyToolStripMenuItem.Name = "copyToolStripMenuItem";
-            this.copyToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.C)));
             this.copyToolStripMenuItem.Text = "&Copy";
             this.copyToolStripMenuItem.Click += new System.EventHandler(this.copyToolStripMenuItem_Click);
             this.PasteToolStripMenuItem.Image = global::JalvaTor.Resources.Paste;
             this.PasteToolStripMenuItem.ImageTransparentColor = System.Drawing.Color.White;
             this.PasteToolStripMenuItem.Name = "PasteToolStripMenuItem";
-            this.PasteToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.V)));
             this.PasteToolStripMenuItem.Text = "&Paste";
             this.PasteToolStripMenuItem.Click += new System.EventHandler(this.PasteToolStripMenuItem_Click);
             this.viewToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -461,9 +458,11 @@ namespace JalvaTor
             this.scanToolStripMenuItem.Image = global::JalvaTor.Resources.CameraScan;
             this.scanToolStripMenuItem.ImageTransparentColor = System.Drawing.Color.White;
             this.scanToolStripMenuItem.Name = "scanToolStripMenuItem";
+            this.scanToolStripMenuItem.Enabled = false;
             this.scanToolStripMenuItem.Text = "Sc&an";
             this.scanToolStripMenuItem.Click += new System.EventHandler(this.scanToolStripMenuItem_Click);
             this.scanPartialToolStripMenuItem.Name = "scanPartialToolStripMenuItem";
+            this.scanPartialToolStripMenuItem.Enabled = false;
             this.scanPartialToolStripMenuItem.Text = "Scan &Partial";
             this.scanPartialToolStripMenuItem.Click += new System.EventHandler(this.scanPartialToolStripMenuItem_Click);
             this.robotToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
@@ -740,9 +739,11 @@ namespace JalvaTor
             this.scanToolStripMenuItem1.Image = global::JalvaTor.Resources.CameraScan;
             this.scanToolStripMenuItem1.ImageTransparentColor = System.Drawing.Color.White;
             this.scanToolStripMenuItem1.Name = "scanToolStripMenuItem1";
+            this.scanToolStripMenuItem1.Enabled = false;
             this.scanToolStripMenuItem1.Text = "Sc&an";
             this.scanToolStripMenuItem1.Click += new System.EventHandler(this.scanToolStripMenuItem1_Click);
             this.scanPartialToolStripMenuItem1.Name = "scanPartialToolStripMenuItem1";
+            this.scanPartialToolStripMenuItem1.Enabled = false;
             this.scanPartialToolStripMenuItem1.Text = "Scan &Partial";
             this.scanPartialToolStripMenuItem1.Click += new System.EventHandler(this.scanPartialToolStripMenuItem1_Click);
             this.toolStripDropDownButtonRobot.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {

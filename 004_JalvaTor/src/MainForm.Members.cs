@@ -35,22 +35,25 @@ namespace JalvaTor
 
         /// <summary>
         /// Reads the configuration and the security configuration; the defaults stay when a file
-        /// is absent. With logoff the configuration of the session is read again (options Cancel).
+        /// is absent. The sections are read into the configuration object everyone holds (the
+        /// robot, the cameras, the jobs), so reading again (options Cancel, logoff) reaches them all.
         /// </summary>
         public void LoadConfiguration(bool logoff)
         {
             string path = Path.Combine(GetAccessibleFolder(), ConfigurationFileName);
+            EVRARIAWeldConfig loaded = new EVRARIAWeldConfig();
             if (File.Exists(path))
             {
                 using (var stream = File.OpenRead(path))
                 {
-                    this.EVRARIAWeldConfig = (EVRARIAWeldConfig)new XmlSerializer(typeof(EVRARIAWeldConfig)).Deserialize(stream);
+                    loaded = (EVRARIAWeldConfig)new XmlSerializer(typeof(EVRARIAWeldConfig)).Deserialize(stream);
                 }
             }
-            else
-            {
-                this.EVRARIAWeldConfig = new EVRARIAWeldConfig();
-            }
+            this.EVRARIAWeldConfig.CameraSettings = loaded.CameraSettings;
+            this.EVRARIAWeldConfig.RobotSettings = loaded.RobotSettings;
+            this.EVRARIAWeldConfig.WeldingSurface = loaded.WeldingSurface;
+            this.EVRARIAWeldConfig.Settings = loaded.Settings;
+            this.EVRARIAWeldConfig.PrevUsersCollection = loaded.PrevUsersCollection;
 
             string securityPath = Path.Combine(GetAccessibleFolder(), SecurityFileName);
             if (File.Exists(securityPath))
@@ -352,8 +355,7 @@ namespace JalvaTor
                 SaveAsFile();
                 return;
             }
-            this.SelectedJob.SaveJob(this.SelectedJob.FileName);
-            mruManager.AddRecentFile(this.SelectedJob.FileName);
+            SaveJobAs(this.SelectedJob.FileName);
         }
 
         public void SaveAsFile()
@@ -461,11 +463,14 @@ namespace JalvaTor
             const int tileWidth = 160;
             int tileHeight = (int)(tileWidth * camera.CameraFOVHeight / camera.CameraFOVWidth);
             var image = new Bitmap(columns * tileWidth, rows * tileHeight);
+            JobWindow job = this.SelectedJob;
             JobWindow.ScanCameraViewInProgress = true;
             cameraScanCancelled = false;
             CameraScanCancelButton.Click -= CameraScanCancelButton_Click;
             CameraScanCancelButton.Click += CameraScanCancelButton_Click;
             toolStripMain.Items.Add(CameraScanCancelButton);
+            // each tile is one frame taken on request
+            this.cameraWindow.Camera.SetTriggerMode(true);
             try
             {
                 using (Graphics graphics = Graphics.FromImage(image))
@@ -483,6 +488,11 @@ namespace JalvaTor
                             }
                             using (Bitmap frame = this.cameraWindow.Camera.CaptureFrame())
                             {
+                                if (frame == null)
+                                {
+                                    cameraScanCancelled = true;
+                                    break;
+                                }
                                 // the image's rows run down, the surface's Y runs up
                                 graphics.DrawImage(frame, column * tileWidth, (rows - 1 - row) * tileHeight, tileWidth, tileHeight);
                             }
@@ -490,10 +500,11 @@ namespace JalvaTor
                         }
                     }
                 }
-                this.SelectedJob.SetBackgroundImage(image, new RectangleF(area.Left, area.Top, columns * camera.CameraFOVWidth, rows * camera.CameraFOVHeight));
+                job.SetBackgroundImage(image, new RectangleF(area.Left, area.Top, columns * camera.CameraFOVWidth, rows * camera.CameraFOVHeight));
             }
             finally
             {
+                this.cameraWindow.Camera.SetTriggerMode(false);
                 toolStripMain.Items.Remove(CameraScanCancelButton);
                 JobWindow.ScanCameraViewInProgress = false;
                 UpdateStatusBarStatus("");

@@ -68,8 +68,9 @@ namespace JalvaTor
             string problems = string.Join(", ", ranges.Where(r => !(r.Item2 >= r.Item3 && r.Item2 <= r.Item4)).Select(r => r.Item1 + " = " + r.Item2));
             if (show && problems != "")
             {
-                OperatorInputDialog.ShowOperatorInputDialog(MessageBoxButtons.OK, MessageBoxIcon.Warning,
-                    string.Format("Weld parameters {0} out of range: {1}", weldingData.WeldName, problems));
+                // the welding window checks from its welding thread
+                BeginInvoke(new MethodInvoker(() => OperatorInputDialog.ShowOperatorInputDialog(MessageBoxButtons.OK, MessageBoxIcon.Warning,
+                    string.Format("Weld parameters {0} out of range: {1}", weldingData.WeldName, problems))));
             }
             return problems == "";
         }

@@ -27,7 +27,7 @@ namespace JalvaTor
                 splash = new Form()
                 {
                     FormBorderStyle = FormBorderStyle.None, StartPosition = FormStartPosition.CenterScreen,
-                    Size = new Size(360, 120), BackColor = Color.White, ShowInTaskbar = false, TopMost = true
+                    Size = new Size(360, 120), BackColor = Color.White, ShowInTaskbar = false
                 };
                 splash.Controls.Add(statusLabel = new Label() { Dock = DockStyle.Bottom, Height = 30, TextAlign = ContentAlignment.MiddleCenter });
                 splash.Controls.Add(new Label()

@@ -42,7 +42,7 @@ namespace ScanPackHelper
     {
         public string Name;
         public bool Locked, InJob, Guide, Aborted;
-        public uint LastHandle, PortA, JobCount;
+        public uint LastHandle, PortA, JobCount, ObjectCount, PointCount;
         public UserUnits Units;
         public ScanPackLib.Coordination_params_type Coordination;
         public Xform_3d_type Work2World;
@@ -330,11 +330,10 @@ namespace ScanPackHelper
             var result = new Bridge_status_t();
             SPK_RC rc = Do(handle, false, c =>
             {
-                uint points = (uint)c.Received.Sum(r => r.Points == null ? 0 : r.Points.Length);
                 result.OutJobCount = result.JobID = c.JobCount;
-                result.OutObjectCount = result.ObjectID = result.IssuedObjectID = (uint)c.Received.Count;
-                result.OutFrameCount = result.FrameID = points;
-                result.OutByteCount = points * 12;
+                result.OutObjectCount = result.ObjectID = result.IssuedObjectID = c.ObjectCount;
+                result.OutFrameCount = result.FrameID = c.PointCount;
+                result.OutByteCount = c.PointCount * 12;
             });
             status = result;
             return rc;
@@ -367,6 +366,11 @@ namespace ScanPackHelper
                     z = (float)(m[8] * p.x + m[9] * p.y + m[10] * p.z + m[11])
                 }).ToArray();
                 c.Received.Add(new OutputRecord { Kind = kind, Points = world, Parameters = prms, Guide = c.Guide, Seconds = seconds });
+                // the newest outputs are kept; the counters keep counting
+                if (c.Received.Count > 1000)
+                    c.Received.RemoveAt(0);
+                c.ObjectCount++;
+                c.PointCount += (uint)world.Length;
                 DateTime start = c.BusyUntil > DateTime.Now ? c.BusyUntil : DateTime.Now;
                 c.BusyUntil = start + TimeSpan.FromSeconds(seconds);
                 c.Power = power;

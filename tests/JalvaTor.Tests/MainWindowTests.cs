@@ -258,18 +258,21 @@ namespace JalvaTor.Tests
         }
 
         [Fact]
-        public void OptionsCancelRestoresTheSavedValues()
+        public void OptionsCancelRestoresTheSavedValuesForOpenJobsToo()
         {
             var form = Start();
-            form.EVRARIAWeldConfig.Settings.LaserStatusPollingRate = 3;
+            Click(form, "toolStripButtonNew");
+            form.EVRARIAWeldConfig.Settings.CircleRadius = 3;
             form.SaveConfiguration();
             using (var options = new OptionsWindow(form))
             {
                 options.Show();
-                form.EVRARIAWeldConfig.Settings.LaserStatusPollingRate = 9;
+                form.EVRARIAWeldConfig.Settings.CircleRadius = 9;
                 Field<Button>(options, "buttonCancel").PerformClick();
             }
-            Assert.Equal(3, form.EVRARIAWeldConfig.Settings.LaserStatusPollingRate);
+            Assert.Equal(3, form.EVRARIAWeldConfig.Settings.CircleRadius);
+            form.SelectedJob.CreateShape(new CircleShape(), null, true);
+            Assert.Equal(3, ((CircleShape)form.SelectedJob.SelectedShape).Radius);
         }
     }
 }

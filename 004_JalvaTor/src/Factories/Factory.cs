@@ -12,13 +12,11 @@ namespace JalvaTor.Factories
     public static class Factory
     {
         /// <summary>
-        /// Creates an instance of the class of this program that the enum value names; null for None.
+        /// Creates an instance of the class of this program that the enum value names.
         /// </summary>
         public static object Construct<T>(T value)
         {
             var name = value.ToString();
-            if (name == "None")
-                return null;
             var type = typeof(Factory).Assembly.GetTypes().First(t => t.Name == name && !t.IsAbstract);
             return Activator.CreateInstance(type);
         }

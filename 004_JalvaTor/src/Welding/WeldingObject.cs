@@ -48,10 +48,14 @@ namespace JalvaTor.Welding
 
         /// <summary>
         /// Seconds the output takes: for vectors, per stroke, the keyhole time (when on) plus its
-        /// length over the weld velocity; for points the weld time of each point.
+        /// length over the weld velocity; for points the weld time of each point; for an action
+        /// its wait.
         /// </summary>
         public double ExpectedCycleTime()
         {
+            var action = WeldShape as ActionControl;
+            if (action != null)
+                return action.WaitTime;
             List<List<Point3D>> strokes = WeldShape.PlacedStrokes();
             WeldingData data = ActiveWeldingData;
             if (WeldShape.OperatingMode == OperatingMode.Points)

@@ -48,7 +48,7 @@ namespace JalvaTor.Welding
             WeldingData weldingData = WeldingData.WeldParameters[mainForm.DefaultString];
             foreach (KeyValuePair<string, List<WeldShapesBase>> group in job.GetWeldingGroups())
             {
-                WeldingList.Add(group.Key, group.Value.Select(shape => new WeldingObject(shape.Name, shape, weldingData)).ToList());
+                WeldingList.Add(group.Key, group.Value.Select(shape => new WeldingObject(job.GetWeldName(shape), shape, weldingData)).ToList());
             }
         }
 

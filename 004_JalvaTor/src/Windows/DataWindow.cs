@@ -10,13 +10,11 @@ namespace JalvaTor.myUserControls
     /// </summary>
     public class DataWindow : ToolWindow
     {
-        private readonly MainForm mainForm;
         private readonly PropertyGrid propertyGridData = new PropertyGrid();
         private JobWindow job;
 
         public DataWindow(MainForm mainForm)
         {
-            this.mainForm = mainForm;
             this.Name = "DataWindow";
             this.Text = this.TabText = "Data";
             propertyGridData.Dock = DockStyle.Fill;

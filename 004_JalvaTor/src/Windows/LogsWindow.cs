@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using DigitalRune.Windows.Docking;
@@ -13,12 +14,10 @@ namespace JalvaTor.myUserControls
     public class LogsWindow : ToolWindow
     {
         private const int MaxEntries = 5000;
-        private readonly MainForm mainForm;
         private readonly ListView listViewLogs = new ListView();
 
         public LogsWindow(MainForm mainForm)
         {
-            this.mainForm = mainForm;
             this.Name = "LogsWindow";
             this.Text = this.TabText = "Logs";
             listViewLogs.Dock = DockStyle.Fill;
@@ -35,7 +34,8 @@ namespace JalvaTor.myUserControls
         /// </summary>
         public void LogEvent(string message, EventsMsgType type)
         {
-            Helpers.Log.Logger.TraceInformation(this, type.ToString(), message);
+            Helpers.Log.Logger.TraceEvent(type == EventsMsgType.Error || type == EventsMsgType.Fatal ? TraceEventType.Error
+                : type == EventsMsgType.Warning ? TraceEventType.Warning : TraceEventType.Information, this, "", message);
             if (!this.IsHandleCreated)
             {
                 AddEntry(message, type);

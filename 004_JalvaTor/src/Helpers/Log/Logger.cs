@@ -25,10 +25,16 @@ namespace JalvaTor.Helpers.Log
         /// <summary>Logs an information line naming the source's type and, if given, its method.</summary>
         public static void TraceInformation(object source, string method, string message)
         {
+            TraceEvent(TraceEventType.Information, source, method, message);
+        }
+
+        /// <summary>Logs a line of that type, when the configured level lets it through.</summary>
+        public static void TraceEvent(TraceEventType type, object source, string method, string message)
+        {
             if (traceSource != null)
             {
                 string from = source == null ? "" : source.GetType().Name + (string.IsNullOrEmpty(method) ? "" : "." + method);
-                traceSource.TraceEvent(TraceEventType.Information, 0, string.Format("{0:yyyy-MM-dd HH:mm:ss} {1}: {2}", DateTime.Now, from, message));
+                traceSource.TraceEvent(type, 0, string.Format("{0:yyyy-MM-dd HH:mm:ss} {1}: {2}", DateTime.Now, from, message));
                 traceSource.Flush();
             }
         }
