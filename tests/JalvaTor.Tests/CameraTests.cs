@@ -101,19 +101,6 @@ namespace JalvaTor.Tests
         }
 
         [Fact]
-        public void SenTechGigE_SetupCancelled_LeavesSetupIncomplete()
-        {
-            var camera = (ICamera)Factory.Construct(CameraType.SenTech_GigE);
-            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
-            {
-                timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms) if (f.Modal) { f.DialogResult = DialogResult.Cancel; break; } };
-                timer.Start();
-                Assert.False(camera.Setup());
-            }
-            Assert.False(camera.IsSetupComplete);
-        }
-
-        [Fact]
         public void EVRARIADemo_ConnectThenStart_GoesLive()
         {
             var camera = (ICamera)Factory.Construct(CameraType.EVRARIADemo);

@@ -43,12 +43,7 @@ namespace JalvaTor.Tests
             listener.Start();
             port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
-            var config = new EVRARIAWeldConfig();
-            config.Settings.IPAddress = "127.0.0.1";
-            config.Settings.Port = port;
-            Directory.CreateDirectory(Folder);
-            using (var file = File.Create(Path.Combine(Folder, "EVRARIAWeldConfig.xml")))
-                new XmlSerializer(typeof(EVRARIAWeldConfig)).Serialize(file, config);
+            WriteConfiguration(config => { });
             watchdog.Tick += (s, e) =>
             {
                 foreach (var dialog in Application.OpenForms.OfType<Form>().Where(f => f.Modal && f.Visible).ToList())
@@ -59,6 +54,17 @@ namespace JalvaTor.Tests
                 }
             };
             watchdog.Start();
+        }
+
+        private void WriteConfiguration(Action<EVRARIAWeldConfig> change)
+        {
+            var config = new EVRARIAWeldConfig();
+            config.Settings.IPAddress = "127.0.0.1";
+            config.Settings.Port = port;
+            change(config);
+            Directory.CreateDirectory(Folder);
+            using (var file = File.Create(Path.Combine(Folder, "EVRARIAWeldConfig.xml")))
+                new XmlSerializer(typeof(EVRARIAWeldConfig)).Serialize(file, config);
         }
 
         public void Dispose()
@@ -224,6 +230,23 @@ namespace JalvaTor.Tests
             Assert.Contains(Properties.Resources.TcpClientConnected, logs);
             Assert.Contains(string.Format(Properties.Resources.TcpDataReceived, "HELLO"), logs);
             Assert.Contains(Properties.Resources.TcpClientDisconnected, logs);
+        }
+
+        [Fact]
+        public void LogsWindowShowsEveryMessageAndTheLogFileThoseAtItsLevel()
+        {
+            WriteConfiguration(config => config.Settings.LogLevel = System.Diagnostics.SourceLevels.Warning);
+            var form = Start();
+            form.scanControllersWindow.scanControllers1.Connect("NoSuchHead");
+            using (new TcpClient("127.0.0.1", port))
+                Pump(10);
+            Pump(30);
+            var shown = form.logsWindow.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text).ToList();
+            Assert.Contains("Connection failed", shown);
+            Assert.Contains(Properties.Resources.TcpClientConnected, shown);
+            string log = File.ReadAllText(Directory.GetFiles(Path.Combine(Folder, "Logs")).Single());
+            Assert.Contains("Connection failed", log);
+            Assert.DoesNotContain(Properties.Resources.TcpClientConnected, log);
         }
 
         [Fact]

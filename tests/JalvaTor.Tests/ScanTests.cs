@@ -17,8 +17,13 @@ using Xunit;
 
 namespace JalvaTor.Tests
 {
-    public class ScanTests
+    public class ScanTests : IDisposable
     {
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("SCANPACK_CONTROLLERS", null);
+        }
+
         const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
 
         static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Private).GetValue(o); }

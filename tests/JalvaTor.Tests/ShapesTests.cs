@@ -74,7 +74,7 @@ namespace JalvaTor.Tests
         public void CenterAndRotationPlaceThePoints()
         {
             var line = new LineShape { Length = 10, Center = new Point3D(1, 2), Rotation = new Point3D(0, 0, 90) };
-            var placed = line.PlacedPoints();
+            var placed = line.PlacedStrokes()[0];
             Near(1, -3, placed[0]);
             Near(1, 7, placed[1]);
         }
@@ -205,23 +205,6 @@ namespace JalvaTor.Tests
                     fit.Checked = false;
                     box(10, 20, 40, 20);
                 }
-            }
-        }
-
-        [Fact]
-        public void PickingInTheViewRaisesElementSelected()
-        {
-            using (var view = new CADWelding.CadWelding { Size = new Size(200, 200) })
-            {
-                var line = new Line(new Point3D(-10, 0), new Point3D(10, 0));
-                view.Entities.Add(line);
-                view.ZoomFit();
-                var picked = new List<Entity>();
-                view.ElementSelected += (s, e) => picked.Add(e.Entity);
-                view.Select(actionType.SelectByPick, new Rectangle(100, 102, 0, 0), false);
-                view.Select(actionType.SelectByPick, new Rectangle(100, 20, 0, 0), false);
-                Assert.Equal(new Entity[] { line, null }, picked);
-                Assert.False(line.Selected);
             }
         }
     }

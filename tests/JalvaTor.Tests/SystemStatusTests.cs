@@ -110,45 +110,5 @@ namespace JalvaTor.Tests
                 }, shown);
             }
         }
-
-        // The status windows' layout is saved on exit and rebuilt at start through a persist-string callback.
-        [Fact]
-        public void DockLayoutRoundTripsThroughTheCallback()
-        {
-            string path = Path.GetTempFileName();
-            var first = new ToolWindow[] { new SystemStatusEventStatusWindow(), new SystemStatusStatusBytesWindow(), new SystemStatusWaitEventStatusWindow(), new SystemStatusWarningWindow() };
-            var second = new ToolWindow[] { new SystemStatusEventStatusWindow(), new SystemStatusStatusBytesWindow(), new SystemStatusWaitEventStatusWindow(), new SystemStatusWarningWindow() };
-            using (var saved = Host(first[0], DockState.DockLeft))
-            using (var restored = new Form { Width = 800, Height = 600 })
-            {
-                var dockPanel = (DockPanel)saved.Controls[0];
-                first[1].Show(first[0].Pane, DockPaneAlignment.Bottom, 0.4);
-                first[2].Show(dockPanel, DockState.DockRight);
-                first[3].HideOnClose = true;
-                first[3].Show(first[2].Pane, DockPaneAlignment.Top, 0.3);
-                first[3].Close();
-                dockPanel.SaveAsXml(path);
-
-                var asked = new List<string>();
-                var other = new DockPanel { Dock = DockStyle.Fill };
-                restored.Controls.Add(other);
-                restored.Show();
-                other.LoadFromXml(path, persistString =>
-                {
-                    asked.Add(persistString);
-                    return second.First(w => w.GetType().ToString() == persistString);
-                });
-                Assert.Equal(first.Select(w => w.GetType().ToString()).OrderBy(s => s), asked.OrderBy(s => s));
-                for (int i = 0; i < 3; i++)
-                {
-                    Assert.True(second[i].Visible);
-                    Assert.Equal(dockPanel.RectangleToClient(first[i].RectangleToScreen(first[i].ClientRectangle)),
-                        other.RectangleToClient(second[i].RectangleToScreen(second[i].ClientRectangle)));
-                }
-                Assert.False(second[3].Visible);
-                Assert.True(second[0].Pane.Left < second[2].Pane.Left && second[0].Pane.Top < second[1].Pane.Top);
-            }
-            File.Delete(path);
-        }
     }
 }

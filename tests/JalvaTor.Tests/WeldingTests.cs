@@ -51,6 +51,7 @@ namespace JalvaTor.Tests
                 main.Dispose();
             }
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldHome);
+            Environment.SetEnvironmentVariable("SCANPACK_CONTROLLERS", null);
             Directory.Delete(home, true);
         }
 

@@ -75,12 +75,6 @@ namespace JalvaTor.Shapes
             return move * rz * ry * rx;
         }
 
-        /// <summary>Draw's points placed in the job.</summary>
-        public List<Point3D> PlacedPoints()
-        {
-            return Draw().Select(GetTransformation().Apply).ToList();
-        }
-
         /// <summary>The strokes placed in the job.</summary>
         public List<List<Point3D>> PlacedStrokes()
         {
