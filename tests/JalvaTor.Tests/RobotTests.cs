@@ -84,25 +84,44 @@ namespace JalvaTor.Tests
         [Fact]
         public void CalibrationPutsTheTaughtPointsOnTheAxes()
         {
-            // The workspace is turned 30 degrees about z from the robot's axes.
+            // The workspace is turned 30 degrees about z from the robot's axes. The robot stands
+            // at the origin, then on +X, then on +Y while they are taught, then goes back to +X
+            // and to the origin.
             double c = Math.Cos(Math.PI / 6), s = Math.Sin(Math.PI / 6);
-            var origin = new Point3D(400, -100, 250);
-            var onX = new Point3D(400 + 80 * c, -100 + 80 * s, 250);
-            var onY = new Point3D(400 - 60 * s, -100 + 60 * c, 250);
-            var calibration = new Robot2WorkspaceCalibration();
-            calibration.SetVector(Vector.o, origin);
-            calibration.SetVector(Vector.x, onX);
-            calibration.SetVector(Vector.y, onY);
-            var xform = calibration.CreateXform(new Xform_3d_type(), new[] { true, true });
-
-            Func<Point3D, double[]> inWorkspace = p =>
+            string origin = "400,-100,250,0,0,0";
+            string onX = (400 + 80 * c).ToString(CultureInfo.InvariantCulture) + "," + (-100 + 80 * s).ToString(CultureInfo.InvariantCulture) + ",250,0,0,0";
+            string onY = (400 - 60 * s).ToString(CultureInfo.InvariantCulture) + "," + (-100 + 60 * c).ToString(CultureInfo.InvariantCulture) + ",250,0,0,0";
+            var robot = Connect("0," + origin, "1000," + origin, "1001," + onX, "2000," + onX, "2001," + onY,
+                "3000," + onY, "3001," + onX, "4000," + onX, "4001," + origin);
+            DateTime connected = DateTime.Now;
+            int taught = 0;
+            using (var operatorConfirms = new System.Windows.Forms.Timer { Interval = 50 })
             {
-                var w = FanucRobot.ToWorkspace(xform, new RobotPose { X = p.X, Y = p.Y, Z = p.Z });
-                return new[] { w.X, w.Y, w.Z };
+                operatorConfirms.Tick += (sender, e) =>
+                {
+                    var prompt = Application.OpenForms.OfType<OperatorInputDialog>().FirstOrDefault(f => f.Visible);
+                    if (prompt != null && (DateTime.Now - connected).TotalMilliseconds > 500 + 1000 * taught)
+                    {
+                        taught++;
+                        prompt.DialogResult = DialogResult.OK;
+                    }
+                };
+                operatorConfirms.Start();
+                robot.Calibration();
+            }
+            Assert.Equal(3, taught);
+
+            Func<double, double[]> locationAt = ms =>
+            {
+                while ((DateTime.Now - connected).TotalMilliseconds < ms)
+                    Thread.Sleep(20);
+                var rotation = new Point3D();
+                var p = robot.GetCurrentLocation(ref rotation);
+                return new[] { p.X, p.Y, p.Z };
             };
-            Assert.Equal(new double[] { 0, 0, 0 }, inWorkspace(origin), new Close());
-            Assert.Equal(new double[] { 80, 0, 0 }, inWorkspace(onX), new Close());
-            Assert.Equal(new double[] { 0, 60, 0 }, inWorkspace(onY), new Close());
+            Assert.Equal(new double[] { 0, 60, 0 }, locationAt(2500), new Close());
+            Assert.Equal(new double[] { 80, 0, 0 }, locationAt(3500), new Close());
+            Assert.Equal(new double[] { 0, 0, 0 }, locationAt(4500), new Close());
         }
 
         [Fact]

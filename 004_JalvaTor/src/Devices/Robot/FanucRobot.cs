@@ -141,7 +141,7 @@ namespace JalvaTor.Devices.Robot
         }
 
         /// <summary>The pose in the workspace: the robot-to-workspace transform applied to the pose's transform.</summary>
-        internal static RobotPose ToWorkspace(Xform_3d_type robot2Workspace, RobotPose pose)
+        private static RobotPose ToWorkspace(Xform_3d_type robot2Workspace, RobotPose pose)
         {
             var poseXform = RobotCSVReader.GetXform(pose.X, pose.Y, pose.Z, pose.RX, pose.RY, pose.RZ);
             var m = new Xform_3d_type();
