@@ -157,7 +157,7 @@ namespace JalvaTor
                 TreeNode group = root.Nodes.Add(groupId.ToString(), jobStore.GetGroupName(groupId));
                 group.Tag = groupId;
                 foreach (Guid weldId in jobStore.GetWeldIdsInGroup(groupId))
-                    AddWeldNode(group, weldId, jobStore.GetWeldNameById(weldId), Deserialize(jobStore.GetWeldObject(weldId)));
+                    AddWeldNode(group, weldId, jobStore.GetWeldNameById(weldId), WeldShapesBase.Deserialize(jobStore.GetWeldObject(weldId)));
             }
             root.ExpandAll();
             JobTreeView.EndUpdate();
@@ -307,7 +307,7 @@ namespace JalvaTor
         {
             TreeNode node = FindWeldNode(shapeId);
             PushUndo();
-            jobStore.SetWeldObject(new Guid(node.Name), Serialize(ShapeOf(node)));
+            jobStore.SetWeldObject(new Guid(node.Name), ShapeOf(node).Serialize());
         }
 
         /// <summary>The view's block reference of the weld whose shape has this id, or null.</summary>
@@ -367,7 +367,7 @@ namespace JalvaTor
             string name;
             do name = shape.Name + ++n; while (names.Contains(name));
             bool success = false;
-            Guid weldId = jobStore.AddNewWeld(name, groupId, shape.GetType().Name, Serialize(shape), ref success);
+            Guid weldId = jobStore.AddNewWeld(name, groupId, shape.GetType().Name, shape.Serialize(), ref success);
             if (!success)
                 throw new ArgumentException(name);
             return AddWeldNode(group, weldId, name, shape);
@@ -402,21 +402,6 @@ namespace JalvaTor
         {
             var block = node == null ? null : node.Tag as BlockReference;
             return block == null ? null : (WeldShapesBase)block.EntityData;
-        }
-
-        private static byte[] Serialize(WeldShapesBase shape)
-        {
-            using (var stream = new MemoryStream())
-            {
-                new BinaryFormatter().Serialize(stream, shape);
-                return stream.ToArray();
-            }
-        }
-
-        private static WeldShapesBase Deserialize(byte[] data)
-        {
-            using (var stream = new MemoryStream(data))
-                return (WeldShapesBase)new BinaryFormatter().Deserialize(stream);
         }
 
         #endregion

@@ -98,14 +98,26 @@ namespace JalvaTor.Shapes
         /// <summary>An independent deep copy with a new Id.</summary>
         public WeldShapesBase Copy()
         {
+            WeldShapesBase copy = Deserialize(Serialize());
+            copy.Id = Guid.NewGuid();
+            return copy;
+        }
+
+        /// <summary>The shape as the job file stores it.</summary>
+        public byte[] Serialize()
+        {
             using (var stream = new MemoryStream())
             {
-                var formatter = new BinaryFormatter();
-                formatter.Serialize(stream, this);
-                stream.Position = 0;
-                var copy = (WeldShapesBase)formatter.Deserialize(stream);
-                copy.Id = Guid.NewGuid();
-                return copy;
+                new BinaryFormatter().Serialize(stream, this);
+                return stream.ToArray();
+            }
+        }
+
+        public static WeldShapesBase Deserialize(byte[] data)
+        {
+            using (var stream = new MemoryStream(data))
+            {
+                return (WeldShapesBase)new BinaryFormatter().Deserialize(stream);
             }
         }
     }
