@@ -240,9 +240,7 @@ namespace JalvaTor
 			}
 			catch (Exception ex)
 			{
-				// Any exception from here to the end skips every later step. For example, a
-				// failure while opening the command-line job means weld parameters are not loaded
-				// and no scanner connection is attempted.
+				// Any exception from here to the end skips every later step.
 				OperatorInputDialog.ShowExceptionMessage(ex);
 			}
 		}

@@ -259,7 +259,8 @@ namespace JalvaTor
 
         /// <summary>
         /// Opens a job file as a new document and selects it; a name without extension means the
-        /// .wjb file of that name. With autoStart the welding window starts it at once.
+        /// .wjb file of that name. With autoStart the welding window starts it at once. A file that
+        /// can't be opened is shown to the operator.
         /// </summary>
         public void OpenFile(string path, bool autoStart)
         {
@@ -272,10 +273,11 @@ namespace JalvaTor
             {
                 job.OpenJob(path);
             }
-            catch
+            catch (Exception ex)
             {
                 job.Dispose();
-                throw;
+                OperatorInputDialog.ShowExceptionMessage(ex);
+                return;
             }
             ShowJob(job);
             mruManager.AddRecentFile(path);

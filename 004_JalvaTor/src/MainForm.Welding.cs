@@ -14,12 +14,13 @@ namespace JalvaTor
 
         /// <summary>
         /// Opens the welding window on the selected job; with autoStart it starts welding at once.
-        /// The window opens once the current message is handled, so a call from MainForm_Load
-        /// (/autostart:true) finds the weld parameters loaded and the scan controller connected.
+        /// The window opens once the current message is handled. The call from MainForm_Load
+        /// (/autostart:true) waits for Shown instead, as a start-up prompt handles messages
+        /// before the weld parameters are loaded and the scan controller is connected.
         /// </summary>
         public void StartWelding(bool autoStart)
         {
-            BeginInvoke(new MethodInvoker(() =>
+            MethodInvoker start = () =>
             {
                 if (SelectedJob == null)
                 {
@@ -35,7 +36,11 @@ namespace JalvaTor
                     weldingWindow.AutoStart = autoStart;
                     weldingWindow.ShowDialog(this);
                 }
-            }));
+            };
+            if (autoStart)
+                Shown += (s, e) => BeginInvoke(start);
+            else
+                BeginInvoke(start);
         }
 
         /// <summary>

@@ -7,6 +7,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using devDept.Geometry;
+using JalvaTor.Helpers;
 using JalvaTor.Shapes;
 using JalvaTor.Welding;
 using ScanPackHelper;
@@ -34,9 +35,15 @@ namespace JalvaTor.Tests
             Environment.SetEnvironmentVariable("SCANPACK_CONTROLLERS", "WeldHead");
             folder = Path.Combine(home, "JalvaTor");
             Directory.CreateDirectory(Path.Combine(folder, "Jobs"));
+            SaveConfiguration(false);
+        }
+
+        /// <summary>Saves a configuration that connects to WeldHead at start, with or without the prompt.</summary>
+        void SaveConfiguration(bool prompt)
+        {
             var config = new EVRARIAWeldConfig();
             config.Settings.LastConnectedScanController = "WeldHead";
-            config.Settings.LastConnectedOnStartupPrompt = false;
+            config.Settings.LastConnectedOnStartupPrompt = prompt;
             config.Settings.IPAddress = "127.0.0.1";
             config.Settings.Port = 0;
             using (var stream = File.Create(Path.Combine(folder, "EVRARIAWeldConfig.xml")))
@@ -86,30 +93,36 @@ namespace JalvaTor.Tests
 
         /// <summary>
         /// Starts the program on the job as Program does, runs body in the welding window once it
-        /// shows (opened by open, or by autostart when open is null), then closes the window.
+        /// shows (opened by open, or by autostart when open is null), then closes the window. The
+        /// start-up prompt is answered Yes.
         /// </summary>
         void InWeldingWindow(string job, bool autoStart, Action<MainForm> open, Action<WeldingWindow> body)
         {
             main = new MainForm(job, "WeldHead", autoStart);
             main.scanPack.WeldingStateEvent += (s, e) => states.Add(e.GetWeldingState());
             Exception error = null;
-            bool done = false;
+            bool started = false, done = false;
             using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
             {
                 timer.Tick += (s, e) =>
                 {
-                    WeldingWindow window = Application.OpenForms.OfType<WeldingWindow>().FirstOrDefault(w => w.Visible);
-                    if (window == null)
+                    // Another message box fails the test rather than hang it.
+                    foreach (OperatorInputDialog dialog in Application.OpenForms.OfType<OperatorInputDialog>().Where(d => d.Visible).ToList())
                     {
-                        // A message box instead of the window fails the test rather than hang it.
-                        foreach (OperatorInputDialog dialog in Application.OpenForms.OfType<OperatorInputDialog>().ToList())
+                        if (dialog.Buttons == MessageBoxButtons.YesNo)
                         {
-                            error = new Exception(dialog.Message);
-                            dialog.Close();
+                            dialog.DialogResult = DialogResult.Yes;
+                            continue;
                         }
+                        error = new Exception(dialog.Message);
+                        dialog.Close();
+                    }
+                    WeldingWindow window = Application.OpenForms.OfType<WeldingWindow>().FirstOrDefault(w => w.Visible);
+                    if (window == null || started)
+                    {
                         return;
                     }
-                    timer.Stop();
+                    started = true;
                     try { body(window); }
                     catch (Exception ex) { error = ex; }
                     Pump(() => Get<Button>(window, "buttonClose").Enabled);
@@ -189,13 +202,15 @@ namespace JalvaTor.Tests
                 Idle(window);
                 Assert.True(DateTime.Now - started < TimeSpan.FromSeconds(10));
                 Assert.Equal(new[] { "wait" }, Received.Select(r => r.Kind));
-                Assert.True(double.Parse(Get<Label>(window, "labelLastCycleTime").Text) < 60);
+                Assert.Equal("Long: welding aborted", Get<Label>(window, "labelStatus").Text);
+                Assert.Equal("", Get<Label>(window, "labelLastCycleTime").Text);
             });
         }
 
         [Fact]
-        public void AutoStartWeldsTheJobWithoutAClick()
+        public void AutoStartWeldsTheJobOnceTheStartUpPromptIsAnswered()
         {
+            SaveConfiguration(true);
             SaveJob("Auto", new LineShape(), new LineShape { Center = new Point3D(0, 10, 0) });
             InWeldingWindow("Auto", true, null, window =>
             {
@@ -203,7 +218,30 @@ namespace JalvaTor.Tests
                 Idle(window);
                 Assert.Equal("Auto", main.SelectedJob.JobName);
                 Assert.Equal(2, Received.Count);
+                Assert.Equal("Busy Idle", string.Join(" ", states));
             });
+        }
+
+        [Fact]
+        public void AMissingJobLetsStartUpGoOn()
+        {
+            main = new MainForm("NoSuchJob", "WeldHead", false);
+            var messages = new List<string>();
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) => Application.OpenForms.OfType<OperatorInputDialog>().ToList().ForEach(dialog =>
+                {
+                    messages.Add(dialog.Message);
+                    dialog.Close();
+                });
+                timer.Start();
+                main.Show();
+            }
+            Assert.Contains("NoSuchJob.wjb", Assert.Single(messages));
+            Assert.Null(main.SelectedJob);
+            Assert.Contains(main.FastModeString, WeldingData.WeldParameters.Keys);
+            Assert.Contains(main.DefaultString, WeldingData.WeldParameters.Keys);
+            Assert.NotEqual(0u, main.scanPack.ScannerHandle);
         }
     }
 }

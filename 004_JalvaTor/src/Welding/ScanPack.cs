@@ -54,6 +54,11 @@ namespace JalvaTor.Welding
         /// </summary>
         public bool DefaultLaser { private get; set; }
 
+        /// <summary>
+        /// The controller cut the current job's output short (ExitOutput); StartJobPrep clears it.
+        /// </summary>
+        public bool OutputAborted { get; private set; }
+
         private bool dryRun;
         private Point3D offset = new Point3D();
 
@@ -69,6 +74,7 @@ namespace JalvaTor.Welding
 
         public bool StartJobPrep(UserUnits jobUnit)
         {
+            OutputAborted = false;
             if (!Check(ScanPackLib.spk_start_job(ScannerHandle, jobUnit), "Starting the job")
                 || !Check(ScanPackLib.spk_set_guide_laser(ScannerHandle, DefaultLaser), "Guide laser"))
                 return false;
@@ -193,6 +199,7 @@ namespace JalvaTor.Welding
 
         private bool Check(SPK_RC rc, string what)
         {
+            OutputAborted |= rc == SPK_RC.ABORTED;
             if (rc != SPK_RC.SUCCESS)
                 LogEvent?.Invoke(this, new LogEventArgs(string.Format("{0} failed: {1}", what, rc), EventsMsgType.Warning));
             return rc == SPK_RC.SUCCESS;

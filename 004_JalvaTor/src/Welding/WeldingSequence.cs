@@ -54,13 +54,15 @@ namespace JalvaTor.Welding
 
         /// <summary>
         /// Outputs every weld of WeldingList inside the job ScanPack.StartJobPrep started, and
-        /// waits until each is done. Stops at an abort or a failed weld.
+        /// waits until each is done. Stops at an abort or a failed weld; only a job welded to its
+        /// end gives its time to JobCompletedEvent.
         /// </summary>
         public void Execute(JobWindow job)
         {
             aborted = false;
             JobStartEvent?.Invoke();
             Stopwatch watch = Stopwatch.StartNew();
+            bool welded = true;
             foreach (WeldingObject weld in WeldingList.Values.SelectMany(welds => welds).ToList())
             {
                 if (aborted)
@@ -75,12 +77,19 @@ namespace JalvaTor.Welding
                 }
                 else if (!scanPack.Weld(weld))
                 {
+                    welded = false;
                     break;
                 }
             }
             watch.Stop();
-            LogEvent?.Invoke(new LogEventArgs(string.Format(aborted ? "{0}: welding aborted" : "{0}: welded in {1:0.###} s",
-                job.JobName, watch.Elapsed.TotalSeconds), aborted ? EventsMsgType.Warning : EventsMsgType.Info));
+            // the output may be cut short before AbortOperation is called; such a job has no cycle time
+            bool cutShort = aborted || scanPack.OutputAborted;
+            if (cutShort || !welded)
+            {
+                LogEvent?.Invoke(new LogEventArgs(string.Format(cutShort ? "{0}: welding aborted" : "{0}: welding failed", job.JobName), EventsMsgType.Warning));
+                return;
+            }
+            LogEvent?.Invoke(new LogEventArgs(string.Format("{0}: welded in {1:0.###} s", job.JobName, watch.Elapsed.TotalSeconds), EventsMsgType.Info));
             JobCompletedEvent?.Invoke(watch.Elapsed.TotalSeconds);
         }
 
