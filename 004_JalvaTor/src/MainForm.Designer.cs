@@ -241,7 +241,7 @@ namespace JalvaTor
             this.clearToolStripMenuItem.Image = global::JalvaTor.Resources.Clear;
             this.clearToolStripMenuItem.ImageTransparentColor = System.Drawing.Color.White;
             this.clearToolStripMenuItem.Name = "clearToolStripMenuItem";
-            this.clearToolStripMenuItem.Text = "C&lear";
+            this.clearToolStripMenuItem.Text = "Cl&ear";
             this.clearToolStripMenuItem.Click += new System.EventHandler(this.clearToolStripMenuItem_Click);
             this.printToolStripMenuItem1.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.printToolStripMenuItem,
@@ -250,7 +250,7 @@ namespace JalvaTor
             this.printToolStripMenuItem1.Image = global::JalvaTor.Resources.Print;
             this.printToolStripMenuItem1.ImageTransparentColor = System.Drawing.Color.White;
             this.printToolStripMenuItem1.Name = "printToolStripMenuItem1";
-            this.printToolStripMenuItem1.Text = "&Print";
+            this.printToolStripMenuItem1.Text = "Pr&int";
             this.printToolStripMenuItem.Image = global::JalvaTor.Resources.Print;
             this.printToolStripMenuItem.ImageTransparentColor = System.Drawing.Color.White;
             this.printToolStripMenuItem.Name = "printToolStripMenuItem";

@@ -1,6 +1,9 @@
 // Stand-in for devDept Eyeshot (commercial CAD control): geometry types with real math,
 // only the members this project calls.
 using System;
+using System.ComponentModel;
+using System.Linq;
+using System.Reflection;
 
 namespace devDept.Geometry
 {
@@ -17,6 +20,7 @@ namespace devDept.Geometry
     }
 
     [Serializable]
+    [TypeConverter(typeof(Point3DConverter))]
     public class Point3D : Point2D
     {
         public double Z;
@@ -32,6 +36,36 @@ namespace devDept.Geometry
         }
 
         public override string ToString() { return string.Format("{0}, {1}, {2}", X, Y, Z); }
+    }
+
+    /// <summary>Lets a property grid open a point and set its X, Y and Z.</summary>
+    public class Point3DConverter : ExpandableObjectConverter
+    {
+        public override PropertyDescriptorCollection GetProperties(ITypeDescriptorContext context, object value, Attribute[] attributes)
+        {
+            return new PropertyDescriptorCollection(new[] { "X", "Y", "Z" }.Select(name => (PropertyDescriptor)new FieldDescriptor(value.GetType().GetField(name))).ToArray());
+        }
+
+        private class FieldDescriptor : PropertyDescriptor
+        {
+            private readonly FieldInfo field;
+
+            public FieldDescriptor(FieldInfo field) : base(field.Name, null) { this.field = field; }
+
+            public override Type ComponentType { get { return field.DeclaringType; } }
+            public override Type PropertyType { get { return field.FieldType; } }
+            public override bool IsReadOnly { get { return false; } }
+            public override bool CanResetValue(object component) { return false; }
+            public override void ResetValue(object component) { }
+            public override bool ShouldSerializeValue(object component) { return false; }
+            public override object GetValue(object component) { return field.GetValue(component); }
+
+            public override void SetValue(object component, object value)
+            {
+                field.SetValue(component, value);
+                OnValueChanged(component, EventArgs.Empty);
+            }
+        }
     }
 
     [Serializable]

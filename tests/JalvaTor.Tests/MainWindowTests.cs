@@ -8,6 +8,7 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using devDept.Geometry;
 using DigitalRune.Windows.Docking;
 using JalvaTor.Helpers;
 using JalvaTor.Shapes;
@@ -226,7 +227,7 @@ namespace JalvaTor.Tests
             }
             Pump(30);
             Assert.Equal("ACK", reply);
-            var logs = form.logsWindow.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text).ToList();
+            var logs = Logs(form);
             Assert.Contains(Properties.Resources.TcpClientConnected, logs);
             Assert.Contains(string.Format(Properties.Resources.TcpDataReceived, "HELLO"), logs);
             Assert.Contains(Properties.Resources.TcpClientDisconnected, logs);
@@ -241,7 +242,7 @@ namespace JalvaTor.Tests
             using (new TcpClient("127.0.0.1", port))
                 Pump(10);
             Pump(30);
-            var shown = form.logsWindow.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text).ToList();
+            var shown = Logs(form);
             Assert.Contains("Connection failed", shown);
             Assert.Contains(Properties.Resources.TcpClientConnected, shown);
             string log = File.ReadAllText(Directory.GetFiles(Path.Combine(Folder, "Logs")).Single());
@@ -278,6 +279,62 @@ namespace JalvaTor.Tests
             {
                 Environment.SetEnvironmentVariable("SCANPACK_CONTROLLERS", null);
             }
+        }
+
+        private List<string> Logs(MainForm form)
+        {
+            return form.logsWindow.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text).ToList();
+        }
+
+        [Fact]
+        public void ClickingAControllersNameLogsItsInfo()
+        {
+            Environment.SetEnvironmentVariable("SCANPACK_CONTROLLERS", "InfoHead");
+            try
+            {
+                var form = Start();
+                var grid = Field<DataGridView>(form.scanControllersWindow.scanControllers1, "dgvScanners");
+                for (int i = 0; i < 250 && grid.Rows.Count == 0; i++)
+                    Pump(1);
+                typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["Name"].Index, 0) });
+                Assert.Contains(Logs(form), m => m.StartsWith("InfoHead: Model ") && m.Contains("Serial "));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("SCANPACK_CONTROLLERS", null);
+            }
+        }
+
+        [Fact]
+        public void DataWindowMovesAWeldByItsCenterAndTheJobKeepsIt()
+        {
+            var form = Start();
+            Click(form, "toolStripButtonNew");
+            form.SelectedJob.CreateShape(new CircleShape(), null, true);
+            WeldShapesBase circle = form.SelectedJob.SelectedShape;
+            Point3D before = form.SelectedJob.GetEntityFromTreeNode(circle.Id).GetPaths()[0][0];
+
+            // The operator opens Center in the Data window and types 10 for X and 5 for Y.
+            GridItem root = Field<PropertyGrid>(form.dataWindow, "propertyGridData").SelectedGridItem;
+            while (root.Parent != null)
+                root = root.Parent;
+            GridItem center = root.GridItems.Cast<GridItem>().SelectMany(category => category.GridItems.Cast<GridItem>()).Single(item => item.Label == "Center");
+            foreach (var value in new[] { Tuple.Create("X", "10"), Tuple.Create("Y", "5") })
+            {
+                GridItem item = center.GridItems[value.Item1];
+                object[] args = { value.Item2, null };
+                Assert.True((bool)item.GetType().GetMethod("SetValue").Invoke(item, args), (string)args[1]);
+            }
+
+            Point3D after = form.SelectedJob.GetEntityFromTreeNode(circle.Id).GetPaths()[0][0];
+            Assert.Equal(new[] { before.X + 10, before.Y + 5 }, new[] { after.X, after.Y });
+            string path = Path.Combine(form.JobsFolder, "Moved.wjb");
+            form.SaveJobAs(path);
+            Click(form, "toolStripButtonClose");
+            form.OpenFile(path, false);
+            Point3D saved = form.SelectedJob.GetWeldingGroups().Values.Single().Single().Center;
+            Assert.Equal(new[] { 10.0, 5.0, 0.0 }, new[] { saved.X, saved.Y, saved.Z });
         }
 
         [Fact]

@@ -5,8 +5,9 @@ using ThreeDWelding;
 namespace JalvaTor.myUserControls
 {
     /// <summary>
-    /// Docked list of the scan controllers this station sees; locks and unlocks them. Its logs go
-    /// to the Logs window and its connection changes to the main window.
+    /// Docked list of the scan controllers this station sees; locks and unlocks them. Its logs and
+    /// the info of a clicked controller go to the Logs window, its connection changes to the main
+    /// window.
     /// </summary>
     public class ScanControllersWindow : ToolWindow
     {
@@ -28,6 +29,12 @@ namespace JalvaTor.myUserControls
         public void Initialize()
         {
             scanControllers1.LogEvent += (source, e) => mainForm.logsWindow.LogEvent(e.GetLogText(), e.GetMessageType());
+            scanControllers1.ScanControllerInfo += (source, e) =>
+            {
+                ScanControllerInfo info = e.GetScanControllerInfo();
+                mainForm.logsWindow.LogEvent(string.Format("{0}: Model {1}, Serial {2}, Message {3}, Power {4}, IP Address {5}, Status Code {6}",
+                    info.Name, info.Model, info.SerialNo, info.Message, info.Power, info.IPAddress, info.StatusCode), EventsMsgType.Info);
+            };
             scanControllers1.ConnectionStatusChanged += (source, e) =>
             {
                 if (e.GetConnected())

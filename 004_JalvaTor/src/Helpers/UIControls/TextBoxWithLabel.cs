@@ -4,8 +4,8 @@ using System.Windows.Forms;
 namespace JalvaTor.Helpers.UIControls
 {
     /// <summary>
-    /// A caption on the left and a text box on the right taking TextBoxPercentage of the width.
-    /// TextBox is the box's text.
+    /// A caption on the left and a text box on the right taking TextBoxPercentage of the width,
+    /// one text line high. TextBox is the box's text.
     /// </summary>
     public class TextBoxWithLabel : UserControl
     {
@@ -20,6 +20,7 @@ namespace JalvaTor.Helpers.UIControls
             textBox.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             Controls.Add(label);
             Controls.Add(textBox);
+            Height = textBox.PreferredHeight;
             LayoutParts();
         }
 
