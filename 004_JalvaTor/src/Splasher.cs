@@ -22,6 +22,10 @@ namespace JalvaTor
                 return;
             }
             shown.Reset();
+            // Mono posts every WindowsFormsSynchronizationContext callback (a BackgroundWorker's
+            // RunWorkerCompleted, say) through one control made on the first thread that uses the
+            // class; made here, that is this UI thread and not the splash thread, which ends.
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             thread = new Thread(() =>
             {
                 splash = new Form()

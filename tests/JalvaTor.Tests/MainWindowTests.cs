@@ -10,6 +10,9 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using devDept.Geometry;
 using DigitalRune.Windows.Docking;
+using JalvaTor.Camera;
+using JalvaTor.Devices.Camera;
+using JalvaTor.Factories;
 using JalvaTor.Helpers;
 using JalvaTor.Shapes;
 using JalvaTor.Welding;
@@ -335,6 +338,46 @@ namespace JalvaTor.Tests
             form.OpenFile(path, false);
             Point3D saved = form.SelectedJob.GetWeldingGroups().Values.Single().Single().Center;
             Assert.Equal(new[] { 10.0, 5.0, 0.0 }, new[] { saved.X, saved.Y, saved.Z });
+        }
+
+        [Fact]
+        public void XirisLiveViewFlipsHorizontallyAndTheConfigurationKeepsIt()
+        {
+            WriteConfiguration(config => config.CameraSettings.Camera = CameraType.XirisCamera);
+            var form = Start();
+            // The operator picks the camera once the selector lists it.
+            watchdog.Stop();
+            using (var pick = new Timer { Interval = 50 })
+            {
+                pick.Tick += (s, e) => Application.OpenForms.OfType<XirisCameraSelector>().Where(f => f.IPAddress != "").ToList().ForEach(f => f.DialogResult = DialogResult.OK);
+                pick.Start();
+                Click(form, "setupToolStripMenuItem");
+            }
+            watchdog.Start();
+            Click(form, "connectToolStripMenuItem");
+            Click(form, "startToolStripMenuItem");
+            var ui = (SenTech_GigEControl)form.cameraWindow.Camera.GetUI();
+            // The gradient the camera sends darkens from left to right only when flipped.
+            Func<bool> flipped = () =>
+            {
+                var image = (Bitmap)ui.Display.Image;
+                int[] steps = image == null ? new int[0] : Enumerable.Range(1, image.Width - 1).Select(x => image.GetPixel(x, 0).R - image.GetPixel(x - 1, 0).R).ToArray();
+                return steps.Count(step => step < 0) > steps.Count(step => step > 0);
+            };
+            for (int i = 0; i < 250 && ui.Display.Image == null; i++)
+                Pump(1);
+            Assert.False(flipped());
+
+            Field<CheckBox>(ui, "checkBoxFlipHorizontal").Checked = true;
+            for (int i = 0; i < 250 && !flipped(); i++)
+                Pump(1);
+            Assert.True(flipped());
+            // the camera tells the configuration from the thread pool
+            for (int i = 0; i < 250 && !form.EVRARIAWeldConfig.CameraSettings.FlipHorizontal; i++)
+                Pump(1);
+            form.Close();
+            using (var file = File.OpenRead(Path.Combine(Folder, "EVRARIAWeldConfig.xml")))
+                Assert.True(((EVRARIAWeldConfig)new XmlSerializer(typeof(EVRARIAWeldConfig)).Deserialize(file)).CameraSettings.FlipHorizontal);
         }
 
         [Fact]

@@ -1,13 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml.Serialization;
 using devDept.Geometry;
 using JalvaTor.Devices.Robot;
 using JalvaTor.Devices.Robot.Calibration;
+using JalvaTor.Factories;
 using ScanPackHelper;
 using Xunit;
 
@@ -45,27 +48,76 @@ namespace JalvaTor.Tests
             ((Button)control.GetType().GetField(button, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control)).PerformClick();
         }
 
+        /// <summary>
+        /// Robot > Get Trajectory... of a program started as Program starts it, the splash first,
+        /// in a domain of its own so that the program is the first there to use Windows Forms: the
+        /// dialog's Prepare and Start are clicked and the "stored" message is closed. Gives the
+        /// messages shown.
+        /// </summary>
+        private static void GetTrajectoryFromTheRobotMenu()
+        {
+            var messages = new List<string>();
+            Splasher.Show();
+            var main = new MainForm("", "", false);
+            main.Show();
+            bool started = false;
+            DateTime end = DateTime.Now.AddSeconds(15);
+            using (var timer = new System.Windows.Forms.Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (var message in Application.OpenForms.OfType<OperatorInputDialog>().Where(f => f.Visible).ToList())
+                    {
+                        messages.Add(message.Message);
+                        message.Close();
+                    }
+                    var control = Application.OpenForms.Cast<Form>().SelectMany(f => f.Controls.OfType<FanucGetTrajectoryControl>()).FirstOrDefault();
+                    if (control != null && !started)
+                    {
+                        started = true;
+                        Click(control, "buttonPrepare");
+                        Click(control, "buttonStart");
+                    }
+                    else if (control != null && (messages.Any() || DateTime.Now > end))
+                    {
+                        control.FindForm().Close();
+                    }
+                };
+                timer.Start();
+                ((ToolStripMenuItem)typeof(MainForm).GetField("getTrajectoryToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main)).PerformClick();
+            }
+            main.Close();
+            AppDomain.CurrentDomain.SetData("messages", messages.ToArray());
+        }
+
         [Fact]
         public void RecordingFollowsTheRobotPath()
         {
             // From 3 s to 4 s after connect the robot moves 100 mm in x, 50 in y and turns 90 degrees in R.
-            var robot = Connect("3000,0,0,300,180,0,0", "4000,100,50,300,180,0,90");
-            var folder = Path.Combine(dir, "Trajectories");
-            using (var form = new Form())
-            using (var closer = new System.Windows.Forms.Timer { Interval = 50 })
+            File.WriteAllLines(Path.Combine(dir, "path.csv"), new[] { "3000,0,0,300,180,0,0", "4000,100,50,300,180,0,90" });
+            Environment.SetEnvironmentVariable("FRROBOT_PATH", Path.Combine(dir, "path.csv"));
+            config.RobotSettings.Robot = RobotType.FanucRobot;
+            config.Settings.IPAddress = "127.0.0.1";
+            config.Settings.Port = 0;
+            Directory.CreateDirectory(Path.Combine(dir, "JalvaTor"));
+            using (var file = File.Create(Path.Combine(dir, "JalvaTor", "EVRARIAWeldConfig.xml")))
+                new XmlSerializer(typeof(EVRARIAWeldConfig)).Serialize(file, config);
+            string oldHome = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
+            var domain = AppDomain.CreateDomain("RobotTests", null, AppDomain.CurrentDomain.SetupInformation);
+            string[] messages;
+            try
             {
-                // The "stored" message is modal: it is closed once it shows.
-                closer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f != form).ToList().ForEach(f => f.Close());
-                form.Controls.Add(new FanucGetTrajectoryControl(robot, config, folder));
-                form.Show();
-                Click(form.Controls[0], "buttonPrepare");
-                Click(form.Controls[0], "buttonStart");
-                closer.Start();
-                for (var end = DateTime.Now.AddSeconds(15); !Directory.EnumerateFiles(folder).Any() && DateTime.Now < end; Thread.Sleep(10))
-                {
-                    Application.DoEvents();
-                }
+                domain.DoCallBack(GetTrajectoryFromTheRobotMenu);
+                messages = (string[])domain.GetData("messages");
             }
+            finally
+            {
+                AppDomain.Unload(domain);
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldHome);
+            }
+            var folder = Path.Combine(dir, "JalvaTor", "Trajectories");
+            Assert.Equal(string.Format(Properties.Resources.RobotTrajectoryStored, Directory.EnumerateFiles(folder).Single()), Assert.Single(messages));
             var rows = File.ReadAllLines(Directory.EnumerateFiles(folder).Single()).Where(l => !l.StartsWith("#"))
                 .Select(l => l.Split(',').Select(v => double.Parse(v, CultureInfo.InvariantCulture)).ToArray()).ToList();
             Assert.True(rows.Count > 10);

@@ -85,6 +85,7 @@ namespace JalvaTor.Devices.Camera
                 //Subscribe to camera events.
                 connectedCamera.CameraReady += Camera_CameraReady;
                 connectedCamera.Connect(ipAddress);
+                ui.Camera = this;
             }
             catch (Exception ex)
             {
