@@ -30,6 +30,8 @@ namespace JalvaTor.Tests
         [Fact]
         public void BlurringLabelFlashesOnTextChangeAndReturnsToRestingColour()
         {
+            // Earlier tests' scan controller monitors hold pool threads; both flashes must start at once.
+            ThreadPool.SetMinThreads(64, 64);
             using (Form form = new Form())
             {
                 BlurringLabel label = new BlurringLabel() { BackColor = Color.White, ColorToChange = Color.Gold, Timeout = 1000 };
