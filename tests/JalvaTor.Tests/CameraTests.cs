@@ -9,22 +9,13 @@ using JalvaTor.Devices.Camera;
 using JalvaTor.Factories;
 using PvGUIDotNet;
 using Xunit;
+using static JalvaTor.Tests.TestSupport;
 
 namespace JalvaTor.Tests
 {
     /// <summary>Each camera made by the factory and driven by the calls CameraWindow makes.</summary>
     public class CameraTests
     {
-        private static void Pump(Func<bool> done, int ms = 5000)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(ms);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
-
         /// <summary>Setup with the operator answering the dialog with OK once accept(dialog) holds.</summary>
         private static bool Setup(ICamera camera, Func<Form, bool> accept)
         {
@@ -58,13 +49,13 @@ namespace JalvaTor.Tests
                 var ui = (SenTech_GigEControl)camera.GetUI();
                 window.Controls.Add(ui);
                 window.Show();
-                Pump(() => ui.Display.Image != null);
+                PumpUntil(() => ui.Display.Image != null);
                 Assert.True(camera.IsLive);
                 Assert.Equal(new Size(640, 480), ui.Display.Image.Size);
 
                 camera.ExposureTime = 500;
                 camera.DigitalGain = 4;
-                Pump(() => { lock (changed) return changed.Contains("ExposureTime") && changed.Contains("DigitalGain"); });
+                PumpUntil(() => { lock (changed) return changed.Contains("ExposureTime") && changed.Contains("DigitalGain"); });
                 Assert.Contains("ExposureTime", changed);
                 Assert.Contains("DigitalGain", changed);
 
@@ -75,14 +66,14 @@ namespace JalvaTor.Tests
                     Bitmap frame = camera.CaptureFrame();
                     return frame == null ? Size.Empty : frame.Size;
                 });
-                Pump(() => capture.IsCompleted, 10000);
+                PumpUntil(() => capture.IsCompleted, 10000);
                 Assert.True(capture.IsCompleted);
                 Assert.Equal(new Size(640, 480), capture.Result);
                 camera.SetTriggerMode(false);
 
                 Assert.True(camera.Stop());
                 Assert.False(camera.IsLive);
-                Pump(() => false, 300);
+                PumpUntil(() => false, 300);
                 Assert.True(camera.Disconnect());
                 Assert.False(camera.IsConnected);
             }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -11,22 +10,12 @@ using JalvaTor.Helpers.UIControls;
 using JalvaTor.Units;
 using ScanPackHelper;
 using Xunit;
+using static JalvaTor.Tests.TestSupport;
 
 namespace JalvaTor.Tests
 {
     public class HelpersTests
     {
-        private static bool PumpUntil(Func<bool> condition, int ms)
-        {
-            Stopwatch sw = Stopwatch.StartNew();
-            while (!condition() && sw.ElapsedMilliseconds < ms)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            return condition();
-        }
-
         [Fact]
         public void BlurringLabelFlashesOnTextChangeAndReturnsToRestingColour()
         {

@@ -18,6 +18,7 @@ using JalvaTor.Shapes;
 using JalvaTor.Welding;
 using ScanPackHelper;
 using Xunit;
+using static JalvaTor.Tests.TestSupport;
 
 namespace JalvaTor.Tests
 {
@@ -102,11 +103,6 @@ namespace JalvaTor.Tests
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(20);
             }
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
         }
 
         private static void Click(MainForm form, string item)
@@ -297,8 +293,7 @@ namespace JalvaTor.Tests
             {
                 var form = Start();
                 var grid = Field<DataGridView>(form.scanControllersWindow.scanControllers1, "dgvScanners");
-                for (int i = 0; i < 250 && grid.Rows.Count == 0; i++)
-                    Pump(1);
+                PumpUntil(() => grid.Rows.Count > 0);
                 typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["Name"].Index, 0) });
                 Assert.Contains(Logs(form), m => m.StartsWith("InfoHead: Model ") && m.Contains("Serial "));
@@ -364,17 +359,14 @@ namespace JalvaTor.Tests
                 int[] steps = image == null ? new int[0] : Enumerable.Range(1, image.Width - 1).Select(x => image.GetPixel(x, 0).R - image.GetPixel(x - 1, 0).R).ToArray();
                 return steps.Count(step => step < 0) > steps.Count(step => step > 0);
             };
-            for (int i = 0; i < 250 && ui.Display.Image == null; i++)
-                Pump(1);
+            PumpUntil(() => ui.Display.Image != null);
             Assert.False(flipped());
 
             Field<CheckBox>(ui, "checkBoxFlipHorizontal").Checked = true;
-            for (int i = 0; i < 250 && !flipped(); i++)
-                Pump(1);
+            PumpUntil(flipped);
             Assert.True(flipped());
             // the camera tells the configuration from the thread pool
-            for (int i = 0; i < 250 && !form.EVRARIAWeldConfig.CameraSettings.FlipHorizontal; i++)
-                Pump(1);
+            PumpUntil(() => form.EVRARIAWeldConfig.CameraSettings.FlipHorizontal);
             form.Close();
             using (var file = File.OpenRead(Path.Combine(Folder, "EVRARIAWeldConfig.xml")))
                 Assert.True(((EVRARIAWeldConfig)new XmlSerializer(typeof(EVRARIAWeldConfig)).Deserialize(file)).CameraSettings.FlipHorizontal);

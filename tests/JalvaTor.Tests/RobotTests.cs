@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
@@ -13,6 +12,7 @@ using JalvaTor.Devices.Robot.Calibration;
 using JalvaTor.Factories;
 using ScanPackHelper;
 using Xunit;
+using static JalvaTor.Tests.TestSupport;
 
 namespace JalvaTor.Tests
 {
@@ -45,7 +45,7 @@ namespace JalvaTor.Tests
 
         private static void Click(Control control, string button)
         {
-            ((Button)control.GetType().GetField(button, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(control)).PerformClick();
+            Field<Button>(control, button).PerformClick();
         }
 
         /// <summary>
@@ -84,7 +84,7 @@ namespace JalvaTor.Tests
                     }
                 };
                 timer.Start();
-                ((ToolStripMenuItem)typeof(MainForm).GetField("getTrajectoryToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main)).PerformClick();
+                Field<ToolStripMenuItem>(main, "getTrajectoryToolStripMenuItem").PerformClick();
             }
             main.Close();
             AppDomain.CurrentDomain.SetData("messages", messages.ToArray());

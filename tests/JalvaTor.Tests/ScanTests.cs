@@ -14,6 +14,7 @@ using JalvaTor.Welding;
 using ScanPackHelper;
 using ThreeDWelding;
 using Xunit;
+using static JalvaTor.Tests.TestSupport;
 
 namespace JalvaTor.Tests
 {
@@ -25,14 +26,6 @@ namespace JalvaTor.Tests
         }
 
         const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
-
-        static T Field<T>(object o, string name) { return (T)o.GetType().GetField(name, Private).GetValue(o); }
-
-        static void Pump(Func<bool> until)
-        {
-            for (DateTime end = DateTime.Now.AddSeconds(5); !until() && DateTime.Now < end; Thread.Sleep(20))
-                Application.DoEvents();
-        }
 
         static uint LockedHead(string name)
         {
@@ -59,14 +52,14 @@ namespace JalvaTor.Tests
                 sc.ConnectionStatusChanged += (s, e) => changes.Add(e.GetConnected() + " " + e.GetLastConnected());
                 Assert.True(sc.Init());
                 var table = Field<DataTable>(sc, "Scanners_Table");
-                Pump(() => table.Rows.Count == 2);
+                PumpUntil(() => table.Rows.Count == 2);
                 Assert.Equal(new[] { "HeadA", "HeadB" }, table.DefaultView.Cast<DataRowView>().Select(r => (string)r["Name"]));
 
                 sc.Connect("HeadB");
                 Assert.NotEqual(0u, sc.ScannerHandle);
                 Assert.Equal(new[] { "True HeadB" }, changes);
                 DataRow row = table.Rows.Find("HeadB");
-                Pump(() => (string)row["Status"] == "locked");
+                PumpUntil(() => (string)row["Status"] == "locked");
                 Assert.Same(Field<byte[]>(sc, "imgBusy"), row["StatusImage"]);
                 Assert.Same(Field<byte[]>(sc, "imgUnlock"), row["UnlockButton"]);
                 Assert.Equal("free", table.Rows.Find("HeadA")["Status"]);
@@ -76,7 +69,7 @@ namespace JalvaTor.Tests
                 int index = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["Name"].Value == "HeadB").Index;
                 typeof(DataGridView).GetMethod("OnCellContentClick", Private).Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["UnlockButton"].Index, index) });
                 Assert.Equal("False ", changes.Last());
-                Pump(() => (string)row["Status"] == "free");
+                PumpUntil(() => (string)row["Status"] == "free");
                 Assert.Equal("free", row["Status"]);
                 Assert.False(ScanPackLib.GetSimulatedController("HeadB").Locked);
 

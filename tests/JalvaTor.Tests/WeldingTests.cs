@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using devDept.Geometry;
@@ -12,6 +10,7 @@ using JalvaTor.Shapes;
 using JalvaTor.Welding;
 using ScanPackHelper;
 using Xunit;
+using static JalvaTor.Tests.TestSupport;
 
 namespace JalvaTor.Tests
 {
@@ -60,17 +59,6 @@ namespace JalvaTor.Tests
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldHome);
             Environment.SetEnvironmentVariable("SCANPACK_CONTROLLERS", null);
             Directory.Delete(home, true);
-        }
-
-        static void Pump(Func<bool> until, int seconds = 10)
-        {
-            for (DateTime end = DateTime.Now.AddSeconds(seconds); !until() && DateTime.Now < end; Thread.Sleep(20))
-                Application.DoEvents();
-        }
-
-        static T Get<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
         }
 
         static List<OutputRecord> Received
@@ -125,15 +113,15 @@ namespace JalvaTor.Tests
                     started = true;
                     try { body(window); }
                     catch (Exception ex) { error = ex; }
-                    Pump(() => Get<Button>(window, "buttonClose").Enabled);
-                    Get<Button>(window, "buttonClose").PerformClick();
+                    PumpUntil(() => Field<Button>(window, "buttonClose").Enabled, 10000);
+                    Field<Button>(window, "buttonClose").PerformClick();
                     done = true;
                 };
                 timer.Start();
                 main.Show();
                 if (open != null)
                     open(main);
-                Pump(() => done || error != null, 30);
+                PumpUntil(() => done || error != null, 30000);
             }
             if (error != null)
                 throw error;
@@ -142,7 +130,7 @@ namespace JalvaTor.Tests
 
         static void Idle(WeldingWindow window)
         {
-            Pump(() => Get<WeldingState>(window, "weldingState") == WeldingState.Idle && Get<Button>(window, "buttonAction").Visible);
+            PumpUntil(() => Field<WeldingState>(window, "weldingState") == WeldingState.Idle && Field<Button>(window, "buttonAction").Visible, 10000);
         }
 
         static Point_3d_type FirstPoint(WeldShapesBase weld)
@@ -155,17 +143,17 @@ namespace JalvaTor.Tests
         public void StartWeldingWeldsATwoWeldJobOnce()
         {
             SaveJob("TwoWelds", new LineShape { Center = new Point3D(-10, 5, 0) }, new LineShape { Center = new Point3D(10, -5, 0) });
-            InWeldingWindow("TwoWelds", false, m => Get<ToolStripButton>(m, "toolStripButtonStartWelding").PerformClick(), window =>
+            InWeldingWindow("TwoWelds", false, m => Field<ToolStripButton>(m, "toolStripButtonStartWelding").PerformClick(), window =>
             {
-                Assert.Equal("TwoWelds", Get<Label>(window, "labelName").Text);
-                Get<Button>(window, "buttonAction").PerformClick();
+                Assert.Equal("TwoWelds", Field<Label>(window, "labelName").Text);
+                Field<Button>(window, "buttonAction").PerformClick();
                 Idle(window);
                 Assert.Equal("Busy Idle", string.Join(" ", states));
-                Assert.True(double.Parse(Get<Label>(window, "labelLastCycleTime").Text) > 0);
+                Assert.True(double.Parse(Field<Label>(window, "labelLastCycleTime").Text) > 0);
                 List<WeldShapesBase> welds = main.SelectedJob.GetWeldingGroups().Values.Single();
                 Assert.Equal(new[] { "vectors", "vectors" }, Received.Select(r => r.Kind));
                 Assert.Equal(welds.Select(FirstPoint), Received.Select(r => r.Points[0]));
-                Assert.False(Get<Button>(window, "buttonAbort").Visible);
+                Assert.False(Field<Button>(window, "buttonAbort").Visible);
             });
         }
 
@@ -173,12 +161,12 @@ namespace JalvaTor.Tests
         public void LoopModeWeldsAgainUntilStop()
         {
             SaveJob("Loop", new LineShape(), new LineShape { Center = new Point3D(0, 10, 0) });
-            InWeldingWindow("Loop", false, m => Get<ToolStripButton>(m, "toolStripButtonStartWelding").PerformClick(), window =>
+            InWeldingWindow("Loop", false, m => Field<ToolStripButton>(m, "toolStripButtonStartWelding").PerformClick(), window =>
             {
-                Get<CheckBox>(window, "checkBoxLoop").Checked = true;
-                Button action = Get<Button>(window, "buttonAction");
+                Field<CheckBox>(window, "checkBoxLoop").Checked = true;
+                Button action = Field<Button>(window, "buttonAction");
                 action.PerformClick();
-                Pump(() => Received.Count >= 5);
+                PumpUntil(() => Received.Count >= 5, 10000);
                 Assert.True(action.Visible);
                 action.PerformClick();
                 Idle(window);
@@ -191,19 +179,19 @@ namespace JalvaTor.Tests
         public void AbortEndsALongWait()
         {
             SaveJob("Long", new ActionControl { WaitTime = 60 }, new LineShape());
-            InWeldingWindow("Long", false, m => Get<ToolStripButton>(m, "toolStripButtonStartWelding").PerformClick(), window =>
+            InWeldingWindow("Long", false, m => Field<ToolStripButton>(m, "toolStripButtonStartWelding").PerformClick(), window =>
             {
-                Get<Button>(window, "buttonAction").PerformClick();
-                Pump(() => Received.Count == 1);
-                Button abort = Get<Button>(window, "buttonAbort");
+                Field<Button>(window, "buttonAction").PerformClick();
+                PumpUntil(() => Received.Count == 1, 10000);
+                Button abort = Field<Button>(window, "buttonAbort");
                 Assert.True(abort.Visible);
                 DateTime started = DateTime.Now;
                 abort.PerformClick();
                 Idle(window);
                 Assert.True(DateTime.Now - started < TimeSpan.FromSeconds(10));
                 Assert.Equal(new[] { "wait" }, Received.Select(r => r.Kind));
-                Assert.Equal("Long: welding aborted", Get<Label>(window, "labelStatus").Text);
-                Assert.Equal("", Get<Label>(window, "labelLastCycleTime").Text);
+                Assert.Equal("Long: welding aborted", Field<Label>(window, "labelStatus").Text);
+                Assert.Equal("", Field<Label>(window, "labelLastCycleTime").Text);
             });
         }
 
@@ -214,7 +202,7 @@ namespace JalvaTor.Tests
             SaveJob("Auto", new LineShape(), new LineShape { Center = new Point3D(0, 10, 0) });
             InWeldingWindow("Auto", true, null, window =>
             {
-                Pump(() => states.Contains(WeldingState.Idle));
+                PumpUntil(() => states.Contains(WeldingState.Idle), 10000);
                 Idle(window);
                 Assert.Equal("Auto", main.SelectedJob.JobName);
                 Assert.Equal(2, Received.Count);
