@@ -40,6 +40,10 @@ namespace WeldingResources
 
                 throw ex;
             }
+            finally
+            {
+                if (stream != null) stream.Dispose();
+            }
 
             return jobs;
 

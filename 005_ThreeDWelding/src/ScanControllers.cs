@@ -49,6 +49,7 @@ namespace ThreeDWelding
         /// </summary>
         private int checkIpglasersConfigurationInterval = 1000;
         private AutoResetEvent _stop = new AutoResetEvent(false);
+        private RegisteredWaitHandle monitorHandle;
 
         /// <summary>
         /// Name of the last clicked or locked controller. The refresh reselects its row, and clears
@@ -210,6 +211,7 @@ namespace ThreeDWelding
                     Error("ScanPackLib.spk_close");
                     return false;
                 }
+                bRc = true;
             }
             catch (Exception ex)
             {
@@ -326,7 +328,7 @@ namespace ThreeDWelding
         /// <summary>
         /// Steps run in the order get handle, lock, unlock, close. The first failing step logs its
         /// code and returns false, and the later steps are not run. ScannerHandle keeps the fetched
-        /// handle even after the close.
+        /// handle until the close succeeds, then it is 0 again.
         /// </summary>
         private bool DisconnectAndCloseSyncDomain(string _name)
         {
@@ -364,6 +366,7 @@ namespace ThreeDWelding
                 FireLogEvent(this, new LogEventArgs(ScanPackFailedMessage(rc), EventsMsgType.Warning));
                 return false;
             }
+            ScannerHandle = 0;
 
             FireLogEvent(this, new LogEventArgs(String.Format("Unlocked {0}", _name), EventsMsgType.Info));                              
             return true;
@@ -455,8 +458,8 @@ namespace ThreeDWelding
         
         /// <summary>
         /// Each start registers a new repeating wait on _stop with a 1000 ms timeout, and it keeps
-        /// firing until _stop is set. Stopping only sets the event; the callback then unregisters
-        /// itself. Because _stop auto-resets, one Set releases a single registration.
+        /// firing until _stop is set. Stopping sets the event and unregisters the latest registration,
+        /// so a start right after a stop leaves only the new one running.
         /// </summary>
         private void StartStopEvrariaLasersDiscoveryMonitor(bool start)
         {
@@ -466,11 +469,12 @@ namespace ThreeDWelding
                 _stop.Reset();
                 // The handle is stored in ti only after registration returns, so the callback
                 // checks it for null before unregistering.
-                ti.handle = ThreadPool.RegisterWaitForSingleObject(_stop, new WaitOrTimerCallback(EvrariaLasersDiscoveryMonitorCallback), ti, checkIpglasersConfigurationInterval, false);
+                ti.handle = monitorHandle = ThreadPool.RegisterWaitForSingleObject(_stop, new WaitOrTimerCallback(EvrariaLasersDiscoveryMonitorCallback), ti, checkIpglasersConfigurationInterval, false);
             }
             else
             {                
                 _stop.Set();
+                if (monitorHandle != null) monitorHandle.Unregister(null);
             }
         }
 
@@ -662,10 +666,10 @@ namespace ThreeDWelding
                             }
                             toRemove.ForEach(aToRemove =>
                             {
-                                // If the vanished controller was the last selected one, the local
-                                // lock is cleared. No library call is made and no
+                                // If the vanished controller was the one this station locked, the
+                                // local lock is cleared. No library call is made and no
                                 // ConnectionStatusChanged event is fired.
-                                if (aToRemove["Name"].ToString() == scannerNameSelected)
+                                if (aToRemove["Name"].ToString() == DeviceLockedByMe)
                                 {
                                     //internal disconnect...
                                     DeviceLockedByMe = "";

@@ -352,9 +352,9 @@ namespace WeldingJobStore
         {
             try
             {
-                System.Data.DataRow[] rows = _jobStore.GroupsTable.Select("groupid='" + EscapeFilterValue(groupname) + "'");
+                System.Data.DataRow[] rows = _jobStore.GroupsTable.Select("groupname='" + EscapeFilterValue(groupname) + "'");
                 if (rows.Length > 0)
-                    return (byte[])rows[0]["groupdata"];
+                    return rows[0]["groupdata"] as byte[];
             }
             catch ( Exception er )
             {
@@ -418,7 +418,7 @@ namespace WeldingJobStore
                     row.weldname = weldname;
 
                     // A null weldobject or an empty weldtype leaves the column DBNull. GetWeldType
-                    // and GetWeldObject cast that value directly.
+                    // then returns an empty string and GetWeldObject null.
                     if (weldobject != null)
                     {
                         row.weldobject = weldobject;
@@ -583,7 +583,7 @@ namespace WeldingJobStore
             {
                 System.Data.DataRow[] rows = _jobStore.WeldsTable.Select("weldid='" + weldid + "'");
                 if (rows.Length > 0)
-                    return (string)rows[0]["weldtype"];
+                    return Convert.IsDBNull(rows[0]["weldtype"]) ? string.Empty : (string)rows[0]["weldtype"];
             }
             catch ( Exception er)
             {
@@ -616,7 +616,7 @@ namespace WeldingJobStore
             {
                 System.Data.DataRow[] rows = _jobStore.WeldsTable.Select("weldid='" + weldid + "'");
                 if (rows.Length > 0)
-                    return (byte[])rows[0]["weldobject"];
+                    return rows[0]["weldobject"] as byte[];
             }
             catch (Exception er)
             {

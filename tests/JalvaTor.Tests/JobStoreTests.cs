@@ -82,6 +82,22 @@ namespace JalvaTor.Tests
         }
 
         [Fact]
+        public void GroupDataIsFoundByNameAndUnsetFieldsReadBackEmpty()
+        {
+            var store = new JobStore();
+            store.CreateNewJob("Job");
+            bool ok = false;
+            store.AddNewGroup("Part", "Standard", new byte[] { 3, 4 }, ref ok);
+            Guid bare = AddGroup(store, "Bare");
+            Assert.Equal(new byte[] { 3, 4 }, store.GetGroupData("Part"));
+            Assert.Null(store.GetGroupData("Bare"));
+            Guid w = store.AddNewWeld("W", bare, "", null, ref ok);
+            Assert.True(ok);
+            Assert.Equal("", store.GetWeldType(w));
+            Assert.Null(store.GetWeldObject(w));
+        }
+
+        [Fact]
         public void ReArrangeOntoAWeldOfAnotherGroupMovesItThere()
         {
             var store = new JobStore();

@@ -76,7 +76,16 @@ namespace JalvaTor.Tests
                 sc.Connect("NoSuchHead");
                 Assert.Equal("Connection failed", logs.Last());
                 Assert.Equal(2, changes.Count);
-                sc.Close();
+
+                // HeadA stays locked by this station when the operator clicks HeadB's name and HeadB then vanishes.
+                sc.Connect("HeadA");
+                index = grid.Rows.Cast<DataGridViewRow>().First(r => (string)r.Cells["Name"].Value == "HeadB").Index;
+                typeof(DataGridView).GetMethod("OnCellContentClick", Private).Invoke(grid, new object[] { new DataGridViewCellEventArgs(grid.Columns["Name"].Index, index) });
+                Environment.SetEnvironmentVariable("SCANPACK_CONTROLLERS", "HeadA");
+                ScanPackLib.InitLaserLIB();
+                Assert.True(PumpUntil(() => table.Rows.Count == 1));
+                Assert.Equal("HeadA", Field<string>(sc, "DeviceLockedByMe"));
+                Assert.True(sc.Close());
             }
         }
 
