@@ -82,7 +82,7 @@ namespace JalvaTor
             else if(checkBoxMoveToTheCEnter.Checked == false)
             {
                 // Undo negates the stored shift in place, so it reverses the one applied by the
-                // previous check.
+                // previous check, as size-to-fit has scaled it since.
                 moveToCenterVector.Negate();
                 transformation.Translation(moveToCenterVector);
                 blockReference.TransformBy(transformation);
@@ -133,6 +133,8 @@ namespace JalvaTor
                 transformation.Scale(sizeToFitVector);
                 blockReference.TransformBy(transformation);
             }
+            // The scaling about the origin scales the applied move-to-centre shift as well.
+            moveToCenterVector = new Vector3D(moveToCenterVector.X * sizeToFitVector.X, moveToCenterVector.Y * sizeToFitVector.Y, moveToCenterVector.Z * sizeToFitVector.Z);
             this.viewportLayout.Entities.Regen();
             this.viewportLayout.Refresh();
         }

@@ -58,7 +58,8 @@ namespace JalvaTor.Shapes
             {
                 // Parsing here and ToString in the setters both use the current culture. Text a
                 // setter writes therefore has the separators this getter expects, and typed text
-                // such as "10.0" is read with that culture's separators.
+                // such as "10.0" is read with that culture's separators. The designer's defaults
+                // are whole numbers, which read the same in every culture.
                 return float.Parse(textBoxWithLabelRowDistance.TextBox);
             }
             set
@@ -225,7 +226,7 @@ namespace JalvaTor.Shapes
             textBoxWithLabelColumnDistance.ReadOnly = false;
             textBoxWithLabelColumnDistance.Size = new System.Drawing.Size(168, 27);
             textBoxWithLabelColumnDistance.TabIndex = 5;
-            textBoxWithLabelColumnDistance.TextBox = "10.0";
+            textBoxWithLabelColumnDistance.TextBox = "10";
             textBoxWithLabelColumnDistance.TextBoxBackColor = System.Drawing.Color.White;
             textBoxWithLabelColumnDistance.TextBoxBorder = System.Windows.Forms.BorderStyle.None;
             textBoxWithLabelColumnDistance.TextBoxPercentage = 20F;
@@ -240,7 +241,7 @@ namespace JalvaTor.Shapes
             textBoxWithLabelRowDistance.ReadOnly = false;
             textBoxWithLabelRowDistance.Size = new System.Drawing.Size(168, 27);
             textBoxWithLabelRowDistance.TabIndex = 4;
-            textBoxWithLabelRowDistance.TextBox = "10.0";
+            textBoxWithLabelRowDistance.TextBox = "10";
             textBoxWithLabelRowDistance.TextBoxBackColor = System.Drawing.Color.White;
             textBoxWithLabelRowDistance.TextBoxBorder = System.Windows.Forms.BorderStyle.None;
             textBoxWithLabelRowDistance.TextBoxPercentage = 20F;
@@ -269,7 +270,7 @@ namespace JalvaTor.Shapes
             textBoxWithLabelStartAtZ.ReadOnly = false;
             textBoxWithLabelStartAtZ.Size = new System.Drawing.Size(69, 27);
             textBoxWithLabelStartAtZ.TabIndex = 3;
-            textBoxWithLabelStartAtZ.TextBox = "0.0";
+            textBoxWithLabelStartAtZ.TextBox = "0";
             textBoxWithLabelStartAtZ.TextBoxBackColor = System.Drawing.Color.White;
             textBoxWithLabelStartAtZ.TextBoxBorder = System.Windows.Forms.BorderStyle.None;
             textBoxWithLabelStartAtZ.TextBoxPercentage = 90F;
@@ -284,7 +285,7 @@ namespace JalvaTor.Shapes
             textBoxWithLabelStartAtY.ReadOnly = false;
             textBoxWithLabelStartAtY.Size = new System.Drawing.Size(69, 27);
             textBoxWithLabelStartAtY.TabIndex = 2;
-            textBoxWithLabelStartAtY.TextBox = "0.0";
+            textBoxWithLabelStartAtY.TextBox = "0";
             textBoxWithLabelStartAtY.TextBoxBackColor = System.Drawing.Color.White;
             textBoxWithLabelStartAtY.TextBoxBorder = System.Windows.Forms.BorderStyle.None;
             textBoxWithLabelStartAtY.TextBoxPercentage = 90F;
@@ -299,7 +300,7 @@ namespace JalvaTor.Shapes
             textBoxWithLabelStartAtX.ReadOnly = false;
             textBoxWithLabelStartAtX.Size = new System.Drawing.Size(69, 27);
             textBoxWithLabelStartAtX.TabIndex = 1;
-            textBoxWithLabelStartAtX.TextBox = "0.0";
+            textBoxWithLabelStartAtX.TextBox = "0";
             textBoxWithLabelStartAtX.TextBoxBackColor = System.Drawing.Color.White;
             textBoxWithLabelStartAtX.TextBoxBorder = System.Windows.Forms.BorderStyle.None;
             textBoxWithLabelStartAtX.TextBoxPercentage = 90F;
