@@ -321,9 +321,9 @@ namespace JalvaTor
 
                 uint uiReadValue = 99;
                 this.scanPack.GetPortA(0, ref uiReadValue);
-                // A change of the bit in either direction counts as an edge, so a press and a
-                // release each fire once. Example: nextBit 3 gives mask 1 << 3 = 8, and a read of
-                // 0x0A has that bit set.
+                // A change of the bit in either direction is an edge, and only a press (the bit now
+                // set) acts, so a press and its release fire once. Example: nextBit 3 gives mask
+                // 1 << 3 = 8, and a read of 0x0A has that bit set.
                 if (Convert.ToBoolean((uiReadValue & (1 << (int)nextBit))) != nextButtonState)
                 {
                     // The stored state is updated inside Invoke, which blocks until the UI thread
@@ -333,7 +333,7 @@ namespace JalvaTor
                         nextButtonState = Convert.ToBoolean((uiReadValue & (1 << (int)nextBit)));
                         // Next and Previous from hardware act only while Idle and while the
                         // on-screen button is enabled, which keeps the index in range.
-                        if (buttonNext.Enabled && weldingState == WeldingState.Idle)
+                        if (nextButtonState && buttonNext.Enabled && weldingState == WeldingState.Idle)
                         {
                             this.buttonNext_Click(this.buttonNext, null);
                         }
@@ -344,7 +344,7 @@ namespace JalvaTor
                     this.Invoke((MethodInvoker)(() =>
                     {
                         prevButtonState = Convert.ToBoolean((uiReadValue & (1 << (int)prevBit)));
-                        if (buttonPrevious.Enabled && weldingState == WeldingState.Idle)
+                        if (prevButtonState && buttonPrevious.Enabled && weldingState == WeldingState.Idle)
                         {
                             this.buttonPrevious_Click(this.buttonPrevious, null);
                         }
@@ -356,8 +356,8 @@ namespace JalvaTor
                     {
                         startStopButtonState = Convert.ToBoolean((uiReadValue & (1 << (int)startStopBit)));
                         // Start/Stop acts in both states and toggles between starting a run and
-                        // requesting a stop.
-                        if (buttonAction.Enabled)
+                        // requesting a stop, one per press.
+                        if (startStopButtonState && buttonAction.Enabled)
                         {
                             this.buttonAction_Click(this.buttonAction, null);
                         }

@@ -171,8 +171,8 @@ namespace JalvaTor.Helpers.UIControls
 
             this.Refresh();
 
-            int x = this.Left + (int)ValueToX(Value);
-            int y = this.Top;
+            int x = (int)ValueToX(Value);
+            int y = 0;
             tipValue.Show(Value.ToString("0.00"), this, x, y, 3000);
         }
 
@@ -226,10 +226,12 @@ namespace JalvaTor.Helpers.UIControls
 
                 using (System.Drawing.Font arialFont = new Font("Arial", 10, FontStyle.Regular, GraphicsUnit.Pixel))
                 {
-                    Font newFont = FindFont(e.Graphics, tlo.Name, new Size((int)(((float)ValueToX(tlo.EndTime)) - ((float)ValueToX(tlo.StartTime))), this.Height / 2), arialFont);
-                    // The string format centres on both axes, so this point is the middle of the
-                    // planned span.
-                    e.Graphics.DrawString(tlo.Name, newFont, Brushes.Black, (float)ValueToX(tlo.StartTime)+( (((float)ValueToX(tlo.EndTime)) - ((float)ValueToX(tlo.StartTime)))/2.00f), (float)(this.Height / 2), drawStringAlignment);
+                    using (Font newFont = FindFont(e.Graphics, tlo.Name, new Size((int)(((float)ValueToX(tlo.EndTime)) - ((float)ValueToX(tlo.StartTime))), this.Height / 2), arialFont))
+                    {
+                        // The string format centres on both axes, so this point is the middle of
+                        // the planned span.
+                        e.Graphics.DrawString(tlo.Name, newFont, Brushes.Black, (float)ValueToX(tlo.StartTime)+( (((float)ValueToX(tlo.EndTime)) - ((float)ValueToX(tlo.StartTime)))/2.00f), (float)(this.Height / 2), drawStringAlignment);
+                    }
                 }
 
             }
@@ -278,7 +280,7 @@ namespace JalvaTor.Helpers.UIControls
             // preferred font is returned instead.
             if (ScaleFontSize > 0)
             {
-                return new Font(PreferedFont.FontFamily, ScaleFontSize);
+                return new Font(PreferedFont.FontFamily, ScaleFontSize, PreferedFont.Style, PreferedFont.Unit);
             }
             else
             {

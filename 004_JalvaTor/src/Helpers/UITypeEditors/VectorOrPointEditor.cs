@@ -22,7 +22,7 @@ namespace JalvaTor.Helpers.UITypeEditors
                 return UITypeEditorEditStyle.None;
             }
 
-            return UITypeEditorEditStyle.Modal;
+            return UITypeEditorEditStyle.DropDown;
         }
 
         public override object EditValue(ITypeDescriptorContext context, IServiceProvider provider, object value)
@@ -31,7 +31,7 @@ namespace JalvaTor.Helpers.UITypeEditors
             if (value == null)
             {
                 // For a null value, the last selected object's property type supplies a fresh
-                // default instance to edit.
+                // default instance to edit; for a single object, the property's own type does.
                 object[] obj = context.Instance as object[];
 
                 if (obj != null)
@@ -39,6 +39,10 @@ namespace JalvaTor.Helpers.UITypeEditors
                     value = obj[obj.Length - 1].GetType().GetProperty(context.PropertyDescriptor.Name).GetValue(obj[obj.Length - 1]);
 
                     value = Activator.CreateInstance(value.GetType());
+                }
+                else
+                {
+                    value = Activator.CreateInstance(context.PropertyDescriptor.PropertyType);
                 }
             }
 

@@ -32,7 +32,7 @@ namespace JalvaTor.Helpers.UITypeEditors
             if (value == null)
             {
                 // For a null value, the last selected object's property type supplies a fresh
-                // default instance to edit.
+                // default instance to edit; for a single object, the property's own type does.
                 object[] obj = context.Instance as object[];
 
                 if (obj != null)
@@ -40,6 +40,10 @@ namespace JalvaTor.Helpers.UITypeEditors
                     value = obj[obj.Length - 1].GetType().GetProperty(context.PropertyDescriptor.Name).GetValue(obj[obj.Length - 1]);
 
                     value = Activator.CreateInstance(value.GetType());
+                }
+                else
+                {
+                    value = Activator.CreateInstance(context.PropertyDescriptor.PropertyType);
                 }
             }
 
@@ -68,9 +72,18 @@ namespace JalvaTor.Helpers.UITypeEditors
                 // returned.
                 if (!string.IsNullOrEmpty(cb.Text))
                 {
-                    value = WeldingData.WeldParameters[cb.Text];
+                    // A copy of the preset is returned, so the mode set below changes neither the
+                    // preset table nor other objects that picked the same preset.
+                    using (var stream = new System.IO.MemoryStream())
+                    {
+                        var formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                        formatter.Serialize(stream, WeldingData.WeldParameters[cb.Text]);
+                        stream.Position = 0;
+                        value = formatter.Deserialize(stream);
+                    }
                     ((WeldingData)value).OperatingMode = opMode;
                 }
+                cb.Dispose();
             }
             return value;
         }
