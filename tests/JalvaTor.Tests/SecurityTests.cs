@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Threading;
 using System.Windows.Forms;
 using JalvaTor.Security;
 using Xunit;
@@ -73,6 +74,31 @@ namespace JalvaTor.Tests
             }
 
             AccessControl.LogOut();
+        }
+
+        [Fact]
+        public void NotifyUserChangedFromAnotherThreadWaitsForTheWindowWithoutHoldingItsLocks()
+        {
+            using (var security = new EVRARIAWeldSecurity())
+            using (var control = new Control())
+            using (var item = new ToolStripMenuItem())
+            {
+                _ = control.Handle;
+                security.SetCanEnable(control, true);
+                Exception error = null;
+                var notify = new Thread(() => { try { EVRARIAWeldSecurity.NotifyUserChanged(); } catch (Exception ex) { error = ex; } });
+                notify.Start();
+                // Not pumping, so the notifying thread stays in its Invoke to this thread.
+                Assert.True(SpinWait.SpinUntil(() => (notify.ThreadState & ThreadState.WaitSleepJoin) != 0, 5000));
+                security.SetCanEnable(item, true);
+                var other = new Thread(() => EVRARIAWeldSecurity.SetCanEnableEx(item, false));
+                other.Start();
+                bool otherDone = other.Join(5000);
+                Assert.True(TestSupport.PumpUntil(() => !notify.IsAlive && !other.IsAlive));
+                Assert.True(otherDone);
+                Assert.Null(error);
+                Assert.False(item.Enabled);
+            }
         }
     }
 }

@@ -110,8 +110,9 @@ namespace JalvaTor.Security
                 lock (m_Instances)
                 {
                     m_Config = value;
-                    NotifyUserChanged();
                 }
+
+                NotifyUserChanged();
             }
         }
         #endregion
@@ -167,11 +168,14 @@ namespace JalvaTor.Security
             {
                 foreach (var objEVRARIAWeldSecurity in m_Instances)
                 {
-                    foreach (var objComponent in objEVRARIAWeldSecurity.m_Properties.Keys)
+                    lock (objEVRARIAWeldSecurity.m_Properties)
                     {
-                        if (objComponent == component)
+                        foreach (var objComponent in objEVRARIAWeldSecurity.m_Properties.Keys)
                         {
-                            return true;
+                            if (objComponent == component)
+                            {
+                                return true;
+                            }
                         }
                     }
                 }
@@ -182,12 +186,15 @@ namespace JalvaTor.Security
 
         public static void NotifyUserChanged()
         {
+            EVRARIAWeldSecurity[] aInstances;
             lock (m_Instances)
             {
-                foreach (var objEVRARIAWeldSecurity in m_Instances)
-                {
-                    objEVRARIAWeldSecurity.UpdateComponents();
-                }
+                aInstances = m_Instances.ToArray();
+            }
+
+            foreach (var objEVRARIAWeldSecurity in aInstances)
+            {
+                objEVRARIAWeldSecurity.UpdateComponents();
             }
         }
         #endregion
@@ -255,9 +262,9 @@ namespace JalvaTor.Security
                 {
                     security.FunctionGroup.Add(func);
                 }
-
-                UpdateComponent(component);
             }
+
+            UpdateComponent(component);
         }
         #endregion
 
@@ -286,8 +293,9 @@ namespace JalvaTor.Security
             lock (m_Properties)
             {
                 GetProperties(component).CanEnable = enable;
-                UpdateComponent(component);
             }
+
+            UpdateComponent(component);
         }
         #endregion
 
@@ -317,8 +325,9 @@ namespace JalvaTor.Security
             lock (m_Properties)
             {
                 GetProperties(component).Role = role;
-                UpdateComponent(component);
             }
+
+            UpdateComponent(component);
         }
         #endregion
 
@@ -351,7 +360,7 @@ namespace JalvaTor.Security
         void UpdateComponent(System.ComponentModel.Component component, System.ComponentModel.Component componentParent = null)
         {
             bool bRole = false, bEnable = false;
-            lock (this)
+            lock (m_Properties)
             {
                 if (component == null)
                     return;
@@ -464,7 +473,13 @@ namespace JalvaTor.Security
         /// </summary>
         void UpdateComponents()
         {
-            foreach (System.ComponentModel.Component objComponent in m_Properties.Keys)
+            List<System.ComponentModel.Component> lstComponents;
+            lock (m_Properties)
+            {
+                lstComponents = new List<System.ComponentModel.Component>(m_Properties.Keys);
+            }
+
+            foreach (System.ComponentModel.Component objComponent in lstComponents)
             {
                 UpdateComponent(objComponent);
             }
