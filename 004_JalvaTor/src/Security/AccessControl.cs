@@ -255,22 +255,24 @@ namespace JalvaTor.Security
         /// </summary>
         public static bool IsUserValid(string userName)
         {
-            var serviceContext = new PrincipalContext(ContextType.Machine);
-            UserPrincipal userPrincipal = UserPrincipal.FindByIdentity(serviceContext, userName);
-
-            var strGroups = Enum.GetNames(typeof(UserRole));
-            foreach (var strGroup in strGroups)
+            using (var serviceContext = new PrincipalContext(ContextType.Machine))
+            using (UserPrincipal userPrincipal = UserPrincipal.FindByIdentity(serviceContext, userName))
             {
-                if (strGroup == UserRole.None.ToString())
-                    continue;
-
-                GroupPrincipal groupPrincipal = GroupPrincipal.FindByIdentity(serviceContext, strGroup);
-
-                if (userPrincipal != null
-                    && groupPrincipal != null
-                    && userPrincipal.IsMemberOf(groupPrincipal))
+                var strGroups = Enum.GetNames(typeof(UserRole));
+                foreach (var strGroup in strGroups)
                 {
-                    return true;
+                    if (strGroup == UserRole.None.ToString())
+                        continue;
+
+                    using (GroupPrincipal groupPrincipal = GroupPrincipal.FindByIdentity(serviceContext, strGroup))
+                    {
+                        if (userPrincipal != null
+                            && groupPrincipal != null
+                            && userPrincipal.IsMemberOf(groupPrincipal))
+                        {
+                            return true;
+                        }
+                    }
                 }
             }
 
@@ -305,32 +307,38 @@ namespace JalvaTor.Security
         {
             // Children.Add only stages the entry on the WinNT local computer; CommitChanges
             // creates it.
-            var localMachnie = new System.DirectoryServices.DirectoryEntry("WinNT://" + Environment.MachineName + ",computer");
-            System.DirectoryServices.DirectoryEntry newGroup = localMachnie.Children.Add(groupName, "Group");
-            newGroup.Invoke("Put", new object[] { "EVRARIAWeld", "EVRARIAWeld" });
-            newGroup.CommitChanges();
+            using (var localMachnie = new System.DirectoryServices.DirectoryEntry("WinNT://" + Environment.MachineName + ",computer"))
+            using (System.DirectoryServices.DirectoryEntry newGroup = localMachnie.Children.Add(groupName, "Group"))
+            {
+                newGroup.Invoke("Put", new object[] { "EVRARIAWeld", "EVRARIAWeld" });
+                newGroup.CommitChanges();
+            }
         }
 
         public static void CreateUser(string groupName, string userName, string userPassword)
         {
             // Create a new user
-            var localMachnie = new System.DirectoryServices.DirectoryEntry("WinNT://" + Environment.MachineName + ",computer");
-            System.DirectoryServices.DirectoryEntry newUser = localMachnie.Children.Add(userName, "User");
-            newUser.Invoke("SetPassword", new object[] { userPassword });
-            newUser.Invoke("Put", new object[] { "EVRARIAWeld", "EVRARIAWeld" });
-            // The user is committed before the group is looked up, so the account exists even if
-            // the group step fails.
-            newUser.CommitChanges();
-
-            // Check if group name already exists
-            System.DirectoryServices.DirectoryEntry group = localMachnie.Children.Find(groupName, "Group");
-            if (group == null)
+            using (var localMachnie = new System.DirectoryServices.DirectoryEntry("WinNT://" + Environment.MachineName + ",computer"))
+            using (System.DirectoryServices.DirectoryEntry newUser = localMachnie.Children.Add(userName, "User"))
             {
-                CreateUserGroup(groupName);
-            }
+                newUser.Invoke("SetPassword", new object[] { userPassword });
+                newUser.Invoke("Put", new object[] { "EVRARIAWeld", "EVRARIAWeld" });
+                // The user is committed before the group is looked up, so the account exists even if
+                // the group step fails.
+                newUser.CommitChanges();
 
-            // Add the newly created user into user group
-            group?.Invoke("Add", new object[] { newUser.Path.ToString() });
+                // Check if group name already exists (Find throws for a missing group)
+                if (!CheckIfGroupIsPresent(groupName))
+                {
+                    CreateUserGroup(groupName);
+                }
+
+                // Add the newly created user into user group
+                using (System.DirectoryServices.DirectoryEntry group = localMachnie.Children.Find(groupName, "Group"))
+                {
+                    group.Invoke("Add", new object[] { newUser.Path.ToString() });
+                }
+            }
         }
 
         public static bool CheckIfGroupIsPresent(string groupName)
