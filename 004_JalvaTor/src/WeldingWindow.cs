@@ -57,8 +57,12 @@ namespace JalvaTor
 
         private void WeldingSequence_JobCompletedEvent(double duration)
         {
-            this.labelLastCycleTime.Text = duration.ToString();
-            Application.DoEvents();
+            // Raised on the welding thread, so the label is set on the UI thread.
+            this.Invoke(new MethodInvoker(() =>
+            {
+                this.labelLastCycleTime.Text = duration.ToString();
+                Application.DoEvents();
+            }));
         }
 
         private void WeldingSequence_JobStartEvent()
@@ -281,12 +285,9 @@ namespace JalvaTor
             this.SetDefaultLaser(this.checkBoxGuide.Checked);
             this.checkBoxFastMode.Visible = this.checkBoxGuide.Checked;
             this.groupBoxKeyboard.Visible = this.checkBoxGuide.Checked;
-            // Fast mode is unchecked each time guide is enabled. If it was checked, its handler
-            // clears FastModeWeldingData again.
-            if (this.checkBoxGuide.Checked == true)
-            {
-                this.checkBoxFastMode.Checked = false;
-            }
+            // Fast mode is unchecked each time guide is enabled or disabled, so it is never left
+            // checked while hidden. If it was checked, its handler clears FastModeWeldingData again.
+            this.checkBoxFastMode.Checked = false;
         }
 
         private void checkBoxFastMode_CheckedChanged(object sender, EventArgs e)

@@ -146,14 +146,33 @@ namespace JalvaTor.Tests
             InWeldingWindow("TwoWelds", false, m => Field<ToolStripButton>(m, "toolStripButtonStartWelding").PerformClick(), window =>
             {
                 Assert.Equal("TwoWelds", Field<Label>(window, "labelName").Text);
+                // The cycle time comes from the welding thread; the label is set on the UI thread.
+                int? labelThread = null;
+                Field<Label>(window, "labelLastCycleTime").TextChanged += (s, e) => labelThread = System.Threading.Thread.CurrentThread.ManagedThreadId;
                 Field<Button>(window, "buttonAction").PerformClick();
                 Idle(window);
                 Assert.Equal("Busy Idle", string.Join(" ", states));
                 Assert.True(double.Parse(Field<Label>(window, "labelLastCycleTime").Text) > 0);
+                Assert.Equal(System.Threading.Thread.CurrentThread.ManagedThreadId, labelThread);
                 List<WeldShapesBase> welds = main.SelectedJob.GetWeldingGroups().Values.Single();
                 Assert.Equal(new[] { "vectors", "vectors" }, Received.Select(r => r.Kind));
                 Assert.Equal(welds.Select(FirstPoint), Received.Select(r => r.Points[0]));
                 Assert.False(Field<Button>(window, "buttonAbort").Visible);
+            });
+        }
+
+        [Fact]
+        public void GuideOffLeavesFastModeOff()
+        {
+            SaveJob("Guide", new LineShape());
+            InWeldingWindow("Guide", false, m => Field<ToolStripButton>(m, "toolStripButtonStartWelding").PerformClick(), window =>
+            {
+                CheckBox guide = Field<CheckBox>(window, "checkBoxGuide"), fastMode = Field<CheckBox>(window, "checkBoxFastMode");
+                guide.Checked = true;
+                fastMode.Checked = true;
+                guide.Checked = false;
+                Assert.False(fastMode.Checked);
+                Assert.Null(WeldingObject.FastModeWeldingData);
             });
         }
 
