@@ -145,6 +145,14 @@ namespace JalvaTor
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                // The watcher and the main form's static events would otherwise keep calling this
+                // panel after it is gone.
+                fileWatcher.Dispose();
+                MainForm.SelectedJobChanged -= MainForm_SelectedJobChanged;
+                MainForm.OpenJobsChanged -= MainForm_OpenJobsChanged;
+            }
             base.Dispose(disposing);
         }
 

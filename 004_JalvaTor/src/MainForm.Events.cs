@@ -240,7 +240,9 @@ namespace JalvaTor
 			}
 			catch (Exception ex)
 			{
-				// Any exception from here to the end skips every later step.
+				// Any exception from here to the end skips every later step; the splash is closed
+				// all the same.
+				Splasher.Close();
 				OperatorInputDialog.ShowExceptionMessage(ex);
 			}
 		}
@@ -474,7 +476,8 @@ namespace JalvaTor
 			}
 			catch (Exception ex)
 			{
-				// On any failure the captions and the job go back to the stopped state.
+				// On any failure the flag, the captions and the job go back to the stopped state.
+				bRobotTracking = false;
 				startRobotTrackingToolStripMenuItem.Text = JalvaTor.Properties.Resources.StartRobotTracking;
 				startRobotTrackingToolStripMenuItem1.Text = JalvaTor.Properties.Resources.StartRobotTracking;
 				SelectedJob.RobotTracking(false);

@@ -178,6 +178,23 @@ namespace JalvaTor.Tests
         }
 
         [Fact]
+        public void AFailedStartStillClosesTheSplash()
+        {
+            File.WriteAllText(Path.Combine(Folder, "WeldParameters.xml"), "<ArrayOfWeldingData");
+            var splashThread = typeof(Splasher).GetField("thread", BindingFlags.Static | BindingFlags.NonPublic);
+            Splasher.Show();
+            try
+            {
+                Assert.Single(Answering(DialogResult.OK, () => Start()));
+                Assert.Null(splashThread.GetValue(null));
+            }
+            finally
+            {
+                Splasher.Close();
+            }
+        }
+
+        [Fact]
         public void NewShapesSaveAsCloseOpenFromJobsListAndRecentFiles()
         {
             var form = Start();
@@ -209,6 +226,25 @@ namespace JalvaTor.Tests
             Assert.Single(messages);
             Assert.Empty(form.OpenJobs);
             Assert.DoesNotContain(recent.DropDownItems.Cast<ToolStripItem>(), i => i.Text == path);
+        }
+
+        [Fact]
+        public void AClosedJobsListFollowsNeitherTheJobsFolderNorLaterJobs()
+        {
+            SaveJob("Bracket");
+            var first = Start();
+            // Docked, the Jobs list is disposed with its main window.
+            first.jobExplorer.Show(Field<DockPanel>(first, "dockPanel"), DockState.DockLeft);
+            var list = Field<ListBox>(first.jobExplorer, "listBoxJobs");
+            var watcher = Field<FileSystemWatcher>(first.jobExplorer, "fileWatcher");
+            first.Close();
+            Assert.True(first.jobExplorer.IsDisposed);
+            bool raised = false;
+            watcher.Changed += (s, e) => raised = true;
+            SaveJob("Bracket");
+            Assert.False(PumpUntil(() => raised, 2000));
+            Start("Bracket");
+            Assert.Equal(-1, list.SelectedIndex);
         }
 
         [Fact]
