@@ -533,7 +533,7 @@ namespace JalvaTor
                 return null;
             var points = Encoding.UTF8.GetString(data).Split('\n').Select(l => l.Trim())
                 .Where(l => l.Length > 0 && !l.StartsWith("#"))
-                .Select(l => l.Split(',').Skip(1).Take(3).Select(v => double.Parse(v, CultureInfo.CurrentCulture)).ToArray())
+                .Select(l => l.Split(',').Skip(1).Take(3).Select(v => double.Parse(v, CultureInfo.InvariantCulture)).ToArray())
                 .Select(v => new Point3D(v[0], v[1], v[2]));
             return new Polyline(points) { Color = config.Settings.RobotTrajectoryColor };
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -196,9 +197,12 @@ namespace JalvaTor.Tests
         public void TrajectoryLoadsSurvivesSaveAndOpenAndClears()
         {
             string csv = Path.GetTempFileName(), path = Path.GetTempFileName();
+            // The file has decimal points, read in a culture whose decimal separator is a comma.
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
             try
             {
-                File.WriteAllText(csv, "#time[s],x[mm],y[mm],z[mm],rx[deg],ry[deg],rz[deg],flags\n0,1,2,3,0,0,0,0\n0.1,4,5,6,10,0,0,2\n0.2,7,8,9,0,0,0,0\n");
+                File.WriteAllText(csv, "#time[s],x[mm],y[mm],z[mm],rx[deg],ry[deg],rz[deg],flags\n0,1,2,3,0,0,0,0\n0.1,4.5,5,6,10,0,0,2\n0.2,7,8,9,0,0,0,0\n");
                 using (var job = NewJob())
                 {
                     job.LoadRobotTrajectory(csv);
@@ -209,7 +213,7 @@ namespace JalvaTor.Tests
                     job.OpenJob(path);
                     Polyline path3 = Trajectories(job).Single();
                     Assert.Equal(new EVRARIAWeldConfig().Settings.RobotTrajectoryColor, path3.Color);
-                    Assert.Equal("1,2,3|4,5,6|7,8,9", string.Join("|", path3.Vertices.Select(p => p.X + "," + p.Y + "," + p.Z)));
+                    Assert.Equal(new[] { 1, 2, 3, 4.5, 5, 6, 7, 8, 9 }, path3.Vertices.SelectMany(p => new[] { p.X, p.Y, p.Z }));
                     job.ClearRobotTrajectory();
                     Assert.Empty(Trajectories(job));
                     job.SaveJob(path);
@@ -219,6 +223,7 @@ namespace JalvaTor.Tests
             }
             finally
             {
+                CultureInfo.CurrentCulture = culture;
                 File.Delete(csv);
                 File.Delete(path);
             }

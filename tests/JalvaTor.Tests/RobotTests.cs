@@ -52,10 +52,12 @@ namespace JalvaTor.Tests
         /// Robot > Get Trajectory... of a program started as Program starts it, the splash first,
         /// in a domain of its own so that the program is the first there to use Windows Forms: the
         /// dialog's Prepare and Start are clicked and the "stored" message is closed. Gives the
-        /// messages shown.
+        /// messages shown. It runs in a culture whose decimal separator is a comma.
         /// </summary>
         private static void GetTrajectoryFromTheRobotMenu()
         {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
             var messages = new List<string>();
             Splasher.Show();
             var main = new MainForm("", "", false);
@@ -87,6 +89,7 @@ namespace JalvaTor.Tests
                 Field<ToolStripMenuItem>(main, "getTrajectoryToolStripMenuItem").PerformClick();
             }
             main.Close();
+            CultureInfo.CurrentCulture = culture;
             AppDomain.CurrentDomain.SetData("messages", messages.ToArray());
         }
 

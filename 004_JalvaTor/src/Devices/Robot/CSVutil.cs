@@ -1,6 +1,7 @@
 using JalvaTor.Factories;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -52,19 +53,21 @@ namespace JalvaTor.Devices.Robot
                 string flagsBinString = "";
                 double timeStamp = FanucRobot.timeAdjustment(allData[i].time, allData[i].pose);
                 output = "";
-                output = "" + timeStamp.ToString(); //timestamp
+                // Numbers are written with a decimal point whatever the culture, since a comma
+                // separates the columns.
+                output = "" + timeStamp.ToString(CultureInfo.InvariantCulture); //timestamp
                  output += ","; //x_coord
-                output += allData[i].pose.X.ToString();
+                output += allData[i].pose.X.ToString(CultureInfo.InvariantCulture);
                 output += ",";//y coord
-                output += allData[i].pose.Y.ToString();
+                output += allData[i].pose.Y.ToString(CultureInfo.InvariantCulture);
                 output += ","; //z coord
-                output += allData[i].pose.Z.ToString();
+                output += allData[i].pose.Z.ToString(CultureInfo.InvariantCulture);
                 output += ",";
-                output += allData[i].pose.RX.ToString();
+                output += allData[i].pose.RX.ToString(CultureInfo.InvariantCulture);
                 output += ",";
-                output += allData[i].pose.RY.ToString();
+                output += allData[i].pose.RY.ToString(CultureInfo.InvariantCulture);
                 output += ",";
-                output += allData[i].pose.RZ.ToString();
+                output += allData[i].pose.RZ.ToString(CultureInfo.InvariantCulture);
                 output += ",";
                 // Packs the flags into 32 bits: zeros on top, then the flags with the last one
                 // most significant, then bit 0 always 0. For example, flags [true,false,true] give

@@ -290,6 +290,9 @@ namespace JalvaTor.Devices.Robot
             this.InitVariables();
             this.LoadVariables();
             SetEnable();
+            // Disabled until the recording ends and ResetEnable has run, so a second Prepare
+            // does not store the forced enable as the robot's own value.
+            this.buttonPrepare.Enabled = false;
             this.buttonStart.Visible = true;
             this.buttonStart.Enabled = true;
             blurringLabelStatus.Text = Properties.Resources.Idle;
@@ -373,7 +376,8 @@ namespace JalvaTor.Devices.Robot
             // and an abort.
             ResetEnable();
             FanucRobot.resetTimeAdjustment();
-            var success = CSVutil.PostProcess(ref this.csv, allData);
+            // A recording that failed on the robot is neither processed nor stored.
+            var success = e.Error == null && CSVutil.PostProcess(ref this.csv, allData);
             FanucRobot.writeData();
             if (success)
             {
@@ -391,6 +395,7 @@ namespace JalvaTor.Devices.Robot
             this.buttonStart.Enabled = false;
             this.buttonAbort.Visible = false;
             this.buttonStart.Visible = false;
+            this.buttonPrepare.Enabled = true;
             blurringLabelStatus.Text = Properties.Resources.Idle;
         }
 

@@ -46,6 +46,9 @@ namespace JalvaTor.Devices.Robot.Calibration
         /// </summary>
         public Xform_3d_type CreateXform(Xform_3d_type tcp, bool[] positive_direction)
         {
+            // Worked on as locals, so the taught points stay as set and a second call gives the
+            // same transform.
+            Vector3D xVector = this.xVector, yVector = this.yVector, zVector = this.zVector;
             if (xVector == null || yVector == null)
                 throw new System.ArgumentNullException(CalibrationUtility.nullDataExceptionMessage);
 

@@ -61,9 +61,13 @@ namespace JalvaTor.Devices.Robot.Calibration
             z = alpha.X * beta.Y - alpha.Y * beta.X;
             return new Vector3D(x, y, z);
         }
+        /// <summary>
+        /// Equals allows a tolerance, so equal vectors may differ in every component; one hash
+        /// for all keeps them in the same bucket.
+        /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return 0;
         }
         private static readonly float precision = 0.00005f;
         /// <summary>
