@@ -135,7 +135,9 @@ namespace JalvaTor
             Settings = (SettingsClass)settingsSerializer.Deserialize(reader);
             PrevUsersCollection = (AutoCompleteStringCollection)prevUsersSerializer.Deserialize(reader);
 
-            // Closes the inner element so the calling serializer resumes after this object.
+            // Closes the inner element, then the outer one, so the calling serializer resumes
+            // after this object.
+            reader.ReadEndElement();
             reader.ReadEndElement();
         }
 
@@ -201,8 +203,8 @@ namespace JalvaTor
 
         /// <summary>
         /// Camera selection and image settings. Color serialises poorly through XmlSerializer, so
-        /// CrossHairColor is a plain Color, unlike the colours in SettingsClass, which use string
-        /// properties.
+        /// CrossHairColor, like the colours in SettingsClass, is carried in the XML by a string
+        /// property.
         /// </summary>
         [Serializable]
         [DisplayNameLocalized(typeof(Resources), "Camera")]
@@ -248,7 +250,20 @@ namespace JalvaTor
 
             public bool CrossHair { get; set; }
 
+            [XmlIgnore]
             public Color CrossHairColor { get; set; }
+
+            /// <summary>
+            /// This is the XML form of CrossHairColor, following the same rules as the colours in
+            /// SettingsClass. An empty element, as older files have, loads as an empty colour.
+            /// </summary>
+            [XmlElement("CrossHairColor")]
+            [System.ComponentModel.Browsable(false)]
+            public string _CrossHairColor
+            {
+                get { return System.Drawing.ColorTranslator.ToHtml(CrossHairColor); }
+                set { CrossHairColor = System.Drawing.ColorTranslator.FromHtml(value); }
+            }
 
         }
 

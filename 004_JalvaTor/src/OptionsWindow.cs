@@ -87,7 +87,12 @@ namespace JalvaTor
         private void AddWeldingSurfaceControls()
         {
             // Cleared first so that selecting Welding Surface again does not stack duplicate
-            // buttons, each with its own click handler.
+            // buttons, each with its own click handler. Clear only detaches them, so they are
+            // disposed first.
+            while (panelExtraControls.Controls.Count > 0)
+            {
+                panelExtraControls.Controls[0].Dispose();
+            }
             panelExtraControls.Controls.Clear();
 
             Button getCanvasSize = new Button();

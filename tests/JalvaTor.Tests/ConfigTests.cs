@@ -28,6 +28,7 @@ namespace JalvaTor.Tests
             var config = new EVRARIAWeldConfig();
             config.CameraSettings.Camera = CameraType.XirisCamera;
             config.CameraSettings.DigitalGain = 17;
+            config.CameraSettings.CrossHairColor = Color.Blue;
             config.RobotSettings.Robot = RobotType.FanucRobot;
             config.RobotSettings.RobotFlags.AddRange(new[] { 4, 9 });
             config.RobotSettings.IPAddress = "robot.local";
@@ -46,6 +47,7 @@ namespace JalvaTor.Tests
 
             Assert.Equal(CameraType.XirisCamera, read.CameraSettings.Camera);
             Assert.Equal(17, read.CameraSettings.DigitalGain);
+            Assert.Equal(Color.Blue, read.CameraSettings.CrossHairColor);
             Assert.Equal(RobotType.FanucRobot, read.RobotSettings.Robot);
             Assert.Equal(new[] { 4, 9 }, read.RobotSettings.RobotFlags);
             Assert.Equal("robot.local", read.RobotSettings.IPAddress);
