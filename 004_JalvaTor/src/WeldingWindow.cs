@@ -285,9 +285,13 @@ namespace JalvaTor
             this.SetDefaultLaser(this.checkBoxGuide.Checked);
             this.checkBoxFastMode.Visible = this.checkBoxGuide.Checked;
             this.groupBoxKeyboard.Visible = this.checkBoxGuide.Checked;
-            // Fast mode is unchecked each time guide is enabled or disabled, so it is never left
-            // checked while hidden. If it was checked, its handler clears FastModeWeldingData again.
-            this.checkBoxFastMode.Checked = false;
+            // Fast mode is unchecked each time guide is enabled, and when guide is disabled with
+            // fast mode still checked, so it is never left checked while hidden. If it was
+            // checked, its handler clears FastModeWeldingData again.
+            if (this.checkBoxGuide.Checked == true || this.checkBoxFastMode.Checked == true)
+            {
+                this.checkBoxFastMode.Checked = false;
+            }
         }
 
         private void checkBoxFastMode_CheckedChanged(object sender, EventArgs e)
