@@ -81,11 +81,17 @@ namespace JalvaTor.Camera
 
         public void UpdateUIValues(int exposureTime, int digitalGain, bool flipVertical, bool flipHorizontal)
         {
+            // The knobs only show the values here: their handlers would write the knob's rounded or
+            // capped value back to the camera.
+            this.knobSliderDigitalGain.ValueChanged -= this.knobSliderDigitalGain_ValueChanged;
+            this.knobSliderExposure.ValueChanged -= this.knobSliderExposure_ValueChanged;
             this.knobSliderDigitalGain.Value = digitalGain;
             // The exposure knob works on a base-2 log scale, the inverse of 2^v − 1. For example,
             // 1023 gives log2(1024) = 10. Values of zero or less give 0, and the result is capped
             // at the knob Maximum.
             this.knobSliderExposure.Value = exposureTime <= 0 ? 0 : Math.Min(this.knobSliderExposure.Maximum, (int)Math.Round(Math.Log(exposureTime + 1.0, 2)));
+            this.knobSliderDigitalGain.ValueChanged += this.knobSliderDigitalGain_ValueChanged;
+            this.knobSliderExposure.ValueChanged += this.knobSliderExposure_ValueChanged;
             this.textBoxDigitalGain.Text = digitalGain.ToString();
             this.textBoxExposuretime.Text = exposureTime.ToString();
             this.checkBoxFlipVertical.Checked = flipVertical;

@@ -113,13 +113,13 @@ namespace JalvaTor.Devices.Camera
         }
 
         /// <summary>
-        /// Returns true straight away when not connected, so repeated calls do nothing. Streaming
-        /// is stopped before the stream is closed, and the stream is closed before the device is
-        /// disconnected.
+        /// Returns true straight away when not connected and no device is left connected by a
+        /// failed Connect, so repeated calls do nothing. Streaming is stopped before the stream is
+        /// closed, and the stream is closed before the device is disconnected.
         /// </summary>
         public bool Disconnect()
         {
-            if (!isConnected)
+            if (!isConnected && !mDevice.IsConnected)
             {
                 return true;
             }
@@ -171,9 +171,11 @@ namespace JalvaTor.Devices.Camera
 
         public bool Stop()
         {
-            if (isLive)
+            // Trigger mode clears isLive while acquisition goes on. After Disconnect there is no
+            // manager to stop.
+            if (isLive || triggerMode)
             {
-                mAcquisitionManager.Stop();
+                mAcquisitionManager?.Stop();
             }
             isLive = false;
             return true;
@@ -216,9 +218,11 @@ namespace JalvaTor.Devices.Camera
             mDevice.GenParameters.ExecuteCommand("TriggerSoftware");
             if (!waitCompleteEvent.WaitOne(3000))
             {
+                waitCompleteEvent.Dispose();
                 waitCompleteEvent = null;
                 return null;
             }
+            waitCompleteEvent.Dispose();
             waitCompleteEvent = null;
             return LastCapturedFrame;
         }
@@ -475,21 +479,30 @@ namespace JalvaTor.Devices.Camera
                 }
 
                 // In trigger mode a frame only wakes a waiting CaptureFrame and is not drawn. In
-                // live mode it is drawn on the UI thread.
+                // live mode it is drawn on the UI thread, which this thread does not wait for, so
+                // Disconnect on the UI thread can wait for this thread to end.
                 if (waitCompleteEvent != null && triggerMode)
                 {
                     waitCompleteEvent.Set();
                 }
                 else if (ui.Created && !ui.IsDisposed && !triggerMode)
                 {
-                    ui.Invoke(new MethodInvoker(() =>
+                    // Overlays are drawn on a clone so LastCapturedFrame stays free of crosshair
+                    // and markers; the clone is made here, before the next frame replaces it.
+                    Bitmap frame = (Bitmap)LastCapturedFrame.Clone();
+                    ui.BeginInvoke(new MethodInvoker(() =>
                     {
-                        // Overlays are drawn on a clone so LastCapturedFrame stays free of
-                        // crosshair and markers.
-                        ui.Display.Image = (Bitmap)LastCapturedFrame.Clone();
+                        // A frame that comes after Stop, Disconnect or trigger mode is not shown.
+                        if (!isLive)
+                        {
+                            frame.Dispose();
+                            return;
+                        }
+                        Image shown = ui.Display.Image;
+                        ui.Display.Image = frame;
 
-                        // EVRARIAWeldConfig must be set before live frames arrive; otherwise this
-                        // throws and the frame is dropped.
+                        // EVRARIAWeldConfig must be set before live frames arrive (CameraWindow sets
+                        // it before Connect); otherwise this throws on the UI thread.
                         if (this.EVRARIAWeldConfig.CameraSettings.CrossHair)
                         {
                             DrawCrossHair(ui.Display.Image);
@@ -506,6 +519,7 @@ namespace JalvaTor.Devices.Camera
                         }
 
                         ui.Display.Refresh();
+                        shown?.Dispose();
                     }));
                 }
 

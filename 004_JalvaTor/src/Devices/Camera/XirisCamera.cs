@@ -82,7 +82,8 @@ namespace JalvaTor.Devices.Camera
                     return false;
                 }
 
-                //Subscribe to camera events.
+                //Subscribe to camera events, once however often Connect is called.
+                connectedCamera.CameraReady -= Camera_CameraReady;
                 connectedCamera.CameraReady += Camera_CameraReady;
                 connectedCamera.Connect(ipAddress);
                 ui.Camera = this;
@@ -123,6 +124,7 @@ namespace JalvaTor.Devices.Camera
 
             //Clear display picturebox.
             ui.Display.Image = null;
+            isLive = false;
             isConnected = false;
             return true;
         }
@@ -182,9 +184,10 @@ namespace JalvaTor.Devices.Camera
         {
             try
             {
-                // This check is outside the lock, so frames arriving while one is still being
-                // handled are dropped instead of queued.
-                if (bProcessingFrame)//No use processing frames if we're still processing from the previous one.
+                // This check is outside the lock, so live frames arriving while one is still being
+                // handled are dropped instead of queued. A frame in trigger mode was asked for by
+                // CaptureFrame, so it waits for the lock instead.
+                if (bProcessingFrame && !triggerMode)//No use processing frames if we're still processing from the previous one.
                     return;
 
                 lock (lockObject)
@@ -217,11 +220,21 @@ namespace JalvaTor.Devices.Camera
                     }
                     else if (ui.Created && !ui.IsDisposed && !triggerMode)//Continuous live feed
                     {
-                        // Invoke runs the display update on the control's UI thread.
-                        ui.Invoke(new MethodInvoker(delegate()
+                        // BeginInvoke runs the display update on the control's UI thread without
+                        // waiting for it, so that thread can wait for this frame (SetTriggerMode).
+                        Bitmap frame = (Bitmap)LastCapturedFrame.Clone();
+                        ui.BeginInvoke(new MethodInvoker(delegate()
                         {
-                            ui.Display.Image = (Bitmap)LastCapturedFrame.Clone();
+                            // A frame that comes after Stop or Disconnect is not shown.
+                            if (!isLive)
+                            {
+                                frame.Dispose();
+                                return;
+                            }
+                            Image shown = ui.Display.Image;
+                            ui.Display.Image = frame;
                             ui.Display.Refresh();
+                            shown?.Dispose();
                         }));
                         bProcessingFrame = false;
                     }
@@ -236,6 +249,7 @@ namespace JalvaTor.Devices.Camera
             catch (Exception ex)
             {
                 Trace.WriteLine("Something went wrong here!!" + ex.Message);
+                bProcessingFrame = false;
             }
         }
 
@@ -255,6 +269,11 @@ namespace JalvaTor.Devices.Camera
 
         void CameraDetector_CameraDisconnected(object sender, XirisWeldSDK.CameraDetector.CameraEventArgs e)
         {
+            // Other cameras on the network do not concern this one.
+            if (e.CameraIPAddress != ipAddress)
+            {
+                return;
+            }
             this.isLive = false;
             this.isConnected = false;
             MessageBox.Show(Properties.Resources.CameraDisconnected);
@@ -265,6 +284,7 @@ namespace JalvaTor.Devices.Camera
         {
             if (e.IsReady)
             {
+                connectedCamera.BufferReady -= Camera_BufferReady;
                 connectedCamera.BufferReady += Camera_BufferReady;
                 // Set only once the camera reports ready.
                 connectedCamera.MinimumInputRange = 32;
@@ -304,8 +324,12 @@ namespace JalvaTor.Devices.Camera
             {
                 connectedCamera.TriggerMode = XirisWeldSDK.Camera.TriggerModes.Continous;
             }
-            // Discards the last frame whenever the mode changes.
-            this.LastCapturedFrame.Dispose();
+            // Discards the last frame whenever the mode changes, under the lock the frame callback
+            // holds while it replaces the frame.
+            lock (lockObject)
+            {
+                this.LastCapturedFrame.Dispose();
+            }
         }
         /// <summary>
         /// Returns null if no frame arrives within 3000 ms. The returned bitmap is the shared
@@ -326,9 +350,11 @@ namespace JalvaTor.Devices.Camera
 
             if (!waitCompleteEvent.WaitOne(3000))
             {
+                waitCompleteEvent.Dispose();
                 waitCompleteEvent = null;
                 return null;
             }
+            waitCompleteEvent.Dispose();
             waitCompleteEvent = null;
 
             return this.LastCapturedFrame;
