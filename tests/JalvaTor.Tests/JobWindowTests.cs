@@ -130,10 +130,9 @@ namespace JalvaTor.Tests
             }
         }
 
-        [Fact]
-        public void MultiCreateTwoByThreeMakesSixWeldsAtTheirPlaces()
+        /// <summary>Ctrl+click of a shape: the operator answers Multi Create; gives the welds' centres.</summary>
+        private static string[] MultiCreated(JobWindow job, WeldShapesBase shape, Action<MultiCreate> answer)
         {
-            using (var job = NewJob())
             using (var timer = new Timer { Interval = 50 })
             {
                 timer.Tick += (s, e) =>
@@ -142,6 +141,22 @@ namespace JalvaTor.Tests
                     if (dialog == null)
                         return;
                     timer.Stop();
+                    answer(dialog);
+                    dialog.DialogResult = DialogResult.OK;
+                };
+                timer.Start();
+                job.CreateShapes(shape);
+                return job.GetWeldingGroups().Values.Single().Select(w => w.Center.X + " " + w.Center.Y + " " + w.Center.Z).ToArray();
+            }
+        }
+
+        [Fact]
+        public void MultiCreateTwoByThreeMakesSixWeldsAtTheirPlaces()
+        {
+            using (var job = NewJob())
+            {
+                string[] centers = MultiCreated(job, new CircleShape(), dialog =>
+                {
                     dialog.Rows = 2;
                     dialog.Columns = 3;
                     dialog.RowDistance = 20;
@@ -149,14 +164,26 @@ namespace JalvaTor.Tests
                     dialog.StartAtX = 1;
                     dialog.StartAtY = 2;
                     dialog.StartAtZ = 3;
-                    dialog.DialogResult = DialogResult.OK;
-                };
-                timer.Start();
-                job.CreateShapes(new CircleShape());
-                var centers = job.GetWeldingGroups().Values.Single().Select(w => w.Center.X + "," + w.Center.Y + "," + w.Center.Z);
-                Assert.Equal(new[] { "1,2,3", "16,2,3", "31,2,3", "1,22,3", "16,22,3", "31,22,3" }, centers);
+                });
+                Assert.Equal(new[] { "1 2 3", "16 2 3", "31 2 3", "1 22 3", "16 22 3", "31 22 3" }, centers);
                 job.UndoAction();
                 Assert.Empty(job.GetWeldingGroups().Values.Single());
+            }
+            // The dialog's default distances and start read the same where a comma is the decimal
+            // separator (de-DE with a dot for grouping, fr-FR without).
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            try
+            {
+                foreach (string name in new[] { "de-DE", "fr-FR" })
+                {
+                    CultureInfo.CurrentCulture = new CultureInfo(name);
+                    using (var job = NewJob())
+                        Assert.Equal(new[] { "0 0 0", "10 0 0", "0 10 0", "10 10 0" }, MultiCreated(job, new LineShape(), dialog => { dialog.Rows = 2; dialog.Columns = 2; }));
+                }
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
             }
         }
 

@@ -214,43 +214,5 @@ namespace JalvaTor.Tests
                 }
             }
         }
-
-        [Fact]
-        public void MultiCreateDefaultsGiveTheSameGridWhereCommaIsTheDecimalSeparator()
-        {
-            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
-            try
-            {
-                foreach (string name in new[] { "de-DE", "fr-FR" })
-                {
-                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(name);
-                    using (var job = new JobWindow(new EVRARIAWeldConfig(), null))
-                    using (var timer = new Timer { Interval = 50 })
-                    {
-                        job.NewJob("Grid", UserUnits.millimeters);
-                        job.NewGroup(null);
-                        // Two by two, the distances and the start left as the dialog shows them.
-                        timer.Tick += (s, e) =>
-                        {
-                            MultiCreate dialog = Application.OpenForms.OfType<MultiCreate>().FirstOrDefault();
-                            if (dialog == null)
-                                return;
-                            timer.Stop();
-                            dialog.Rows = 2;
-                            dialog.Columns = 2;
-                            dialog.DialogResult = DialogResult.OK;
-                        };
-                        timer.Start();
-                        job.CreateShapes(new LineShape());
-                        var centers = job.GetWeldingGroups().Values.Single().Select(w => w.Center.X + " " + w.Center.Y + " " + w.Center.Z);
-                        Assert.Equal(new[] { "0 0 0", "10 0 0", "0 10 0", "10 10 0" }, centers);
-                    }
-                }
-            }
-            finally
-            {
-                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
-            }
-        }
     }
 }
