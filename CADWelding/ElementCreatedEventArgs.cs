@@ -24,9 +24,9 @@ namespace CADWelding
         /// Only the DXF bytes are set here; Entity stays null, so handlers must check which
         /// constructor was used.
         /// </summary>
-        public ElementCreatedEventArgs(byte[] stream, string tag)
+        public ElementCreatedEventArgs(byte[] elementDxf, string tag)
         {
-            this.ElementDxf = stream;
+            this.ElementDxf = elementDxf;
             this.ElementTag = tag;
         }
     }
