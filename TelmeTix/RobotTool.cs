@@ -13,14 +13,14 @@ namespace TelmeTix
         public double A=0.0;
         public double B=0.0;
         public double C=0.0;
-        ToolWorkVolume wv=null;
+        ToolWorkVolume workVolume=null;
         /// <summary>
         /// Null until set, and the setter also accepts null.
         /// </summary>
         public ToolWorkVolume TWV
         {
-            get { return wv; }
-            set { wv = value; }
+            get { return workVolume; }
+            set { workVolume = value; }
         }
     }
 }
