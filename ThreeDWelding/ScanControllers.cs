@@ -483,7 +483,7 @@ namespace ThreeDWelding
         /// obtained. Status Code shows the handle from spk_check_scanner in hex, e.g. 255 becomes
         /// "0xFF".
         /// </summary>
-        private string GetScanControllerInfo(string name, ref DataRow nr)
+        private string GetScanControllerInfo(string name, ref DataRow dr)
         {
             string info = "";
             uint scannerHandle=0;
