@@ -666,8 +666,7 @@ namespace WeldingJobStore
             groups.ForEach(
                 g =>
                 {
-                    List<string> swlist = this.GetWeldNames(g);
-                    numofwelds += swlist.Count();
+                    numofwelds += this.GetWeldNames(g).Count();
 
                 });
             numberOfGroups = groups.Count();
