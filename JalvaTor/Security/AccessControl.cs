@@ -19,7 +19,7 @@ namespace JalvaTor.Security
         static WindowsImpersonationContext m_ImpersonatedUser = null;
         static WindowsIdentity m_CurIdentity = null;
         static object m_Lock = new Object();
-        static IntPtr m_TokenHandle = new IntPtr(0);
+        static IntPtr m_TokenHandle = IntPtr.Zero;
         /// <summary>
         /// Indexed by the UserRole value. This relies on the enum running 0..n-1 in declaration
         /// order, because the size comes from the name count and indices are cast back with
@@ -307,8 +307,8 @@ namespace JalvaTor.Security
         {
             // Children.Add only stages the entry on the WinNT local computer; CommitChanges
             // creates it.
-            using (var localMachnie = new System.DirectoryServices.DirectoryEntry("WinNT://" + Environment.MachineName + ",computer"))
-            using (System.DirectoryServices.DirectoryEntry newGroup = localMachnie.Children.Add(groupName, "Group"))
+            using (var localMachine = new System.DirectoryServices.DirectoryEntry("WinNT://" + Environment.MachineName + ",computer"))
+            using (System.DirectoryServices.DirectoryEntry newGroup = localMachine.Children.Add(groupName, "Group"))
             {
                 newGroup.Invoke("Put", new object[] { "EVRARIAWeld", "EVRARIAWeld" });
                 newGroup.CommitChanges();
@@ -318,8 +318,8 @@ namespace JalvaTor.Security
         public static void CreateUser(string groupName, string userName, string userPassword)
         {
             // Create a new user
-            using (var localMachnie = new System.DirectoryServices.DirectoryEntry("WinNT://" + Environment.MachineName + ",computer"))
-            using (System.DirectoryServices.DirectoryEntry newUser = localMachnie.Children.Add(userName, "User"))
+            using (var localMachine = new System.DirectoryServices.DirectoryEntry("WinNT://" + Environment.MachineName + ",computer"))
+            using (System.DirectoryServices.DirectoryEntry newUser = localMachine.Children.Add(userName, "User"))
             {
                 newUser.Invoke("SetPassword", new object[] { userPassword });
                 newUser.Invoke("Put", new object[] { "EVRARIAWeld", "EVRARIAWeld" });
@@ -334,7 +334,7 @@ namespace JalvaTor.Security
                 }
 
                 // Add the newly created user into user group
-                using (System.DirectoryServices.DirectoryEntry group = localMachnie.Children.Find(groupName, "Group"))
+                using (System.DirectoryServices.DirectoryEntry group = localMachine.Children.Find(groupName, "Group"))
                 {
                     group.Invoke("Add", new object[] { newUser.Path.ToString() });
                 }
