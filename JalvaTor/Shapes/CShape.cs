@@ -83,27 +83,27 @@ namespace JalvaTor.Shapes
 
             // Each corner gets the points CornerRadius along its two adjoining edges, in travel
             // order, plus the corner itself.
-            Point3D tp1 = new Point3D(point2P.X, point2P.Y - (float)CornerRadius, 0.0);
-            Point3D tp2 = new Point3D(point2P.X - (float)CornerRadius, point2P.Y, 0.0);
+            Point3D tp1 = new Point3D(point2P.X, point2P.Y - CornerRadius, 0.0);
+            Point3D tp2 = new Point3D(point2P.X - CornerRadius, point2P.Y, 0.0);
             points.AddRange(Utils.GetCurvePoints(tp1, tp2, point2P));
 
 
-            tp1 = new Point3D(point3P.X + (float)CornerRadius, point3P.Y, 0.0);
-            tp2 = new Point3D(point3P.X, point3P.Y - (float)CornerRadius, 0.0);
+            tp1 = new Point3D(point3P.X + CornerRadius, point3P.Y, 0.0);
+            tp2 = new Point3D(point3P.X, point3P.Y - CornerRadius, 0.0);
             points.AddRange(Utils.GetCurvePoints(tp1, tp2, point3P));
 
-            tp1 = new Point3D(point4P.X, point4P.Y + (float)CornerRadius, 0.0);
-            tp2 = new Point3D(point4P.X + (float)CornerRadius, point4P.Y, 0.0);
+            tp1 = new Point3D(point4P.X, point4P.Y + CornerRadius, 0.0);
+            tp2 = new Point3D(point4P.X + CornerRadius, point4P.Y, 0.0);
             points.AddRange(Utils.GetCurvePoints(tp1, tp2, point4P));
 
 
-            tp1 = new Point3D(point1P.X - (float)CornerRadius, point1P.Y, 0.0);
-            tp2 = new Point3D(point1P.X, point1P.Y + (float)CornerRadius, 0.0);
+            tp1 = new Point3D(point1P.X - CornerRadius, point1P.Y, 0.0);
+            tp2 = new Point3D(point1P.X, point1P.Y + CornerRadius, 0.0);
             points.AddRange(Utils.GetCurvePoints(tp1, tp2, point1P));
 
 
             //Add last segment
-            Point3D point2 = new Point3D(point1P.X, point1P.Y + (float)Segment, 0.0);
+            Point3D point2 = new Point3D(point1P.X, point1P.Y + Segment, 0.0);
             points.Add(point2);
 
             if (Reverse)

@@ -71,7 +71,7 @@ namespace JalvaTor.Shapes
             // Float stepping can stop one point short, and the check below tops the list up to
             // Segment + 1 points. Width 10 and Segment 4 give x = 0, 2.5, 5 and 7.5, then an end
             // point at 10.
-            for (x = 0; x < Width; x += (float)Width / Segment)
+            for (x = 0; x < Width; x += Width / Segment)
             {
                 points.Add(new Point3D(x - Width / 2, y - Height / 2));
                 y = (y == 0) ? Height : 0;
