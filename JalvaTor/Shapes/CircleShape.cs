@@ -83,15 +83,15 @@ namespace JalvaTor.Shapes
             if (segCount == 0)
                 segCount = 1;
 
-            double seg = StartAngle;
+            double angle = StartAngle;
             // The step is signed, so an EndAngle below StartAngle runs the other way.
-            double c = (double)(EndAngle - StartAngle) / (double)segCount;
+            double step = (double)(EndAngle - StartAngle) / (double)segCount;
             // The inclusive bound gives segCount + 1 points, so a full circle ends on its start
             // point.
             for (int i = 0; i <= segCount; i++)
             {
-                points.Add(GeneratePoint(seg));
-                seg += c;
+                points.Add(GeneratePoint(angle));
+                angle += step;
             }
 
             if (Reverse)
@@ -104,9 +104,9 @@ namespace JalvaTor.Shapes
         /// <summary>
         /// The angle is in degrees from the positive X axis, turning towards positive Y.
         /// </summary>
-        private Point3D GeneratePoint(double i)
+        private Point3D GeneratePoint(double angle)
 		{
-			double angleRad = i * Math.PI / 180.0;
+			double angleRad = angle * Math.PI / 180.0;
 			return new Point3D(Radius * Math.Cos(angleRad), Radius * Math.Sin(angleRad));
 		}
     }
