@@ -97,44 +97,44 @@ namespace JalvaTor.Helpers.UIControls
         /// <summary>
         /// An unknown key changes nothing but still repaints.
         /// </summary>
-        public void SetFlagObjectStartTime(string name, double starttime)
+        public void SetFlagObjectStartTime(string id, double starttime)
         {
-            if (FlagObjects.ContainsKey(name))
-                FlagObjects[name].StartTime = starttime;
+            if (FlagObjects.ContainsKey(id))
+                FlagObjects[id].StartTime = starttime;
             this.Refresh();
         }
 
-        public void SetFlagObjectEndTime(string name, double endtime)
+        public void SetFlagObjectEndTime(string id, double endtime)
         {
-            if (FlagObjects.ContainsKey(name))
-                FlagObjects[name].EndTime = endtime;
+            if (FlagObjects.ContainsKey(id))
+                FlagObjects[id].EndTime = endtime;
             this.Refresh();
         }
 
-        public void SetTimeLineObjectStartTime(string name, double starttime)
+        public void SetTimeLineObjectStartTime(string id, double starttime)
         {
-            if (TimeLineObjects.ContainsKey(name))
-                TimeLineObjects[name].StartTime = starttime;
+            if (TimeLineObjects.ContainsKey(id))
+                TimeLineObjects[id].StartTime = starttime;
             this.Refresh();
         }
 
-        public void SetTimeLineObjectEndTime(string name, double endtime)
+        public void SetTimeLineObjectEndTime(string id, double endtime)
         {
-            if (TimeLineObjects.ContainsKey(name))
-                TimeLineObjects[name].EndTime = endtime;
+            if (TimeLineObjects.ContainsKey(id))
+                TimeLineObjects[id].EndTime = endtime;
             this.Refresh();
         }
 
-        public void SetTimeLineObjectActualStartTime(string name, double actualstarttime)
+        public void SetTimeLineObjectActualStartTime(string id, double actualstarttime)
         {
-            if (TimeLineObjects.ContainsKey(name))
-                TimeLineObjects[name].ActualStartTime = actualstarttime;
+            if (TimeLineObjects.ContainsKey(id))
+                TimeLineObjects[id].ActualStartTime = actualstarttime;
             this.Refresh();
         }
-        public void SetTimeLineObjectActualEndTime(string name, double actualendtime)
+        public void SetTimeLineObjectActualEndTime(string id, double actualendtime)
         {
-            if (TimeLineObjects.ContainsKey(name))
-                TimeLineObjects[name].ActualEndTime = actualendtime;
+            if (TimeLineObjects.ContainsKey(id))
+                TimeLineObjects[id].ActualEndTime = actualendtime;
             this.Refresh();
         }
 
@@ -152,7 +152,7 @@ namespace JalvaTor.Helpers.UIControls
         /// </summary>
         private double ValueToX(double value)
         {
-            return ((ClientSize.Width - 1) * (value - MinimumValue)) / (double)(MaximumValue - MinimumValue);
+            return ((ClientSize.Width - 1) * (value - MinimumValue)) / (MaximumValue - MinimumValue);
         }
 
         /// <summary>
@@ -204,12 +204,12 @@ namespace JalvaTor.Helpers.UIControls
 
             foreach (FlagObject flg in FlagObjects.Values)
             {
-                using (Pen wall = new Pen(flg.Color, 2))
+                using (Pen flagPen = new Pen(flg.Color, 2))
                 {
                     // Integer division. With Height 40 this is 10 + 20 + 4 = 34, 4 px below a bar
                     // spanning 10..30.
                     float flgheight = (this.Height / 4) + (this.Height / 2) + 4;
-                    e.Graphics.DrawLine(wall, (float)ValueToX(flg.StartTime), flgheight, (float)ValueToX(flg.EndTime), flgheight);
+                    e.Graphics.DrawLine(flagPen, (float)ValueToX(flg.StartTime), flgheight, (float)ValueToX(flg.EndTime), flgheight);
                 }
             }
 
@@ -238,9 +238,9 @@ namespace JalvaTor.Helpers.UIControls
 
 
             // The cursor is drawn last so it sits above every bar and flag.
-            using (Pen wall = new Pen(Color.Red, 2))
+            using (Pen cursorPen = new Pen(Color.Red, 2))
             {
-                e.Graphics.DrawLine(wall, valueX, 0, valueX, this.ClientSize.Height);
+                e.Graphics.DrawLine(cursorPen, valueX, 0, valueX, this.ClientSize.Height);
             }
         }
 
