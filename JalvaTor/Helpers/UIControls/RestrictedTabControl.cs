@@ -65,7 +65,7 @@ namespace JalvaTor.Helpers.UIControls
 		protected override void OnKeyDown(KeyEventArgs e)
 		{
 			// Any value in this range that is not Left, Up or Right is treated as Down.
-			if (e.KeyValue >= 37 && e.KeyValue <= 40)
+			if (e.KeyValue >= (int)Keys.Left && e.KeyValue <= (int)Keys.Down)
 			{
 				e.Handled = true;
 				TabPage newTab = null;
@@ -104,10 +104,10 @@ namespace JalvaTor.Helpers.UIControls
 					}
 				} while (newTab != null && newTabEnabled == false);
 				// Nothing at the probe point, e.g. past the last tab in a row, so fall back to
-				// index order: forward above 38, without wrapping.
+				// index order: forward above Up, without wrapping.
 				if (newTab == null)
 				{
-					newTab = GetNextEnabledTab(e.KeyValue > 38, false);
+					newTab = GetNextEnabledTab(e.KeyValue > (int)Keys.Up, false);
 				}
 				if (newTab != null)
 				{
@@ -199,7 +199,7 @@ namespace JalvaTor.Helpers.UIControls
 			}
 			else
 			{
-				for (int i = SelectedIndex - 1; i >= 0; i += -1)
+				for (int i = SelectedIndex - 1; i >= 0; i--)
 				{
 					if (TabPages[i].Enabled)
 					{
@@ -209,7 +209,7 @@ namespace JalvaTor.Helpers.UIControls
 				// Not found, so start at end.
 				if (wrap)
 				{
-					for (int i = TabCount - 1; i >= SelectedIndex + 1; i += -1)
+					for (int i = TabCount - 1; i >= SelectedIndex + 1; i--)
 					{
 						if (TabPages[i].Enabled)
 						{
