@@ -58,7 +58,6 @@ namespace JalvaTor.Helpers.UITypeEditors
             {
                 ComboBox cb = new ComboBox();
                 WeldingData wd = (WeldingData)value;
-                int i = wd.Laser;
                 // Captured before the preset replaces the value, so the operator's mode carries
                 // over.
                 OperatingMode opMode = wd.OperatingMode;
