@@ -100,14 +100,14 @@ namespace JalvaTor
             {
                 // Surface bounds are stored in mm and are converted to the job unit so they
                 // compare with the drawing's box size.
-                float oldWidth = (float)JalvaTor.Units.DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.mm, (double)WeldingSurface.XStart, jobUnit);
-                float oldLength = (float)JalvaTor.Units.DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.mm, (double)WeldingSurface.XEnd, jobUnit);
-                float oldHeight = (float)JalvaTor.Units.DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.mm, (double)WeldingSurface.YStart, jobUnit);
-                float oldDepth = (float)JalvaTor.Units.DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.mm, (double)WeldingSurface.YEnd, jobUnit);
+                float xStart = (float)JalvaTor.Units.DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.mm, WeldingSurface.XStart, jobUnit);
+                float xEnd = (float)JalvaTor.Units.DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.mm, WeldingSurface.XEnd, jobUnit);
+                float yStart = (float)JalvaTor.Units.DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.mm, WeldingSurface.YStart, jobUnit);
+                float yEnd = (float)JalvaTor.Units.DimensionConverter.ConvertDimension(ScanPackHelper.UserUnits.mm, WeldingSurface.YEnd, jobUnit);
                 // Abs makes the extent independent of whether start or end is larger: XStart 0 and
                 // XEnd 300 give 300.
-                float weldWidth = Math.Abs(oldLength - oldWidth);
-                float weldHeight = Math.Abs(oldDepth - oldHeight);
+                float weldWidth = Math.Abs(xEnd - xStart);
+                float weldHeight = Math.Abs(yEnd - yStart);
 
                 if (checkBoxAspectRatio.Checked == true)
                 {
