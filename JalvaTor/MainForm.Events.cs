@@ -267,9 +267,9 @@ namespace JalvaTor
 			logsWindow.LogEvent(JalvaTor.Properties.Resources.TcpClientConnected, EventsMsgType.Info);
 		}
 
-		void TcpServer_DataReceivedEvent(object t, string u)
+		void TcpServer_DataReceivedEvent(object sender, string data)
 		{
-			logsWindow.LogEvent(string.Format(JalvaTor.Properties.Resources.TcpDataReceived, u), EventsMsgType.Info);
+			logsWindow.LogEvent(string.Format(JalvaTor.Properties.Resources.TcpDataReceived, data), EventsMsgType.Info);
 		}
 
 		private void RecentFileGotClicked(object obj, EventArgs evt)
@@ -362,10 +362,10 @@ namespace JalvaTor
 					// OpenJobs shrinks as each window closes, so n is taken before the loop. If a
 					// job window is still Created after Close(), that job refused to close, so the
 					// whole form close is cancelled and the remaining jobs stay open.
-					var joWind = OpenJobs.ElementAt(0); //The list gets updated as windows close, so always pick the 0th
-					joWind.ClearUndoList();
-					joWind.Close();
-					if (joWind.Created)
+					var jobWindow = OpenJobs.ElementAt(0); //The list gets updated as windows close, so always pick the 0th
+					jobWindow.ClearUndoList();
+					jobWindow.Close();
+					if (jobWindow.Created)
 					{
 						e.Cancel = true;
 						return;
