@@ -29,7 +29,7 @@ namespace JalvaTor
         }
 
         //Fill the job list and follow job changes in the main form
-        private void JobsWindow_Load(object sender, EventArgs e)
+        private void JobExplorer_Load(object sender, EventArgs e)
         {
             UpdateJobListing();
             
@@ -39,8 +39,7 @@ namespace JalvaTor
 
         private void MainForm_SelectedJobChanged(JobWindow jobWnd)
         {
-            var job = jobWnd.JobName;
-            listBoxJobs.Text = job;
+            listBoxJobs.Text = jobWnd.JobName;
         }
 
         private void MainForm_OpenJobsChanged(List<JobWindow> jobs)
@@ -202,7 +201,7 @@ namespace JalvaTor
             this.Name = "JobExplorer";
             this.TabText = "Jobs";
             this.Text = "Jobs";
-            this.Load += new EventHandler(this.JobsWindow_Load);
+            this.Load += new EventHandler(this.JobExplorer_Load);
             ((ISupportInitialize)(this.dgvProperties)).EndInit();
             this.ResumeLayout(false);
         }
