@@ -154,7 +154,7 @@ namespace JalvaTor
 
 				//Init the WeldParameters
 				UpdateSplashScreen(JalvaTor.Properties.Resources.SplashLoadingWeldParameters);
-				// This file is read after the command-line job has already been opened at 133. If
+				// This file is read after the command-line job has already been opened above. If
 				// the file is missing, WeldParameters keeps whatever it already held.
 				string weldparamspath = Path.Combine(GetAccessibleFolder(),"WeldParameters.xml");
 				if (File.Exists(weldparamspath))
@@ -207,7 +207,7 @@ namespace JalvaTor
 						}
 						// Ticking "don't ask again" stops the prompt on later starts whatever the
 						// answer. After Yes, later starts connect without asking. After No, the
-						// name is also cleared at 182, so later starts do not connect.
+						// name is also cleared above, so later starts do not connect.
 						EVRARIAWeldConfig.Settings.LastConnectedOnStartupPrompt = !opInputDlg.DontAskAgain;
 						SaveConfiguration();
 					}
@@ -385,7 +385,7 @@ namespace JalvaTor
 				if (SelectedJob != null)
 				{
 					// The folder is created so the dialog can open there even on first use.
-					// Robot.GetTrajectory at 519 uses the same folder.
+					// Robot.GetTrajectory, in the Get Trajectory handler below, uses the same folder.
 					var defPath = Path.Combine(GetAccessibleFolder(), "Trajectories");
 					Directory.CreateDirectory(defPath);
 					openFileDlg.Filter = "Trajectory file (*.csv)|*.csv";
