@@ -346,31 +346,29 @@ namespace JalvaTor.Devices.Camera
         {
             get
             {
-                PvGenInteger pvGenInteger = mDevice.GenParameters.GetInteger("PayloadSize");
-                PvGenInteger pvGenInteger2 = mDevice.GenParameters.GetInteger("Width");
-                PvGenInteger pvGenInteger3 = mDevice.GenParameters.GetInteger("Height");
-                PvGenEnum pvGenEnum = mDevice.GenParameters.GetEnum("PixelFormat");
-                long num = 0L;
-                if (pvGenInteger != null)
+                PvGenInteger payloadSize = mDevice.GenParameters.GetInteger("PayloadSize");
+                PvGenInteger width = mDevice.GenParameters.GetInteger("Width");
+                PvGenInteger height = mDevice.GenParameters.GetInteger("Height");
+                PvGenEnum pixelFormat = mDevice.GenParameters.GetEnum("PixelFormat");
+                long payloadBytes = 0L;
+                if (payloadSize != null)
                 {
-                    num = pvGenInteger.Value;
+                    payloadBytes = payloadSize.Value;
                 }
-                long num2 = 0L;
-                if (pvGenInteger2 != null && pvGenInteger3 != null && pvGenEnum != null)
+                long imageBytes = 0L;
+                if (width != null && height != null && pixelFormat != null)
                 {
-                    long value = pvGenInteger2.Value;
-                    long value2 = pvGenInteger3.Value;
-                    long pixelBitCount = (long)PvImage.GetPixelBitCount((PvPixelType)pvGenEnum.ValueInt);
-                    num2 = value * value2 * pixelBitCount / 8L;
+                    long pixelBitCount = PvImage.GetPixelBitCount((PvPixelType)pixelFormat.ValueInt);
+                    imageBytes = width.Value * height.Value * pixelBitCount / 8L;
                 }
-                long num3 = Math.Max(num, num2);
-                if (num3 > 0L && num3 < 4294967295L)
+                long bufferSize = Math.Max(payloadBytes, imageBytes);
+                if (bufferSize > 0L && bufferSize < uint.MaxValue)
                 {
-                    if (num3 % 32L != 0L)
+                    if (bufferSize % 32L != 0L)
                     {
-                        num3 = (num3 / 32L + 1L) * 32L;
+                        bufferSize = (bufferSize / 32L + 1L) * 32L;
                     }
-                    return (uint)num3;
+                    return (uint)bufferSize;
                 }
                 return 0u;
             }
