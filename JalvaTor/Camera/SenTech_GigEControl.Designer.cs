@@ -25,10 +25,10 @@ namespace JalvaTor.Camera
             this.textBoxDigitalGain = new System.Windows.Forms.TextBox();
             this.textBoxExposuretime = new System.Windows.Forms.TextBox();
             this.knobSliderDigitalGain = new JalvaTor.Helpers.UIControls.KnobSlider();
-            this.display2 = new System.Windows.Forms.PictureBox();
+            this.display = new System.Windows.Forms.PictureBox();
             this.tableLayoutPanelCamera.SuspendLayout();
             this.tableLayoutPanel1.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.display2)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.display)).BeginInit();
             this.SuspendLayout();
             // 
             // tableLayoutPanelCamera
@@ -38,7 +38,7 @@ namespace JalvaTor.Camera
             this.tableLayoutPanelCamera.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 111F));
             this.tableLayoutPanelCamera.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 20F));
             this.tableLayoutPanelCamera.Controls.Add(this.tableLayoutPanel1, 1, 0);
-            this.tableLayoutPanelCamera.Controls.Add(this.display2, 0, 0);
+            this.tableLayoutPanelCamera.Controls.Add(this.display, 0, 0);
             this.tableLayoutPanelCamera.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanelCamera.Location = new System.Drawing.Point(0, 0);
             this.tableLayoutPanelCamera.Name = "tableLayoutPanelCamera";
@@ -154,17 +154,17 @@ namespace JalvaTor.Camera
             this.knobSliderDigitalGain.TickColor = System.Drawing.Color.Black;
             this.knobSliderDigitalGain.ValueChanged += new System.EventHandler(this.knobSliderDigitalGain_ValueChanged);
             // 
-            // display2
+            // display
             // 
-            this.display2.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.display2.Location = new System.Drawing.Point(3, 3);
-            this.display2.Name = "display2";
-            this.display2.Size = new System.Drawing.Size(250, 205);
-            this.display2.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
-            this.display2.TabIndex = 14;
-            this.display2.TabStop = false;
-            this.display2.DoubleClick += new System.EventHandler(this.display_DoubleClick);
-            this.display2.MouseClick += new System.Windows.Forms.MouseEventHandler(this.display_MouseClick);
+            this.display.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.display.Location = new System.Drawing.Point(3, 3);
+            this.display.Name = "display";
+            this.display.Size = new System.Drawing.Size(250, 205);
+            this.display.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+            this.display.TabIndex = 14;
+            this.display.TabStop = false;
+            this.display.DoubleClick += new System.EventHandler(this.display_DoubleClick);
+            this.display.MouseClick += new System.Windows.Forms.MouseEventHandler(this.display_MouseClick);
             // 
             // SenTech_GigEControl
             // 
@@ -177,14 +177,14 @@ namespace JalvaTor.Camera
             this.tableLayoutPanelCamera.ResumeLayout(false);
             this.tableLayoutPanel1.ResumeLayout(false);
             this.tableLayoutPanel1.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.display2)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.display)).EndInit();
             this.ResumeLayout(false);
         }
 
         #endregion
 
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanelCamera;
-        private System.Windows.Forms.PictureBox display2;
+        private System.Windows.Forms.PictureBox display;
         private System.Windows.Forms.CheckBox checkBoxFlipHorizontal;
         private System.Windows.Forms.CheckBox checkBoxFlipVertical;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;

@@ -19,7 +19,7 @@ namespace JalvaTor.Camera
 
         #region Properties
 
-        public PictureBox Display => this.display2;
+        public PictureBox Display => this.display;
         public ICamera Camera { get; set; }
 
         /// <summary>
@@ -121,13 +121,13 @@ namespace JalvaTor.Camera
 
         private void display_MouseClick(object sender, MouseEventArgs e)
         {
-            Image image = this.display2.Image;
+            Image image = this.display.Image;
             if (image == null)
             {
                 return;
             }
             // The picture is zoomed to fit and centred, so the click is scaled back to image pixels.
-            Size box = this.display2.ClientSize;
+            Size box = this.display.ClientSize;
             float scale = Math.Min((float)box.Width / image.Width, (float)box.Height / image.Height);
             Point p = new Point((int)((e.X - (box.Width - image.Width * scale) / 2) / scale), (int)((e.Y - (box.Height - image.Height * scale) / 2) / scale));
             if (e.Button == MouseButtons.Left)
