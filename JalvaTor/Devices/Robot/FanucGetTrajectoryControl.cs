@@ -86,12 +86,12 @@ namespace JalvaTor.Devices.Robot
         /// <summary>All of the trajectory data collected from the robot.</summary>
         private static List<CSVutil.csvReadData> allData = new List<CSVutil.csvReadData>();
 
-        public FanucGetTrajectoryControl(FanucRobot r, EVRARIAWeldConfig i, string path)
+        public FanucGetTrajectoryControl(FanucRobot robot, EVRARIAWeldConfig evraRiaWeldConfig, string path)
         {
             this.InitializeComponent();
-            this.evraRiaWeldConfig = i;
+            this.evraRiaWeldConfig = evraRiaWeldConfig;
             this.filePath = path;
-            this.robot = r;
+            this.robot = robot;
             // Creates the output folder if it is missing. An existing folder is left as is.
             System.IO.Directory.CreateDirectory(this.filePath);
         }
@@ -148,38 +148,38 @@ namespace JalvaTor.Devices.Robot
         {
             var count = 0;
             sysvars = robot.thebot.SysVariables;
-            foreach (dynamic ar in sysvars)
+            foreach (dynamic sysVar in sysvars)
             {
-                if (ar.FieldName == goalTop)
+                if (sysVar.FieldName == goalTop)
                 {
-                    foreach (var b in ar)
+                    foreach (var group in sysVar)
                     {
-                        if (b.FieldName == goalMid)
+                        if (group.FieldName == goalMid)
                         {
-                            foreach (var c in b)
+                            foreach (var field in group)
                             {
                                 // Pose fields are matched in `goalBots` order. `count` advances
                                 // only when the next expected name appears, so a field that comes
                                 // out of order is skipped and its `pose` slot stays null.
                                 if (count < pose.Length)
                                 {
-                                    if (c.FieldName == goalBots[count])
+                                    if (field.FieldName == goalBots[count])
                                     {
-                                        pose[count] = c;
+                                        pose[count] = field;
                                         count++;
                                     }
                                 }
-                                if (c.FieldName == goalEnable)
+                                if (field.FieldName == goalEnable)
                                 {
-                                    enable = c;
+                                    enable = field;
                                 }
                             }
                         }
                     }
                 }
-                else if (ar.FieldName == timergoal)
+                else if (sysVar.FieldName == timergoal)
                 {
-                    timer = ar;
+                    timer = sysVar;
                 }
             }
         }
