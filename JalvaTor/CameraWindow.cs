@@ -112,11 +112,11 @@ namespace JalvaTor
             }
         }
 
-        private void Camera_PropertyChangedEvent(string t)
+        private void Camera_PropertyChangedEvent(string propertyName)
         {
             // Property names not listed here are ignored. MACAddress is saved here, but Start does
             // not restore it.
-            switch (t)
+            switch (propertyName)
             {
                 case "ExposureTime":
                     mainForm.EVRARIAWeldConfig.CameraSettings.ExposureTime = Camera.ExposureTime;
