@@ -69,7 +69,7 @@ namespace JalvaTor
         {
         }
 
-        private void WeldingSequence_LogEvent(LogEventArgs t)
+        private void WeldingSequence_LogEvent(LogEventArgs e)
         {
             // Invoke throws if the window handle has not been created yet, so log events that
             // arrive before then are dropped.
@@ -79,7 +79,7 @@ namespace JalvaTor
             }
             this.Invoke(new MethodInvoker(() =>
             {
-                labelStatus.Text = t.GetLogText();
+                labelStatus.Text = e.GetLogText();
             }));
         }
 

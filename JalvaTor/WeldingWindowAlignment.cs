@@ -153,14 +153,14 @@ namespace JalvaTor
         {
         }
 
-        private void WeldingSequence_LogEvent(ThreeDWelding.LogEventArgs t)
+        private void WeldingSequence_LogEvent(ThreeDWelding.LogEventArgs e)
         {
             // Invoke throws if the window handle does not exist yet, so log events that arrive
             // before creation are dropped.
             if (!this.Created) return;
             this.Invoke((MethodInvoker)(() =>
             {
-                this.labelStatus.Text = t.GetLogText();
+                this.labelStatus.Text = e.GetLogText();
             }));
         }
 
