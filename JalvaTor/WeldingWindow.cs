@@ -311,9 +311,9 @@ namespace JalvaTor
             }
             // The step is parsed on every key press, using the current culture. Text that does not
             // parse makes the key do nothing.
-            double offsetX = 0;
+            double offsetStep = 0;
             try {
-                offsetX = double.Parse(textBoxKBOffsetCount.Text);
+                offsetStep = double.Parse(textBoxKBOffsetCount.Text);
             }
             catch (Exception)
             {
@@ -324,22 +324,22 @@ namespace JalvaTor
                 // The offsets add up. For example, with a step of 0.5, two Up presses raise Y by
                 // 1.0, and the whole transform is applied again each time.
                 case System.Windows.Forms.Keys.Up:
-                    WeldingSequence.FastModeXForm.Y += offsetX;
+                    WeldingSequence.FastModeXForm.Y += offsetStep;
                     this.scanPack.ApplyXForm(WeldingSequence.FastModeXForm);
                     break;
 
                 case System.Windows.Forms.Keys.Down:
-                    WeldingSequence.FastModeXForm.Y -= offsetX;
+                    WeldingSequence.FastModeXForm.Y -= offsetStep;
                     this.scanPack.ApplyXForm(WeldingSequence.FastModeXForm);
                     break;
 
                 case System.Windows.Forms.Keys.Left:
-                    WeldingSequence.FastModeXForm.X -= offsetX;
+                    WeldingSequence.FastModeXForm.X -= offsetStep;
                     this.scanPack.ApplyXForm(WeldingSequence.FastModeXForm);
                     break;
 
                 case System.Windows.Forms.Keys.Right:
-                    WeldingSequence.FastModeXForm.X += offsetX;
+                    WeldingSequence.FastModeXForm.X += offsetStep;
                     this.scanPack.ApplyXForm(WeldingSequence.FastModeXForm);
                     break;
             }
